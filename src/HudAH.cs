@@ -1,0 +1,41 @@
+using UnityEngine;
+using System.Collections;
+
+public class HudAH : MonoBehaviour {
+	public GameObject SwitchJoystickObj;
+	public GameObject SwitchLeftStickObj;
+	public GameObject SwitchRightStickObj;
+	public GameObject SwitchTiltObj;
+	
+	/// <summary>
+	/// Joystick mode starts the base joystick, then the right stick 0.3 seconds later. The side
+	/// read from INIT is not used here.
+	/// </summary>
+	public virtual IEnumerator StartAH () {
+		
+		bool tilt = INIT.useTilt;
+		JoystickSide side = INIT.stickSide;
+		
+		if (!tilt)//use joystick
+		{
+			SwitchJoystickObj.SendMessage("Initialise");
+
+			yield return new WaitForSeconds(0.3f);
+			SwitchRightStickObj.SendMessage("Initialise");
+			yield return null;
+		}
+		else
+		SwitchTiltObj.SendMessage("Initialise");
+		
+		yield return new WaitForSeconds(0.5f);
+	}
+	
+	public virtual void LoadAH () {
+		
+		StartCoroutine(StartAH());
+	
+	}
+	
+	public virtual void Main () {
+	}
+}

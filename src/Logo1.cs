@@ -1,0 +1,289 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+
+/// <summary>
+/// Shows a full-screen logo at maxAlpha with an optional map overlay, then fades the logo down; the
+/// static nowFadeUp flag decides which fade coroutine may write alpha.
+/// </summary>
+[Serializable]
+public class Logo1 : MonoBehaviour
+{
+	public GUITexture DamHires;
+
+	public GUITexture mapGUIobject;
+
+	public float fadeDelay = 1.5f;
+
+	public float fadeDownDuration = 1f;
+
+	public float fadeUpDuration = 0.5f;
+
+	public float maxAlpha = 0.5f;
+
+	public float minAlpha;
+
+	[NonSerialized]
+	public static bool nowFadeUp;
+
+	private GUITexture curDamGUI;
+
+	static Logo1()
+	{
+		Logo1.nowFadeUp = false;
+	}
+
+	public virtual void Start()
+	{
+		ShowBackgroundLogo();
+		if (mapGUIobject)
+		{
+			SetMapSize();
+			mapGUIobject.enabled = true;
+		}
+	}
+
+	public virtual void ShowBackgroundLogo()
+	{
+		AllOff();
+		this.curDamGUI = TextureObject();
+		this.curDamGUI.enabled = true;
+		var guiColor = this.curDamGUI.color;
+		guiColor.a = maxAlpha;
+		this.curDamGUI.color = guiColor;
+		if (mapGUIobject)
+		{
+			mapGUIobject.enabled = true;
+			var mapColor = mapGUIobject.color;
+			mapColor.a = maxAlpha;
+			mapGUIobject.color = mapColor;
+		}
+		// Started last so the fade begins only after the logo and map are already visible at
+		// maxAlpha.
+		this.StartCoroutine_Auto(DelayedStart());
+	}
+
+	public virtual System.Collections.IEnumerator DelayedStart()
+	{
+		yield return new WaitForSeconds(fadeDelay);
+		StartCoroutine_Auto(FadeDownBackgroundLogo());
+		// Nothing follows this wait, so it only lengthens this coroutine; the fade runs on its
+		// own.
+		yield return new WaitForSeconds(fadeDelay);
+	}
+
+	public virtual System.Collections.IEnumerator FadeDownBackgroundLogo()
+	{
+		nowFadeUp = false;
+		if (!nowFadeUp)
+		{
+			var num = maxAlpha;
+			var color = curDamGUI.color;
+			color.a = num;
+			curDamGUI.color = color;
+		}
+
+		// FadeDown ends by forcing alpha to 0, not minAlpha, so the logo ends fully transparent.
+		yield return StartCoroutine_Auto(
+			FadeDown(maxAlpha, minAlpha, fadeDownDuration));
+	}
+
+	public virtual System.Collections.IEnumerator FadeDownTheMap()
+	{
+		yield return new WaitForSeconds(fadeDelay * 3);
+		yield return StartCoroutine_Auto(FadeDownMap());
+	}
+
+	public virtual System.Collections.IEnumerator FadeDownMap()
+	{
+		if (mapGUIobject)
+		{
+			yield return StartCoroutine_Auto(
+				FadedownMap(maxAlpha, minAlpha, fadeDownDuration));
+		}
+		// Skipped when a fade-up has begun meanwhile, so the logo it re-enabled stays on.
+		if (!nowFadeUp) AllOff();
+		yield return null;
+	}
+
+	public virtual System.Collections.IEnumerator FadeUpBackgroundLogo()
+	{
+		// Set before AllOff so any fade-down still running stops writing alpha on its next frame.
+		nowFadeUp = true;
+		AllOff();
+		curDamGUI = TextureObject();
+		curDamGUI.enabled = true;
+		if (nowFadeUp)
+		{
+			var num = minAlpha;
+			var color = curDamGUI.color;
+			color.a = num;
+			curDamGUI.color = color;
+		}
+
+		yield return StartCoroutine_Auto(FadeUp(minAlpha, maxAlpha, fadeUpDuration));
+		// The loop stops once t reaches 1 without drawing t = 1, so the final alpha is set here.
+		var num2 = maxAlpha;
+		var color2 = curDamGUI.color;
+		color2.a = num2;
+		curDamGUI.color = color2;
+	}
+
+	/// <summary>
+	/// speed = 1 / duration; with duration 0.5 and 60 fps t grows about 0.033 a frame, so the fade
+	/// takes about 30 frames. A duration of 0 makes speed infinite and the loop ends after one
+	/// frame.
+	/// </summary>
+	public virtual System.Collections.IEnumerator FadeUp(float startLevel, float endLevel, float duration)
+	{
+		var speed = 1f / duration;
+		float t = 0;
+		while (t < 1f)
+		{
+			if (nowFadeUp)
+			{
+				var num = Mathf.Lerp(startLevel, endLevel, t);
+				var color = curDamGUI.color;
+				color.a = num;
+				curDamGUI.color = color;
+			}
+			yield return null;
+			t += Time.deltaTime * speed;
+		}
+	}
+
+	public virtual System.Collections.IEnumerator FadeDown(float startLevel, float endLevel, float duration)
+	{
+		var speed = 1f / duration;
+		float t = 0;
+		while (t < 1f)
+		{
+			if (!nowFadeUp)
+			{
+				var num = Mathf.Lerp(startLevel, endLevel, t);
+				var color = curDamGUI.color;
+				color.a = num;
+				curDamGUI.color = color;
+			}
+			yield return null;
+			t += Time.deltaTime * speed;
+		}
+		var num2 = 0;
+		var color2 = curDamGUI.color;
+		color2.a = num2;
+		curDamGUI.color = color2;
+	}
+
+	/// <summary>
+	/// Centres the inset on the screen and sizes it to the screen; for 1024x768 it gives x = -512,
+	/// y = -384, width 1024, height 768.
+	/// </summary>
+	public virtual GUITexture TextureObject()
+	{
+		// Integer halving drops the half pixel on odd sizes: 1025 gives -512.
+		var num = Screen.width / 2 * -1;
+		var pixelInset = DamHires.pixelInset;
+		num =
+			(int)
+				(pixelInset.x = RuntimeServices.UnboxSingle(num));
+		DamHires.pixelInset = pixelInset;
+		var num2 = Screen.height / 2 * -1;
+		pixelInset = DamHires.pixelInset;
+		num2 =
+			(int)
+				(pixelInset.y = RuntimeServices.UnboxSingle(num2));
+		DamHires.pixelInset = pixelInset;
+		var width = Screen.width;
+		pixelInset = DamHires.pixelInset;
+		var num3 =
+			(int)
+				(pixelInset.width = RuntimeServices.UnboxSingle(width));
+		DamHires.pixelInset = pixelInset;
+		var height = Screen.height;
+		pixelInset = DamHires.pixelInset;
+		var num4 =
+			(int)
+				(pixelInset.height = RuntimeServices.UnboxSingle(height));
+		DamHires.pixelInset = pixelInset;
+		return DamHires;
+	}
+
+	public virtual void DambustersLogo(bool state)
+	{
+	}
+
+	/// <summary>
+	/// Same full-screen inset as TextureObject, applied to the map.
+	/// </summary>
+	public virtual void SetMapSize()
+	{
+		print("scaling to fit screen width " + Screen.width);
+		var num = Screen.width / 2 * -1;
+		var pixelInset = mapGUIobject.pixelInset;
+		num =
+			(int)
+				(pixelInset.x = RuntimeServices.UnboxSingle(num));
+		mapGUIobject.pixelInset = pixelInset;
+		var num2 = Screen.height / 2 * -1;
+		pixelInset = mapGUIobject.pixelInset;
+		num2 =
+			(int)
+				(pixelInset.y = RuntimeServices.UnboxSingle(num2));
+		mapGUIobject.pixelInset = pixelInset;
+		var width = Screen.width;
+		pixelInset = mapGUIobject.pixelInset;
+		var num3 =
+			(int)
+				(pixelInset.width = RuntimeServices.UnboxSingle(width));
+		mapGUIobject.pixelInset = pixelInset;
+		var height = Screen.height;
+		pixelInset = mapGUIobject.pixelInset;
+		var num4 =
+			(int)
+				(pixelInset.height = RuntimeServices.UnboxSingle(height));
+		mapGUIobject.pixelInset = pixelInset;
+	}
+
+	public virtual System.Collections.IEnumerator DelayedAllOff(float delay)
+	{
+		yield return new WaitForSeconds(delay);
+		AllOff();
+	}
+
+	public virtual void AllOff()
+	{
+		DamHires.enabled = false;
+		if (mapGUIobject) mapGUIobject.enabled = false;
+	}
+
+	/// <summary>
+	/// Unlike FadeDown, leaves the map at the last interpolated alpha rather than forcing it to 0.
+	/// </summary>
+	public virtual System.Collections.IEnumerator FadedownMap(float startLevel, float endLevel, float duration)
+	{
+		var speed = 1f / duration;
+		float t = 0;
+		while (t < 1f)
+		{
+			if (!nowFadeUp)
+			{
+				var num = Mathf.Lerp(startLevel, endLevel, t);
+				var color = mapGUIobject.color;
+				color.a = num;
+				mapGUIobject.color = color;
+			}
+			yield return null;
+			t += Time.deltaTime * speed;
+		}
+	}
+
+	public virtual void CloseControlPanel()
+	{
+		if (mapGUIobject) mapGUIobject.enabled = false;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Select : MonoBehaviour
+{
+    public Select() {}
+
+    /// <summary>
+    /// Reports this item upward so a parent can track the selection.
+    /// </summary>
+    public virtual void Selected()
+    {
+        SendMessageUpwards("SelectedItem", transform);
+    }
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// paused is static, so every instance shares it.
+/// </summary>
+[System.Serializable]
+public class SelectedControlPanel : MonoBehaviour {
+    [System.NonSerialized]
+    public static bool paused;
+    static SelectedControlPanel() {
+        paused = false;
+    }
+
+    public virtual IEnumerator Selected () {
+        // Presses are ignored until Resuming clears paused.
+        if (!paused) {
+            paused = true;
+            gameObject.SendMessage("StopFlashing");
+            gameObject.SendMessage("On");
+            // The light stays on for 0.3 s before the panel opens.
+            yield return new WaitForSeconds (0.3f);
+            gameObject.SendMessage("Off");
+            SendMessageUpwards("OpenControlPanel");
+        }
+    }
+
+    public virtual void Resuming () {
+        paused = false;
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class WaterLevelRise : MonoBehaviour
+{
+	public float minH;
+
+	public float maxH;
+
+	public float riseTime;
+
+	private float t;
+
+	private bool WaterRise;
+
+	public WaterLevelRise()
+	{
+		minH = -23f;
+		maxH = 14f;
+		riseTime = 0.03f;
+	}
+
+	public virtual void Start()
+	{
+		float num = minH;
+		Vector3 localPosition = transform.localPosition;
+		float num2 = (localPosition.y = num);
+		Vector3 vector = (transform.localPosition = localPosition);
+	}
+
+	public virtual void Update()
+	{
+		if (WaterRise)
+		{
+			// Lerp clamps the fraction at 1. With riseTime 0.03, water goes from -23 to 14 over
+			// about 33 seconds.
+			float num = Mathf.Lerp(minH, maxH, (Time.time - t) * riseTime);
+			Vector3 localPosition = transform.localPosition;
+			float num2 = (localPosition.y = num);
+			Vector3 localPosition2 = (transform.localPosition = localPosition);
+			if (!(transform.localPosition.y < maxH))
+			{
+				WaterRise = false;
+			}
+		}
+	}
+
+	public virtual void DamGone()
+	{
+		WaterRise = true;
+		// Calling this again restarts the rise from minH.
+		t = Time.time;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
