@@ -9,7 +9,7 @@ public enum animState { stack, lift, separate, fanout, toOneSide }
 public enum LODis { Practice, Easy, Medium, Hard, Extreme }
 
 [System.Serializable]
-public enum CameraLookAt { ThePlane, TheBomb, TheDam, TheDamAnim, ThePlaneFirstPos, Jumpback, StartingPos, InitialCamPos, Freeze }
+public enum CameraLookAt { ThePlane, TheBomb, TheDam, TheDamAnim, ThePlaneFirstPos, Jumpback, StartingPos, InitialCamPos, Freeze, Default }
 
 [System.Serializable]
 public enum CamMove { JumpCut, Track}
@@ -49,3 +49,6 @@ public enum Mic { OnPlane, OnCamera, OnDam }
 
 [System.Serializable]
 public enum JoystickSide { Left, Right }
+
+[System.Serializable]
+public enum CameraStyle { SetView, LerpView }

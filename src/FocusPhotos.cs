@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-public enum folderState {off, ready, active};
 
 public class FocusPhotos : MonoBehaviour {
 	

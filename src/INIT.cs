@@ -2,8 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 
-[System.Serializable]
-public class INIT : MonoBehaviour
+public partial class INIT : MonoBehaviour
 {
 	public static int damsBreached;
 	public static Matrix4x4 calibrationMatrix;

@@ -1,0 +1,107 @@
+// The few engine members that only the start (host/) and the tests use to drive the stand-in: register and
+// build scenes, add components, step frames, feed the player's input and read what is on the screen.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public static class Player
+	{
+		public static Action<string> Log { get { return Engine.log; } set { Engine.log = value; } }
+		public static List<string> Errors { get { return Engine.errors; } }
+		public static List<string> OpenedURLs { get { return Application.openedURLs; } }
+
+		public static void RegisterScene(int index, string name, Action build) { Engine.scenes[index] = (name, build); }
+		public static void RegisterResource(string path, Object prefab) { Resources.registered[path] = prefab; }
+
+		// Drops every object and timer, as a fresh start of the program would.
+		public static void Reset()
+		{
+			Engine.objects.Clear(); Engine.coroutines.Clear(); Engine.invokes.Clear(); Engine.errors.Clear();
+			Engine.pendingLevel = null; Engine.fixedAccumulator = 0;
+			Time.time = 0; Time.frameCount = 0; Time.timeScale = 1;
+			Input.touches.Clear(); Input.held.Clear(); Input.down.Clear(); Input.up.Clear(); Input.axes.Clear();
+			Application.openedURLs.Clear();
+		}
+		public static void Start(int scene) { Engine.DoLoad(scene); }
+		public static void Frames(int n) { for (int i = 0; i < n; i++) Engine.Frame(); }
+		// Seconds of play at the fixed frame length (real frames, so a paused game still runs them).
+		public static void Wait(float seconds) { Frames(Mathf.CeilToInt(seconds / Time.frameLength)); }
+
+		public static GameObject Make(string name, Transform parent = null, Vector3 position = default(Vector3))
+		{
+			var go = new GameObject(name);
+			if (parent != null) go.transform.parent = parent;
+			go.transform.position = position;
+			return go;
+		}
+		public static GameObject MakeUI(string name, Transform parent = null)
+		{
+			var go = new GameObject(name, new RectTransform());
+			if (parent != null) go.transform.parent = parent;
+			return go;
+		}
+		public static T Add<T>(this GameObject go) where T : Component, new()
+		{
+			var c = new T();
+			go.Attach(c);
+			if (c is MonoBehaviour b && go.activeInHierarchy && !Engine.building) Engine.Awake(b);
+			return c;
+		}
+
+		public static Vector3 ScreenPoint(Camera cam, Vector3 w)
+		{
+			Vector3 l = Quaternion.Inverse(cam.transform.rotation) * (w - cam.transform.position);
+			float h = Mathf.Tan(cam.fieldOfView * 0.5f * Mathf.Deg2Rad);
+			return new Vector3((l.x / l.z / (h * cam.aspect) + 1) / 2 * Screen.width, (l.y / l.z / h + 1) / 2 * Screen.height, l.z);
+		}
+
+		// A touch (and, on a desktop, a click of the first mouse button) at a screen point, for one frame.
+		public static void TouchAt(Vector3 p)
+		{
+			Input.mousePosition = p;
+			Input.Press("Fire1", "mouse0");
+			Input.touches.Add(new Touch { position = p, phase = TouchPhase.Began });
+			GUI.pendingClickPoint = new Vector2(p.x, Screen.height - p.y);
+			Engine.Frame();
+		}
+		// Touches the named object where the main camera sees it; false when it is not on screen.
+		public static bool Touch(string name)
+		{
+			var go = GameObject.Find(name);
+			var cam = Camera.main;
+			if (go == null || cam == null) return false;
+			Vector3 p = ScreenPoint(cam, go.collider != null ? go.collider.WorldBounds().center : go.transform.position);
+			if (p.z <= 0) return false;
+			TouchAt(p);
+			return true;
+		}
+		public static void Click(string label) { GUI.pendingClickLabel = label; Engine.Frame(); }
+		public static void Button(string name) { Input.Press(name); Engine.Frame(); }
+		public static void Axis(string name, float value) { Input.axes[name] = value; }
+		public static void Tilt(Vector3 acceleration) { Input.acceleration = acceleration; }
+		public static void Orient(DeviceOrientation o) { Input.deviceOrientation = o; }
+		public static void Type(string text)
+		{
+			var kb = TouchScreenKeyboard.current;
+			if (kb == null) return;
+			kb.text = text;
+			kb.done = true;
+		}
+
+		// The texts on screen now: GUI texts, UI texts and what the menus drew in the last frame.
+		public static List<string> ScreenTexts()
+		{
+			var list = new List<string>();
+			foreach (var go in Engine.objects.Where(g => g.activeInHierarchy))
+				foreach (var c in go.components)
+				{
+					if (c is GUIText gt && gt.enabled && !string.IsNullOrEmpty(gt.text)) list.Add(go.name + ": " + gt.text);
+					if (c is UI.Text t && t.enabled && !string.IsNullOrEmpty(t.text)) list.Add(go.name + ": " + t.text);
+				}
+			list.AddRange(GUI.drawn);
+			return list;
+		}
+	}
+}
