@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -7,9 +6,8 @@ public class LogbookTests
 	[Fact]
 	public void ScoresAreStoredBestFirstCappedAndReadBackAfterARestart()
 	{
-		PlayerPrefs.Path = Path.GetTempFileName();
-		Player.Reset();
-		var init = Player.Make("INIT").Add<INIT>();
+		Play.Boot();
+		var init = GameObject.Find("INIT").GetComponent<INIT>();
 		for (int i = 1; i <= INIT.maxInLogbook + 5; i++)
 		{
 			INIT.gameScore = (i * 37) % 101 + i;
@@ -22,9 +20,7 @@ public class LogbookTests
 		Assert.Equal(7, stored[0].Split('\t').Length);
 
 		string[] before = INIT.logbookData.ConvertAll(x => x.ToString()).ToArray();
-		Player.Reset();
-		PlayerPrefs.Path = PlayerPrefs.Path;
-		Player.Make("INIT").Add<INIT>();
+		Play.Boot(PlayerPrefs.Path);
 		Assert.Equal(before, INIT.logbookData.ConvertAll(x => x.ToString()).ToArray());
 		Assert.Equal(INIT.logbookData[0].score, INIT.highScore);
 	}

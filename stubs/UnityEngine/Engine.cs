@@ -258,6 +258,7 @@ namespace UnityEngine
 			invokes.RemoveAll(i => i.target.destroyed);
 			Application.loadedLevel = level;
 			Application.loadedLevelName = scenes[level].name;
+			log("-- scene " + level + ": " + scenes[level].name);
 			int before = objects.Count;
 			building = true;
 			try { scenes[level].build(); }

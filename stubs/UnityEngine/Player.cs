@@ -33,7 +33,7 @@ namespace UnityEngine
 		{
 			var go = new GameObject(name);
 			if (parent != null) go.transform.parent = parent;
-			go.transform.position = position;
+			go.transform.localPosition = position;
 			return go;
 		}
 		public static GameObject MakeUI(string name, Transform parent = null)

@@ -1,0 +1,22 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in is one static world, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Plays the game from the start, as the host does, with its own PlayerPrefs file.
+public static class Play
+{
+	public static string Boot(string prefsPath = null)
+	{
+		prefsPath = prefsPath ?? Path.GetTempFileName();
+		Program.Boot(prefsPath);
+		return prefsPath;
+	}
+
+	public static void Run(params string[] commands)
+	{
+		foreach (var c in commands) Program.Run(c);
+	}
+}
