@@ -40,6 +40,7 @@ public static class Program
 			case "": case "#": break;
 			case "wait": Player.Wait(n.Length > 0 ? n[0] : 1); break;
 			case "touch": if (!Player.Touch(arg)) Console.WriteLine("nothing named " + arg + " on screen"); break;
+			case "drag": { var a = arg.Split(' '); if (!Player.Drag(a[0], n[1], n[2])) Console.WriteLine("nothing named " + a[0] + " on screen"); break; }
 			case "click": Player.Click(arg); break;
 			case "tilt": Player.Tilt(new Vector3(n[0], n[1], n[2])); break;
 			case "axis": { var a = arg.Split(' '); Player.Axis(a[0], n[1]); break; }

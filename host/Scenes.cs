@@ -34,9 +34,9 @@ public static partial class Scenes
 		fader.textObj = Player.MakeUI("TitleText", canvasObj.transform);
 		fader.textObj.Add<Text>();
 		fader.textObj.Add<Animator>();
-		// The older GUIText title fader: its titles answer ShowTitle and HideTitle; it stays disabled so
-		// that only the title canvas runs the opening and loads the desk.
-		var titles = Obj("Titles", initObj.transform);
+		// The older GUIText title fader: it stays disabled so that only the title canvas runs the opening and
+		// loads the desk, and outside INIT, whose ShowTitle and HideTitle it could not answer without its Start.
+		var titles = Obj("Titles");
 		var old = titles.Add<FadeBetweenScenes>();
 		old.enabled = false;
 		old.textHires = GuiText(Obj("TitleHires", titles.transform));

@@ -13,7 +13,8 @@ namespace UnityEngine
 	{
 		public Texture2D() { }
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-		public void ReadPixels(Rect source, int destX, int destY) { }
+		internal string text; // what ReadPixels copied: the texts drawn into the active render texture
+		public void ReadPixels(Rect source, int destX, int destY) { text = RenderTexture.active != null ? RenderTexture.active.Drawn() : null; }
 		public void Apply() { }
 	}
 
@@ -22,6 +23,22 @@ namespace UnityEngine
 		public static RenderTexture active;
 		public RenderTexture() { }
 		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+
+		// What the cameras rendering into this texture draw now: the GUI texts on their layers, set side by
+		// side in order of their screen x, line by line.
+		internal string Drawn()
+		{
+			var cams = Engine.objects.Where(g => g.activeInHierarchy && g.camera is Camera c && c.enabled && c.targetTexture == this).Select(g => g.layer).ToList();
+			var cols = Engine.objects.Where(g => g.activeInHierarchy && cams.Contains(g.layer) && g.guiText is GUIText t && t.enabled)
+				.OrderBy(g => g.transform.position.x).Select(g => (g.guiText.text ?? "").Split('\n')).ToList();
+			var lines = new List<string>();
+			for (int i = 0; i < cols.Select(c => c.Length).DefaultIfEmpty(0).Max(); i++)
+			{
+				string line = string.Join("  ", cols.Where(c => i < c.Length && c[i].Trim() != "").Select(c => c[i].Trim()));
+				if (line != "") lines.Add(line);
+			}
+			return string.Join("\n", lines);
+		}
 	}
 
 	public class Material : Object

@@ -406,6 +406,7 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60f;
+		internal RenderTexture targetTexture; // set by the scene (Player.RenderInto): this camera draws there, not on screen
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 		public static Camera main
 		{

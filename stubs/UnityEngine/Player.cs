@@ -50,6 +50,9 @@ namespace UnityEngine
 			return c;
 		}
 
+		// Scene data: the camera draws into that render texture instead of the screen.
+		public static void RenderInto(Camera cam, RenderTexture texture) { cam.targetTexture = texture; }
+
 		public static Vector3 ScreenPoint(Camera cam, Vector3 w)
 		{
 			Vector3 l = Quaternion.Inverse(cam.transform.rotation) * (w - cam.transform.position);
@@ -66,15 +69,39 @@ namespace UnityEngine
 			GUI.pendingClickPoint = new Vector2(p.x, Screen.height - p.y);
 			Engine.Frame();
 		}
-		// Touches the named object where the main camera sees it; false when it is not on screen.
+		// Touches the named object where the main camera sees it (a GUI texture or text where it is drawn);
+		// false when it is not on screen.
 		public static bool Touch(string name)
 		{
+			if (!Find(name, out Vector3 p)) return false;
+			TouchAt(p);
+			return true;
+		}
+		static bool Find(string name, out Vector3 p)
+		{
+			p = Vector3.zero;
 			var go = GameObject.Find(name);
 			var cam = Camera.main;
 			if (go == null || cam == null) return false;
-			Vector3 p = ScreenPoint(cam, go.collider != null ? go.collider.WorldBounds().center : go.transform.position);
-			if (p.z <= 0) return false;
+			if (go.GetComponent<GUIElement>() is GUIElement g) { Rect r = g.ScreenRect(); p = new Vector3(r.x + r.width / 2, r.y + r.height / 2, 1); return true; }
+			p = ScreenPoint(cam, go.collider != null ? go.collider.WorldBounds().center : go.transform.position);
+			return p.z > 0;
+		}
+		// Presses on the named object, drags by (dx, dy) pixels over ten frames (a touch that moves, the
+		// first mouse button held) and lets go.
+		public static bool Drag(string name, float dx, float dy)
+		{
+			if (!Find(name, out Vector3 p)) return false;
 			TouchAt(p);
+			for (int i = 1; i <= 10; i++)
+			{
+				Input.mousePosition = p + new Vector3(dx, dy, 0) * (i / 10f);
+				Input.held.Add("mouse0"); Input.held.Add("Fire1");
+				Input.touches.Clear();
+				Input.touches.Add(new Touch { position = Input.mousePosition, phase = TouchPhase.Moved });
+				Engine.Frame();
+			}
+			Input.held.Remove("mouse0"); Input.held.Remove("Fire1"); Input.touches.Clear();
 			return true;
 		}
 		public static void Click(string label) { GUI.pendingClickLabel = label; Engine.Frame(); }
@@ -90,18 +117,29 @@ namespace UnityEngine
 			kb.done = true;
 		}
 
-		// The texts on screen now: GUI texts, UI texts and what the menus drew in the last frame.
+		// The texts on screen now: GUI texts (but those drawn into a render texture), UI texts, texts read
+		// into the textures of objects the main camera sees, and what the menus drew in the last frame.
 		public static List<string> ScreenTexts()
 		{
 			var list = new List<string>();
+			var cam = Camera.main;
+			var offscreen = Engine.objects.Where(g => g.activeInHierarchy && g.camera is Camera c && c.enabled && c.targetTexture != null).Select(g => g.layer).ToList();
 			foreach (var go in Engine.objects.Where(g => g.activeInHierarchy))
 				foreach (var c in go.components)
 				{
-					if (c is GUIText gt && gt.enabled && !string.IsNullOrEmpty(gt.text)) list.Add(go.name + ": " + gt.text);
+					if (c is GUIText gt && gt.enabled && !string.IsNullOrEmpty(gt.text) && !offscreen.Contains(go.layer)) list.Add(go.name + ": " + gt.text);
+					if (c is Renderer r && r.enabled && cam != null && InView(cam, go.transform.position))
+						foreach (var m in r.sharedMaterials)
+							if (m != null && m.mainTexture is Texture2D tex && !string.IsNullOrEmpty(tex.text)) list.Add(go.name + ": " + tex.text);
 					if (c is UI.Text t && t.enabled && !string.IsNullOrEmpty(t.text)) list.Add(go.name + ": " + t.text);
 				}
 			list.AddRange(GUI.drawn);
 			return list;
+		}
+		static bool InView(Camera cam, Vector3 w)
+		{
+			Vector3 p = ScreenPoint(cam, w);
+			return p.z > 0 && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height;
 		}
 	}
 }
