@@ -120,7 +120,8 @@ public static partial class Scenes
 		volume.knob = Obj("RadioKnob", dial.transform).transform;
 		volume.touchPoint = Obj("TouchPoint", dial.transform).transform;
 
-		// The logbook: 16 entries a page, page corners turn, the pages slide in portrait.
+		// The logbook: 16 entries a spread, drawn on one texture over both pages; the page corners turn, the
+		// pages slide in portrait.
 		var logbook = Item("Logbook", g, 0, 0.6f, 6, 6, 0.2f, 4);
 		var log = logbook.Add<FocusLogook>();
 		Anim(logbook, "open:0.5", "close:0.5", "pageturnL:0.6", "pageturnR:0.6", "MoveLogbookOver:0.8", "MoveLogbookBack:0.8");
@@ -130,7 +131,7 @@ public static partial class Scenes
 		log.GUIGroup = logTexts.gameObject;
 		log.GUITextToUse = System.Array.ConvertAll(columns, c => logTexts.Find(c).gameObject);
 		log.leftPage = Page("leftPage", logbook.transform, -1.5f, log.textureMap[0]);
-		log.rightPage = Page("rightPage", logbook.transform, 1.5f, log.textureMap[1]);
+		log.rightPage = Page("rightPage", logbook.transform, 1.5f, log.textureMap[0]);
 		log.leftPage.gameObject.Add<SlidePage>().left = true;
 		log.rightPage.gameObject.Add<SlidePage>().left = false;
 		Box(log.leftPage.gameObject, 2.8f, 0.05f, 3.8f);

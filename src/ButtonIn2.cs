@@ -23,15 +23,10 @@ public class ButtonIn2 : MonoBehaviour
 
 	public void Update()
 	{
-		if (this.ready && this.otherSwitch)
+		if (this.ready && this.otherSwitch && this.triggered && this.otherSwitch.triggered1)
 		{
 			this.ready = false;
-			// Both flags are cleared after each check, so a press has to land close to the next
-			// check to count.
-			if (this.triggered && this.otherSwitch.triggered1)
-			{
-				base.SendMessageUpwards("ResetEverything");
-			}
+			base.SendMessageUpwards("ResetEverything");
 			this.triggered = false;
 			this.otherSwitch.triggered1 = false;
 			this.StartCoroutine_Auto(this.WaitToReset());

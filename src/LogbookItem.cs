@@ -24,15 +24,16 @@ public class LogbookItem {
 		this.score = score;
 	}
 
+	// One field as a line: a logbook page joins the entries' lines of each field into its column.
 	public virtual string LogItem(int field) {
 		switch (field) {
-			case 0: return date;
-			case 1: return pilot;
-			case 2: return difficulty;
-			case 3: return dams.ToString();
-			case 4: return planes.ToString();
-			case 5: return bombs.ToString();
-			case 6: return score.ToString();
+			case 0: return date + "\n";
+			case 1: return pilot + "\n";
+			case 2: return difficulty + "\n";
+			case 3: return dams + "\n";
+			case 4: return planes + "\n";
+			case 5: return bombs + "\n";
+			case 6: return score + "\n";
 		}
 		return string.Empty;
 	}

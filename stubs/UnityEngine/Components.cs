@@ -13,31 +13,34 @@ namespace UnityEngine
 	{
 		public Texture2D() { }
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-		internal string text; // what ReadPixels copied: the texts drawn into the active render texture
-		public void ReadPixels(Rect source, int destX, int destY) { text = RenderTexture.active != null ? RenderTexture.active.Drawn() : null; }
+		internal string text; // what ReadPixels copied from the active render texture
+		public void ReadPixels(Rect source, int destX, int destY) { text = RenderTexture.active != null ? RenderTexture.active.drawn : null; }
 		public void Apply() { }
 	}
 
 	public class RenderTexture : Texture
 	{
 		public static RenderTexture active;
+		internal string drawn; // what its camera drew in the last frame rendered
 		public RenderTexture() { }
 		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
 
-		// What the cameras rendering into this texture draw now: the GUI texts on their layers, set side by
-		// side in order of their screen x, line by line.
-		internal string Drawn()
+		// Each frame's rendering: a camera with a target texture draws there the GUI texts on its layer,
+		// set side by side in order of their screen x, line by line.
+		internal static void RenderAll()
 		{
-			var cams = Engine.objects.Where(g => g.activeInHierarchy && g.camera is Camera c && c.enabled && c.targetTexture == this).Select(g => g.layer).ToList();
-			var cols = Engine.objects.Where(g => g.activeInHierarchy && cams.Contains(g.layer) && g.guiText is GUIText t && t.enabled)
-				.OrderBy(g => g.transform.position.x).Select(g => (g.guiText.text ?? "").Split('\n')).ToList();
-			var lines = new List<string>();
-			for (int i = 0; i < cols.Select(c => c.Length).DefaultIfEmpty(0).Max(); i++)
+			foreach (var cam in Engine.objects.Where(g => g.activeInHierarchy && g.camera is Camera c && c.enabled && c.targetTexture != null).ToArray())
 			{
-				string line = string.Join("  ", cols.Where(c => i < c.Length && c[i].Trim() != "").Select(c => c[i].Trim()));
-				if (line != "") lines.Add(line);
+				var cols = Engine.objects.Where(g => g.activeInHierarchy && g.layer == cam.layer && g.guiText is GUIText t && t.enabled)
+					.OrderBy(g => g.transform.position.x).Select(g => (g.guiText.text ?? "").Split('\n')).ToList();
+				var lines = new List<string>();
+				for (int i = 0; i < cols.Select(c => c.Length).DefaultIfEmpty(0).Max(); i++)
+				{
+					string line = string.Join("  ", cols.Where(c => i < c.Length && c[i].Trim() != "").Select(c => c[i].Trim()));
+					if (line != "") lines.Add(line);
+				}
+				cam.camera.targetTexture.drawn = string.Join("\n", lines);
 			}
-			return string.Join("\n", lines);
 		}
 	}
 

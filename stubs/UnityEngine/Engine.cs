@@ -307,6 +307,7 @@ namespace UnityEngine
 			foreach (var go in objects.ToArray())
 				if (go.activeInHierarchy)
 					foreach (var c in go.components.ToArray()) c.EngineTick();
+			RenderTexture.RenderAll();
 			GUI.BeginFrame();
 			foreach (var b in Live()) if (b.started) Call(b, "OnGUI", null, false);
 			GUI.pendingClickLabel = null; GUI.pendingClickPoint = null;

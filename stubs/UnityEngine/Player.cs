@@ -65,6 +65,7 @@ namespace UnityEngine
 		{
 			Input.mousePosition = p;
 			Input.Press("Fire1", "mouse0");
+			Input.touches.RemoveAll(t => t.phase == TouchPhase.Ended); // fingers lifted before are gone
 			Input.touches.Add(new Touch { position = p, phase = TouchPhase.Began });
 			GUI.pendingClickPoint = new Vector2(p.x, Screen.height - p.y);
 			Engine.Frame();
@@ -85,7 +86,7 @@ namespace UnityEngine
 			if (go == null || cam == null) return false;
 			if (go.GetComponent<GUIElement>() is GUIElement g) { Rect r = g.ScreenRect(); p = new Vector3(r.x + r.width / 2, r.y + r.height / 2, 1); return true; }
 			p = ScreenPoint(cam, go.collider != null ? go.collider.WorldBounds().center : go.transform.position);
-			return p.z > 0;
+			return OnScreen(p);
 		}
 		// Presses on the named object, drags by (dx, dy) pixels over ten frames (a touch that moves, the
 		// first mouse button held) and lets go.
@@ -124,22 +125,20 @@ namespace UnityEngine
 			var list = new List<string>();
 			var cam = Camera.main;
 			var offscreen = Engine.objects.Where(g => g.activeInHierarchy && g.camera is Camera c && c.enabled && c.targetTexture != null).Select(g => g.layer).ToList();
+			var shown = new HashSet<Texture2D>(); // a texture over several objects (a book's two pages) is one text
 			foreach (var go in Engine.objects.Where(g => g.activeInHierarchy))
 				foreach (var c in go.components)
 				{
 					if (c is GUIText gt && gt.enabled && !string.IsNullOrEmpty(gt.text) && !offscreen.Contains(go.layer)) list.Add(go.name + ": " + gt.text);
 					if (c is Renderer r && r.enabled && cam != null && InView(cam, go.transform.position))
 						foreach (var m in r.sharedMaterials)
-							if (m != null && m.mainTexture is Texture2D tex && !string.IsNullOrEmpty(tex.text)) list.Add(go.name + ": " + tex.text);
+							if (m != null && m.mainTexture is Texture2D tex && !string.IsNullOrEmpty(tex.text) && shown.Add(tex)) list.Add(go.name + ": " + tex.text);
 					if (c is UI.Text t && t.enabled && !string.IsNullOrEmpty(t.text)) list.Add(go.name + ": " + t.text);
 				}
 			list.AddRange(GUI.drawn);
 			return list;
 		}
-		static bool InView(Camera cam, Vector3 w)
-		{
-			Vector3 p = ScreenPoint(cam, w);
-			return p.z > 0 && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height;
-		}
+		static bool InView(Camera cam, Vector3 w) { return OnScreen(ScreenPoint(cam, w)); }
+		static bool OnScreen(Vector3 p) { return p.z > 0 && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height; }
 	}
 }
