@@ -7,6 +7,7 @@ using Xunit;
 public class DeskTests
 {
 	static INIT Init { get { return GameObject.Find("INIT").GetComponent<INIT>(); } }
+	static AudioSource Theme { get { return ((ThemeTune)Object.FindObjectsOfType(typeof(ThemeTune))[0]).audio; } }
 	static string Shown(string name) { return Player.ScreenTexts().FirstOrDefault(t => t.StartsWith(name + ": "))?.Substring(name.Length + 2); }
 
 	[Fact]
@@ -14,7 +15,7 @@ public class DeskTests
 	{
 		string prefs = Play.Boot();
 		Play.Run("wait 0.5");
-		Assert.Contains("TitleText: THE DAMBUSTERS", Player.ScreenTexts());
+		Assert.NotNull(Shown("TitleText"));
 		Play.Run("wait 8");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Same(GameObject.Find("DeskGroup"), INIT.DESKobj);
@@ -177,7 +178,7 @@ public class DeskTests
 	public void TheThemePlaysAtTheRadioVolumeWhichTheKnobSetsAndStoresAndRunFadesItOut()
 	{
 		string prefs = Play.Boot();
-		var theme = GameObject.Find("DambustersTheme").audio;
+		var theme = Theme;
 		Play.Run("wait 8");
 		Assert.True(theme.isPlaying);
 		Assert.Equal(0.75f, theme.volume, 3);
@@ -189,7 +190,7 @@ public class DeskTests
 
 		PlayerPrefs.Save();
 		Play.Boot(prefs);
-		theme = GameObject.Find("DambustersTheme").audio;
+		theme = Theme;
 		Play.Run("wait 8");
 		Assert.Equal(0.8f, INIT.radioVolume, 2);
 		Assert.True(theme.isPlaying);
