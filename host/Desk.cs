@@ -151,6 +151,7 @@ public static partial class Scenes
 		var runSaved = Item("RunSaved", pages.transform, 1.5f, 0.2f, 0, 1.5f, 0.1f, 1);
 		runSaved.Add<Select>();
 		book.Add<ChangeStartPage>().RunSavedObj = runSaved;
+		DeskBooks(g);
 	}
 
 	// A desk object with a collider of that size.

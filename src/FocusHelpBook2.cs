@@ -156,7 +156,7 @@ public class FocusHelpBook2 : MonoBehaviour
 	public virtual IEnumerator DelayedHelpPopup(float del)
 	{
 		yield return new WaitForSeconds(del);
-		BroadcastMessage("RotateText");
+		BroadcastMessage("RotateText", SendMessageOptions.DontRequireReceiver);
 		var childEnumerator = UnityRuntimeServices.GetEnumerator(extraHelpTransform);
 		while (childEnumerator.MoveNext()) {
 			object item = childEnumerator.Current;
@@ -352,6 +352,8 @@ public class FocusHelpBook2 : MonoBehaviour
 		GUIGroup.SetActiveRecursively(true);
 		textureObjectL.active = false;
 		textureObjectR.active = false;
+		GUITextToUseL.SendMessage("RenderText", String.Empty);
+		GUITextToUseR.SendMessage("RenderText", String.Empty);
 		var i = 0;
 		while (i < 2) {
 			// Each page spread holds two text entries: page n shows entries 2n and 2n+1. For n = 3

@@ -267,7 +267,7 @@ namespace UnityEngine
 
 	// Plays the clips the scene added: a state's time runs by its speed and stops at the clip's end (or at
 	// 0 when reversed), where it rewinds to 0 as a clip that plays once does; events passed on the way are
-	// sent to the object.
+	// sent to the object (and logged, so the start shows them).
 	public class Animation : Behaviour
 	{
 		public AnimationClip clip;
@@ -334,6 +334,7 @@ namespace UnityEngine
 		void Fire(AnimationEvent e)
 		{
 			if (string.IsNullOrEmpty(e.functionName)) return;
+			Debug.Log("event " + e.functionName + " (" + name + ")");
 			if (e.stringParameter != null) gameObject.SendMessage(e.functionName, e.stringParameter, SendMessageOptions.DontRequireReceiver);
 			else if (e.floatParameter != 0) gameObject.SendMessage(e.functionName, e.floatParameter, SendMessageOptions.DontRequireReceiver);
 			else if (e.intParameter != 0) gameObject.SendMessage(e.functionName, e.intParameter, SendMessageOptions.DontRequireReceiver);

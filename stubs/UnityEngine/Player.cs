@@ -132,6 +132,9 @@ namespace UnityEngine
 						foreach (var m in r.sharedMaterials)
 							if (m != null && m.mainTexture is Texture2D tex && !string.IsNullOrEmpty(tex.text)) list.Add(go.name + ": " + tex.text);
 					if (c is UI.Text t && t.enabled && !string.IsNullOrEmpty(t.text)) list.Add(go.name + ": " + t.text);
+					if (c is Renderer pic && pic.enabled && cam != null && InView(cam, go.transform.position)) // a picture (plain texture) by its name
+						foreach (var m in pic.sharedMaterials)
+							if (m != null && m.mainTexture != null && !(m.mainTexture is Texture2D)) list.Add(go.name + ": " + m.mainTexture.name);
 				}
 			list.AddRange(GUI.drawn);
 			return list;
