@@ -9,7 +9,7 @@ public class BookTests
 	static readonly string[] Clips = { "open", "flip", "close", "moveBack", "stack", "lift", "separate", "fanout", "toOneSide" };
 
 	static Vector3 Pos(string name) { return GameObject.Find(name).transform.position; }
-	static string Screen() { return string.Join("\n", Player.ScreenTexts()); }
+	static string Shown() { return string.Join("\n", Player.ScreenTexts()); }
 	static FocusHelpBook2 HelpBook() { return GameObject.Find("HelpBook").GetComponent<FocusHelpBook2>(); }
 
 	[Fact]
@@ -73,9 +73,9 @@ public class BookTests
 	{
 		Play.Boot();
 		Play.Run("wait 12", "touch HelpBook", "wait 3", "touch HelpNext", "wait 2");
-		Assert.Contains("CONTENTS", Screen());
+		Assert.Contains("CONTENTS", Shown());
 		Play.Run("touch HelpLink4", "wait 2");
-		Assert.Contains("BRIEFING", Screen());
+		Assert.Contains("BRIEFING", Shown());
 
 		Play.Run("button mouse1", "wait 3", "touch ManualBook", "wait 3", "touch ManualBack", "wait 1");
 		var manual = GameObject.Find("ManualBook").GetComponent<FocusLordeliaDBManual>();
