@@ -41,6 +41,8 @@ public static class Program
 			case "wait": Player.Wait(n.Length > 0 ? n[0] : 1); break;
 			case "touch": if (!Player.Touch(arg)) Console.WriteLine("nothing named " + arg + " on screen"); break;
 			case "click": Player.Click(arg); break;
+			case "hold": { var a = arg.Split(' '); if (!Player.Hold(a[0], n.Length > 1 ? n[1] : 0, n.Length > 2 ? n[2] : 0)) Console.WriteLine("nothing named " + a[0] + " on screen"); break; }
+			case "release": Player.Release(); break;
 			case "tilt": Player.Tilt(new Vector3(n[0], n[1], n[2])); break;
 			case "axis": { var a = arg.Split(' '); Player.Axis(a[0], n[1]); break; }
 			case "button": Player.Button(arg); break;

@@ -11,6 +11,7 @@ public static partial class Scenes
 	{
 		Player.RegisterScene(0, Names[0], StartScene);
 		Player.RegisterScene(1, Names[1], Desk);
+		RegisterLevels();
 		Player.RegisterScene(8, Names[8], () => { });
 	}
 

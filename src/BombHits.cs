@@ -239,13 +239,14 @@ public class BombHits : MonoBehaviour
 
 	public void Update()
 	{
-		// Fires once per fuse: the flag is cleared after reporting, exploding and splashing.
+		// Fires once: this script stops updating after reporting, exploding and splashing, since
+		// OnTriggerStay keeps setting the flag while the bomb stays in the sunk zone.
 		if (this.fuseTicking && Time.time > this.explosionTimer)
 		{
 			base.SendMessageUpwards("BombSunk", this.targetDist, SendMessageOptions.DontRequireReceiver);
 			base.StartCoroutine_Auto(this.Explode());
 			this.makeSplash(200f);
-			this.fuseTicking = false;
+			this.enabled = false;
 		}
 	}
 

@@ -582,7 +582,7 @@ public partial class INIT : MonoBehaviour
 								STARTobj.SendMessage("UseJoystick", stickSide); }
 			STARTobj.SendMessage("BombsLeft", numberOfBombs);
 			STARTobj.SendMessage("SetValueOfBonus", valueOfBonus);
-			STARTobj.BroadcastMessage("StartingMenu");
+			STARTobj.BroadcastMessage("StartingMenu", SendMessageOptions.DontRequireReceiver);
 		}
 	}	//	ConnectToLevelController
 	

@@ -271,7 +271,7 @@ public class LevelController : MonoBehaviour {
   
   public virtual void ExpCamOn()
   {
-    BroadcastMessage("ExplosionCamOn");
+    BroadcastMessage("ExplosionCamOn", SendMessageOptions.DontRequireReceiver);
   }
   
   public virtual void BombUnderWater()
@@ -412,9 +412,11 @@ public class LevelController : MonoBehaviour {
   public virtual void DamBreached(float bombAccuracy)
   {
     // A breach may be reported more than once. This flag makes sure scoring, the plane and bomb
-    // counts and EndLevel run only for the first report.
-    if (!weKnowDamBreached) {
+    // counts and EndLevel run only for the first report, and only when no other outcome (such as a
+    // bomb that hit the dam too hard) has ended the level first.
+    if (!weKnowDamBreached && notEndingAlready) {
       weKnowDamBreached = true;
+      notEndingAlready = false;
       if (INIT.onMission) BroadcastMessage("DamBreachedMessage", INIT.currentGameLevel - 2);
       BroadcastMessage("DamGone", 0, SendMessageOptions.DontRequireReceiver);
       BroadcastMessage("Stop", 0, SendMessageOptions.DontRequireReceiver);

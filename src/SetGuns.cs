@@ -79,6 +79,7 @@ public class SetGuns : MonoBehaviour {
                     MachineGunner.maxExtraTilt = Mathf.Lerp(maxExtraTiltEasy, maxExtraTiltHard, difficulty) + Random.Range (0f, minExtraTiltRnd) * (1-difficulty);
                     MachineGunner.minExtraTilt = Mathf.Lerp(minExtraTiltEasy, minExtraTiltHard, difficulty) + Random.Range (0f, fireRateRnd) * (1-difficulty);
                     MachineGunner.distScale = Mathf.Lerp(distScaleEasy, distScaleHard, difficulty) + Random.Range (0f, distScaleRnd) * (1-difficulty);
+                    MachineGunner.distScaleSq = MachineGunner.distScale * MachineGunner.distScale;
                     MachineGunner.bulletMass = Mathf.Lerp(BulletMassEasy, BulletMassHard, difficulty);
                 }
             }

@@ -25,7 +25,7 @@ public class MachineGunner : MonoBehaviour
 	[System.NonSerialized] public static float maxExtraTilt;
 	[System.NonSerialized] public static float distScale = 850;
 	/// <summary>
-	/// Computed once at type initialisation; changing distScale later does not update it.
+	/// Computed at type initialisation; SetGuns sets it again with distScale.
 	/// </summary>
 	[System.NonSerialized] public static float distScaleSq = distScale * distScale;
 	[System.NonSerialized] public static float bulletMass = 0.1f;

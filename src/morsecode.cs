@@ -2,7 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Produces Morse timing only: delays for dits, dahs and gaps, looked up in charCodes.
+/// Plays Morse: a dit or dah sound for each symbol, with the delays for dits, dahs and gaps, looked
+/// up in charCodes.
 /// </summary>
 public class Morsecode : MonoBehaviour
 {
@@ -91,11 +92,13 @@ public class Morsecode : MonoBehaviour
 			count++;
 			if ( x == '_' )
 			{
+			    dahObj.audio.Play();
 			    yield return new WaitForSeconds(dahLen);
 			    yield return new WaitForSeconds(letterPause);
 			}
 			else if ( x == '.' )
 			{
+			    ditObj.audio.Play();
 			    yield return new WaitForSeconds(ditLen);
 			    yield return new WaitForSeconds(letterPause);
 			}

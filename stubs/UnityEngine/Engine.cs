@@ -375,7 +375,8 @@ namespace UnityEngine
 		internal static readonly HashSet<string> held = new HashSet<string>(), down = new HashSet<string>(), up = new HashSet<string>();
 		public static int touchCount { get { return touches.Count; } }
 		public static Touch GetTouch(int i) { return touches[i]; }
-		public static float GetAxis(string name) { return axes.TryGetValue(name, out var v) ? v : 0; }
+		// A button read as an axis is 1 while it is held, as the engine's button axes are.
+		public static float GetAxis(string name) { return axes.TryGetValue(name, out var v) ? v : (held.Contains(name) ? 1 : 0); }
 		public static bool GetButton(string name) { return held.Contains(name); }
 		public static bool GetButtonDown(string name) { return down.Contains(name); }
 		public static bool GetButtonUp(string name) { return up.Contains(name); }

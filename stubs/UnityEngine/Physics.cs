@@ -1,6 +1,7 @@
 // Plain stand-in for the engine's physics, written from the game scripts' callers: bodies move by velocity,
 // gravity, drag and forces each fixed step; colliders are boxes or spheres taken from their transform (no
-// rotation); overlaps send the collision and trigger messages; ray casts hit collider bounds.
+// rotation); overlaps send the collision and trigger messages, and a moving body stops at a solid collider; ray
+// casts hit collider bounds.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -145,11 +146,35 @@ namespace UnityEngine
 						Vector3 rel = (ra ? ra.velocity : Vector3.zero) - (rb ? rb.velocity : Vector3.zero);
 						Tell(a, m, new Collision { collider = b, relativeVelocity = rel });
 						Tell(b, m, new Collision { collider = a, relativeVelocity = rel });
+						Push(a, b, ra, rb);
 					}
 				}
 			foreach (var (a, b) in touching)
 				if (!now.Contains((a, b)) && (a.isTrigger || b.isTrigger) && a && b) { Tell(a, "OnTriggerExit", b); Tell(b, "OnTriggerExit", a); }
 			touching = now;
+		}
+
+		// A free body touching a solid collider that has no free body stops at its surface, without a bounce: it
+		// is moved out along the axis of least overlap and loses the part of its velocity going into it.
+		static void Push(Collider a, Collider b, Rigidbody ra, Rigidbody rb)
+		{
+			if (Free(ra) == Free(rb)) return;
+			if (Free(rb)) { var c = a; a = b; b = c; ra = rb; }
+			Bounds A = a.WorldBounds(), B = b.WorldBounds();
+			int k = 0; float least = float.MaxValue, sign = 1;
+			for (int i = 0; i < 3; i++)
+			{
+				float o = Mathf.Min(A.max[i], B.max[i]) - Mathf.Max(A.min[i], B.min[i]);
+				if (o < least) { least = o; k = i; sign = A.center[i] < B.center[i] ? -1 : 1; }
+			}
+			Vector3 axis = k == 0 ? Vector3.right : k == 1 ? Vector3.up : Vector3.forward;
+			ra.transform.position += axis * (least * sign);
+			float into = Vector3.Dot(ra.velocity, axis) * sign;
+			if (into < 0) ra.velocity -= axis * (into * sign);
+		}
+		static bool Free(Rigidbody r)
+		{
+			return r != null && !r.isKinematic && r.constraints != RigidbodyConstraints.FreezeAll && r.GetComponent<FixedJoint>() == null;
 		}
 
 		// Messages go to the collider's object and, when the body sits on an ancestor, to the body's object.

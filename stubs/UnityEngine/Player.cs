@@ -23,9 +23,23 @@ namespace UnityEngine
 			Time.time = 0; Time.frameCount = 0; Time.timeScale = 1;
 			Input.touches.Clear(); Input.held.Clear(); Input.down.Clear(); Input.up.Clear(); Input.axes.Clear();
 			Application.openedURLs.Clear();
+			holdAt = null; uiButtons.Clear();
 		}
 		public static void Start(int scene) { Engine.DoLoad(scene); }
-		public static void Frames(int n) { for (int i = 0; i < n; i++) Engine.Frame(); }
+		public static void Frames(int n) { for (int i = 0; i < n; i++) Step(); }
+		// One frame; a held finger (and the first mouse button) stays down on its point through it.
+		static void Step()
+		{
+			if (holdAt is Vector3 h)
+			{
+				Input.touches.RemoveAll(t => t.fingerId == 9);
+				Input.touches.Insert(0, new Touch { position = h, phase = TouchPhase.Moved, fingerId = 9 });
+				Input.mousePosition = h;
+				Input.held.Add("mouse0");
+			}
+			Engine.Frame();
+		}
+		static Vector3? holdAt;
 		// Seconds of play at the fixed frame length (real frames, so a paused game still runs them).
 		public static void Wait(float seconds) { Frames(Mathf.CeilToInt(seconds / Time.frameLength)); }
 
@@ -34,6 +48,12 @@ namespace UnityEngine
 			var go = new GameObject(name);
 			if (parent != null) go.transform.parent = parent;
 			go.transform.localPosition = position;
+			return go;
+		}
+		// A prefab: an object kept out of the scene (nothing runs on it and Find does not see it) for Instantiate.
+		public static GameObject Prefab(GameObject go)
+		{
+			foreach (var t in go.transform.SelfAndDescendants()) Engine.objects.Remove(t.gameObject);
 			return go;
 		}
 		public static GameObject MakeUI(string name, Transform parent = null)
@@ -64,12 +84,14 @@ namespace UnityEngine
 			Input.Press("Fire1", "mouse0");
 			Input.touches.Add(new Touch { position = p, phase = TouchPhase.Began });
 			GUI.pendingClickPoint = new Vector2(p.x, Screen.height - p.y);
-			Engine.Frame();
+			Step();
 		}
-		// Touches the named object where the main camera sees it; false when it is not on screen.
+		// Touches the named object where the main camera sees it (an on-screen GUI texture where it is drawn);
+		// false when it is not on screen.
 		public static bool Touch(string name)
 		{
 			var go = GameObject.Find(name);
+			if (go != null && go.guiTexture is GUITexture g) { Rect r = g.ScreenRect(); TouchAt(new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0)); return true; }
 			var cam = Camera.main;
 			if (go == null || cam == null) return false;
 			Vector3 p = ScreenPoint(cam, go.collider != null ? go.collider.WorldBounds().center : go.transform.position);
@@ -77,8 +99,34 @@ namespace UnityEngine
 			TouchAt(p);
 			return true;
 		}
-		public static void Click(string label) { GUI.pendingClickLabel = label; Engine.Frame(); }
-		public static void Button(string name) { Input.Press(name); Engine.Frame(); }
+		// Holds a finger on the named GUI texture, off its centre by dx, dy (-1..1 of its half size), until Release.
+		public static bool Hold(string name, float dx, float dy)
+		{
+			var go = GameObject.Find(name);
+			if (go == null || !(go.guiTexture is GUITexture g)) return false;
+			Rect r = g.ScreenRect();
+			holdAt = new Vector3(r.x + (1 + dx) * r.width / 2, r.y + (1 + dy) * r.height / 2, 0);
+			return true;
+		}
+		public static void Release()
+		{
+			if (holdAt == null) return;
+			holdAt = null;
+			Input.touches.RemoveAll(t => t.fingerId == 9);
+			Input.held.Remove("mouse0");
+		}
+		// A uGUI button as a scene declares it: clicking it by its object's name calls the method on the target.
+		public static void UIButton(GameObject button, GameObject target, string method) { uiButtons.Add((button, target, method)); }
+		static readonly List<(GameObject button, GameObject target, string method)> uiButtons = new List<(GameObject, GameObject, string)>();
+
+		public static void Click(string label)
+		{
+			var b = uiButtons.FirstOrDefault(u => u.button && u.button.activeInHierarchy && u.button.name == label);
+			if (b.button != null) b.target.SendMessage(b.method);
+			else GUI.pendingClickLabel = label;
+			Step();
+		}
+		public static void Button(string name) { Input.Press(name); Step(); }
 		public static void Axis(string name, float value) { Input.axes[name] = value; }
 		public static void Tilt(Vector3 acceleration) { Input.acceleration = acceleration; }
 		public static void Orient(DeviceOrientation o) { Input.deviceOrientation = o; }
@@ -90,7 +138,8 @@ namespace UnityEngine
 			kb.done = true;
 		}
 
-		// The texts on screen now: GUI texts, UI texts and what the menus drew in the last frame.
+		// The texts on screen now: GUI texts, UI texts, bars (sliders), the sounds playing (but loops), uGUI buttons
+		// and what the menus drew in the last frame.
 		public static List<string> ScreenTexts()
 		{
 			var list = new List<string>();
@@ -99,7 +148,11 @@ namespace UnityEngine
 				{
 					if (c is GUIText gt && gt.enabled && !string.IsNullOrEmpty(gt.text)) list.Add(go.name + ": " + gt.text);
 					if (c is UI.Text t && t.enabled && !string.IsNullOrEmpty(t.text)) list.Add(go.name + ": " + t.text);
+					if (c is UI.Slider sl && sl.enabled && !(go.GetComponent<UI.Image>() is UI.Image im && !im.enabled)) list.Add(go.name + ": " + sl.value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 				}
+			foreach (var go in Engine.objects.Where(g => g.activeInHierarchy))
+				if (go.audio is AudioSource a && a.isPlaying && !a.loop) list.Add("(sound) " + go.name);
+			foreach (var u in uiButtons) if (u.button && u.button.activeInHierarchy) list.Add("[" + u.button.name + "]");
 			list.AddRange(GUI.drawn);
 			return list;
 		}
