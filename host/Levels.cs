@@ -37,6 +37,7 @@ public static partial class Scenes
 		// START: the level's controller, its start button, the crew radio and the morse, the bonus flash.
 		var start = Obj("START");
 		var lc = start.Add<LevelController>();
+		lc.maxDamageEasy = 120; lc.maxDamageHard = 60; // bullet hits the plane takes, as OnFire's scale of 100 has it
 		start.Add<UIstart>();
 		var audio = start.Add<AudioManager>();
 		var morse = start.Add<Morsecode>();
@@ -270,7 +271,7 @@ public static partial class Scenes
 			water.water = lake; water.water_simple = Obj("LakeSimple", start.transform);
 			Obj("ExtraFlak", start.transform).Add<SetOnOffByDiff>();
 		}
-		if (n == 5) { lake.Add<UseSimpleWaterMaterial>(); land.Add<MeshFilter>(); land.Add<NormaliseUVs>(); }
+		if (n == 5) { lake.Add<UseSimpleWaterMaterial>().water = new Material { name = "Water" }; land.Add<MeshFilter>(); land.Add<NormaliseUVs>(); }
 	}
 
 	// Getting There and Heading Home: the land below, balloons, flak that fires at a plane flying too high,
@@ -278,7 +279,7 @@ public static partial class Scenes
 	static void Route(int n, GameObject start, GameObject explosion)
 	{
 		Solid("Land", start, 0, -5, 0, 8000, 10, 2000, "Land").Add<Renderer>();
-		var balloons = Obj("Balloons", start.transform, -1000, 0, 60);
+		var balloons = Obj("Balloons", start.transform, -1000, 0, 30);
 		var balloon = Solid("Balloon", balloons, 0, Height, 0, 10, 12, 10, null);
 		balloon.Add<BarrageBalloon>().massiveExplosion = explosion.transform;
 		if (n == 2) balloon.Add<LookAtCamera>(); else balloon.Add<LookAtCameraNG>();

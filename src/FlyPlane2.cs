@@ -161,7 +161,7 @@ public class FlyPlane2 : MonoBehaviour
                         // Rotates raw acceleration into the calibrated neutral holding frame.
                         rotatedTiltVec = INIT.calibrationMatrix.MultiplyVector(accRaw);
                         xMove = Mathf.Clamp(rotatedTiltVec.x, -1, 1) * tiltXoff;
-                        yMove = Mathf.Clamp(-rotatedTiltVec.z, -1, 1) * tiltYoff;
+                        yMove = Mathf.Clamp(rotatedTiltVec.y, -1, 1) * tiltYoff;
                     }
                 }
                 else {

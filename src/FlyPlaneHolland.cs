@@ -107,7 +107,7 @@ public class FlyPlaneHolland : UnityEngine.MonoBehaviour {
 						accRaw = Input.acceleration;
 						rotatedTiltVec = INIT.calibrationMatrix.MultiplyVector(accRaw);
 						xMove = Mathf.Clamp(rotatedTiltVec.x, -1.0f, 1.0f) * tiltXoff;
-						yMove = Mathf.Clamp(-rotatedTiltVec.z, -1.0f, 1.0f) * tiltYoff;
+						yMove = Mathf.Clamp(rotatedTiltVec.y, -1.0f, 1.0f) * tiltYoff;
 					}
 				} 
 				else

@@ -105,6 +105,7 @@ namespace UnityEngine
 			var go = GameObject.Find(name);
 			if (go == null || !(go.guiTexture is GUITexture g)) return false;
 			Rect r = g.ScreenRect();
+			dx = Mathf.Clamp(dx, -0.99f, 0.99f); dy = Mathf.Clamp(dy, -0.99f, 0.99f); // its far edges are outside it
 			holdAt = new Vector3(r.x + (1 + dx) * r.width / 2, r.y + (1 + dy) * r.height / 2, 0);
 			return true;
 		}
