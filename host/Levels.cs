@@ -61,6 +61,8 @@ public static partial class Scenes
 		plane.tag = "Player";
 		var body = plane.Add<Rigidbody>();
 		body.useGravity = false;
+		// Mass and drags give a top speed near 100 m/s for FlyPlane2's engine force (3000) and 130 for
+		// FlyPlaneHolland's (1000, capped by difficulty), and turns of some 30-50 degrees a second.
 		body.mass = dam ? 100 : 30; body.drag = dam ? 0.3f : 0.25f; body.angularDrag = dam ? 20 : 40;
 		Box(plane, 12, 3, 16);
 		Sound(plane, 10).loop = true;
@@ -182,6 +184,7 @@ public static partial class Scenes
 		{
 			Set(Obj("BombCount", hud.transform).Add<GUIbombs>(), Trio("Bombs", hud));
 			Set(Obj("PlaneCount", hud.transform).Add<GUIplanes>(), Trio("Planes", hud));
+			foreach (var icon in new[] { "BombIcon", "PlaneIcon" }) GuiTex(Obj(icon, hud.transform, 0.1f, 0.9f)).gameObject.Add<SetIcon>();
 			var bar = Obj("Heightbar", hud.transform);
 			bar.Add<Heightbar>().aircraft = plane.transform;
 			var life = Obj("Lifebar", hud.transform);
@@ -260,6 +263,7 @@ public static partial class Scenes
 		foreach (var beam in new[] { "BeamMain", "BeamSpill" }) Obj(beam, light.transform).Add<Renderer>();
 		light.Add<Searchlight2>();
 		Obj("Fog", start.transform).Add<Fog>();
+		Obj("ExplosionCamera", start.transform).Add<DoubleUpCameras>();
 		var land = Obj("Hills", start.transform, 0, 0, 400);
 		land.Add<Renderer>();
 		if (n == 3) land.Add<SetColourByLOD>();
@@ -278,7 +282,12 @@ public static partial class Scenes
 	// searchlights, bonuses for flying low, the end of the route.
 	static void Route(int n, GameObject start, GameObject explosion)
 	{
-		Solid("Land", start, 0, -5, 0, 8000, 10, 2000, "Land").Add<Renderer>();
+		var ground = Solid("Land", start, 0, -5, 0, 8000, 10, 2000, "Land");
+		ground.Add<Renderer>();
+		ground.Add<Terrain>();
+		ground.Add<SetTerrainLOD>();
+		var haze = Solid("Haze", start, 1500, 100, 0, 400, 400, 900, null, true).Add<OutsidetheBox>();
+		haze.playerObj = GameObject.Find("NewPlayer").transform; haze.worldCentre = ground.transform;
 		var balloons = Obj("Balloons", start.transform, -1000, 0, 30);
 		var balloon = Solid("Balloon", balloons, 0, Height, 0, 10, 12, 10, null);
 		balloon.Add<BarrageBalloon>().massiveExplosion = explosion.transform;
