@@ -22,7 +22,7 @@ public static class Program
 	// A fresh start of the game: PlayerPrefs from that file, every scene registered, scene 0 loaded.
 	public static void Boot(string prefsPath)
 	{
-		Player.Reset();
+		Player.Reset(typeof(INIT).Assembly);
 		PlayerPrefs.Path = prefsPath;
 		Scenes.Register();
 		Player.Start(0);
@@ -42,6 +42,8 @@ public static class Program
 			case "touch": if (!Player.Touch(arg)) Console.WriteLine("nothing named " + arg + " on screen"); break;
 			case "drag": { var a = arg.Split(' '); if (!Player.Drag(a[0], n[1], n[2])) Console.WriteLine("nothing named " + a[0] + " on screen"); break; }
 			case "click": Player.Click(arg); break;
+			case "hold": { var a = arg.Split(' '); if (!Player.Hold(a[0], n.Length > 1 ? n[1] : 0, n.Length > 2 ? n[2] : 0)) Console.WriteLine("nothing named " + a[0] + " on screen"); break; }
+			case "release": Player.Release(); break;
 			case "tilt": Player.Tilt(new Vector3(n[0], n[1], n[2])); break;
 			case "axis": { var a = arg.Split(' '); Player.Axis(a[0], n[1]); break; }
 			case "button": Player.Button(arg); break;

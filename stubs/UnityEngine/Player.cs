@@ -15,17 +15,36 @@ namespace UnityEngine
 		public static void RegisterScene(int index, string name, Action build) { Engine.scenes[index] = (name, build); }
 		public static void RegisterResource(string path, Object prefab) { Resources.registered[path] = prefab; }
 
-		// Drops every object and timer, as a fresh start of the program would.
-		public static void Reset()
+		// A fresh start of the program: every object, timer and input is dropped, and the static fields of
+		// the stand-in and of the given assemblies get back the values they had at the first start.
+		public static void Reset(params System.Reflection.Assembly[] assemblies)
 		{
+			var flags = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+			if (firstValues.Count == 0)
+				foreach (var t in assemblies.Append(typeof(Player).Assembly).SelectMany(a => a.GetTypes()).Where(t => !t.ContainsGenericParameters))
+					foreach (var f in t.GetFields(flags).Where(f => !f.IsLiteral && !f.IsInitOnly)) firstValues[f] = f.GetValue(null);
+			foreach (var v in firstValues) v.Key.SetValue(null, v.Value);
 			Engine.objects.Clear(); Engine.coroutines.Clear(); Engine.invokes.Clear(); Engine.errors.Clear();
-			Engine.pendingLevel = null; Engine.fixedAccumulator = 0;
-			Time.time = 0; Time.frameCount = 0; Time.timeScale = 1;
 			Input.touches.Clear(); Input.held.Clear(); Input.down.Clear(); Input.up.Clear(); Input.axes.Clear();
 			Application.openedURLs.Clear();
+			uiButtons.Clear();
 		}
+		static readonly Dictionary<System.Reflection.FieldInfo, object> firstValues = new Dictionary<System.Reflection.FieldInfo, object>();
 		public static void Start(int scene) { Engine.DoLoad(scene); }
-		public static void Frames(int n) { for (int i = 0; i < n; i++) Engine.Frame(); }
+		public static void Frames(int n) { for (int i = 0; i < n; i++) Step(); }
+		// One frame; a held finger (and the first mouse button) stays down on its point through it.
+		static void Step()
+		{
+			if (holdAt is Vector3 h)
+			{
+				Input.touches.RemoveAll(t => t.fingerId == 9);
+				Input.touches.Insert(0, new Touch { position = h, phase = TouchPhase.Moved, fingerId = 9 });
+				Input.mousePosition = h;
+				Input.held.Add("mouse0");
+			}
+			Engine.Frame();
+		}
+		static Vector3? holdAt;
 		// Seconds of play at the fixed frame length (real frames, so a paused game still runs them).
 		public static void Wait(float seconds) { Frames(Mathf.CeilToInt(seconds / Time.frameLength)); }
 
@@ -34,6 +53,12 @@ namespace UnityEngine
 			var go = new GameObject(name);
 			if (parent != null) go.transform.parent = parent;
 			go.transform.localPosition = position;
+			return go;
+		}
+		// A prefab: an object kept out of the scene (nothing runs on it and Find does not see it) for Instantiate.
+		public static GameObject Prefab(GameObject go)
+		{
+			foreach (var t in go.transform.SelfAndDescendants()) Engine.objects.Remove(t.gameObject);
 			return go;
 		}
 		public static GameObject MakeUI(string name, Transform parent = null)
@@ -68,7 +93,7 @@ namespace UnityEngine
 			Input.touches.RemoveAll(t => t.phase == TouchPhase.Ended); // fingers lifted before are gone
 			Input.touches.Add(new Touch { position = p, phase = TouchPhase.Began });
 			GUI.pendingClickPoint = new Vector2(p.x, Screen.height - p.y);
-			Engine.Frame();
+			Step();
 		}
 		// Touches the named object where the main camera sees it (a GUI texture or text where it is drawn);
 		// false when it is not on screen.
@@ -105,8 +130,35 @@ namespace UnityEngine
 			Input.held.Remove("mouse0"); Input.held.Remove("Fire1"); Input.touches.Clear();
 			return true;
 		}
-		public static void Click(string label) { GUI.pendingClickLabel = label; Engine.Frame(); }
-		public static void Button(string name) { Input.Press(name); Engine.Frame(); }
+		// Holds a finger on the named GUI texture, off its centre by dx, dy (-1..1 of its half size), until Release.
+		public static bool Hold(string name, float dx, float dy)
+		{
+			var go = GameObject.Find(name);
+			if (go == null || !(go.guiTexture is GUITexture g)) return false;
+			Rect r = g.ScreenRect();
+			dx = Mathf.Clamp(dx, -0.99f, 0.99f); dy = Mathf.Clamp(dy, -0.99f, 0.99f); // its far edges are outside it
+			holdAt = new Vector3(r.x + (1 + dx) * r.width / 2, r.y + (1 + dy) * r.height / 2, 0);
+			return true;
+		}
+		public static void Release()
+		{
+			if (holdAt == null) return;
+			holdAt = null;
+			Input.touches.RemoveAll(t => t.fingerId == 9);
+			Input.held.Remove("mouse0");
+		}
+		// A uGUI button as a scene declares it: clicking it by its object's name calls the method on the target.
+		public static void UIButton(GameObject button, GameObject target, string method) { uiButtons.Add((button, target, method)); }
+		static readonly List<(GameObject button, GameObject target, string method)> uiButtons = new List<(GameObject, GameObject, string)>();
+
+		public static void Click(string label)
+		{
+			var b = uiButtons.FirstOrDefault(u => u.button && u.button.activeInHierarchy && u.button.name == label);
+			if (b.button != null) b.target.SendMessage(b.method);
+			else GUI.pendingClickLabel = label;
+			Step();
+		}
+		public static void Button(string name) { Input.Press(name); Step(); }
 		public static void Axis(string name, float value) { Input.axes[name] = value; }
 		public static void Tilt(Vector3 acceleration) { Input.acceleration = acceleration; }
 		public static void Orient(DeviceOrientation o) { Input.deviceOrientation = o; }
@@ -119,7 +171,8 @@ namespace UnityEngine
 		}
 
 		// The texts on screen now: GUI texts (but those drawn into a render texture), UI texts, texts read
-		// into the textures of objects the main camera sees, and what the menus drew in the last frame.
+		// into the textures of objects the main camera sees, bars (sliders), the sounds playing (but loops),
+		// uGUI buttons and what the menus drew in the last frame.
 		public static List<string> ScreenTexts()
 		{
 			var list = new List<string>();
@@ -137,7 +190,11 @@ namespace UnityEngine
 					if (c is Renderer pic && pic.enabled && cam != null && InView(cam, go.transform.position)) // a picture (plain texture) by its name
 						foreach (var m in pic.sharedMaterials)
 							if (m != null && m.mainTexture != null && !(m.mainTexture is Texture2D)) list.Add(go.name + ": " + m.mainTexture.name);
+					if (c is UI.Slider sl && sl.enabled && !(go.GetComponent<UI.Image>() is UI.Image im && !im.enabled)) list.Add(go.name + ": " + sl.value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 				}
+			foreach (var go in Engine.objects.Where(g => g.activeInHierarchy))
+				if (go.audio is AudioSource a && a.isPlaying && !a.loop) list.Add("(sound) " + go.name);
+			foreach (var u in uiButtons) if (u.button && u.button.activeInHierarchy) list.Add("[" + u.button.name + "]");
 			list.AddRange(GUI.drawn);
 			return list;
 		}
