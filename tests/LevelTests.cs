@@ -35,9 +35,6 @@ public class LevelTests
 		return false;
 	}
 	static int Count(string text, string part) { return (text.Length - text.Replace(part, "").Length) / part.Length; }
-	// Errors but those of the older title fader that scene 0 keeps disabled under INIT: it answers the title
-	// messages each level sends to INIT without having started.
-	static string[] Errors() { return Player.Errors.Where(e => !e.Contains("(in FadeBetweenScenes")).ToArray(); }
 
 	[Fact]
 	public void TheKeysFlyThePlaneWhileTheHudAndCameraFollowAndTheDropEngagesTheAutopilot()
@@ -58,7 +55,7 @@ public class LevelTests
 		Play.Run("click ReleaseBomb", "wait 2");
 		Assert.True(FlyPlane2.autoPilot);
 		Assert.True(plane.rigidbody.velocity.y > 0);
-		Assert.Empty(Errors());
+		Assert.Empty(Player.Errors);
 	}
 
 	[Fact]
@@ -82,7 +79,7 @@ public class LevelTests
 			for (int i = 0; i < 300 && plane.transform.position.z > -420; i++) Play.Run("wait 0.1");
 			Play.Run("wait 4");
 			Assert.True(plane.transform.forward.z > 0.5f); // turned back from the wall at z = -400, towards the dam
-			Assert.Empty(Errors());
+			Assert.Empty(Player.Errors);
 		}
 		finally { Application.platform = RuntimePlatform.LinuxPlayer; INIT.useTilt = true; }
 	}
@@ -115,7 +112,7 @@ public class LevelTests
 		Assert.True(INIT.gameScore > 0);
 		Assert.True(Heard(8, "ItsGone", "WeveDoneIt"));
 		Assert.True(GameObject.Find("FloodWater").transform.position.y > -23); // rising from its low mark
-		Assert.Empty(Errors());
+		Assert.Empty(Player.Errors);
 	}
 
 	[Fact]
@@ -142,7 +139,7 @@ public class LevelTests
 		Assert.Contains("The bomb hit the Dam too hard", LevelController.messageEntry);
 		Assert.DoesNotContain("It's gone", LevelController.messageEntry); // the level is lost, not also won
 		Assert.Equal(0, INIT.damsBreached);
-		Assert.Empty(Errors());
+		Assert.Empty(Player.Errors);
 	}
 
 	[Fact]
@@ -157,7 +154,7 @@ public class LevelTests
 		Assert.Contains("it was shot down", LevelController.messageEntry);
 		Play.Run("wait 2");
 		Assert.Equal(18, INIT.numberOfPlanes);
-		Assert.Empty(Errors());
+		Assert.Empty(Player.Errors);
 	}
 
 	[Fact]
@@ -193,7 +190,7 @@ public class LevelTests
 		Assert.Null(GameObject.Find("NewPlayer"));
 		Assert.Contains("it was shot down", LevelController.messageEntry);
 		Assert.Equal(18, INIT.numberOfPlanes);
-		Assert.Empty(Errors());
+		Assert.Empty(Player.Errors);
 	}
 
 	[Fact]
@@ -217,6 +214,6 @@ public class LevelTests
 		Assert.True(Heard(3, "WereTooHigh", "WereTooHighSkipper", "Down", "DownALittle"));
 		FlyTo(plane, -380);
 		Assert.True(Heard(3, "ItsTooLateSkipper"));
-		Assert.Empty(Errors());
+		Assert.Empty(Player.Errors);
 	}
 }
