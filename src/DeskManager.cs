@@ -206,11 +206,12 @@ public class DeskManager : MonoBehaviour {
 			}
 			else if(theObject == "ResetAH") {
 				// Calibration takes the present tilt as level: the y-z part of gravity is rotated
-				// onto straight down, ignoring x. For example a device held at (0, -0.7, -0.7)
+				// onto straight back (0, 0, -1), the neutral that INIT and the flight scripts use,
+				// ignoring x. For example a device held at (0, -0.7, -0.7)
 				// yields a 45 degree turn about x. A zero y and z gives a zero vector to rotate
 				// from.
 				accRaw = Input.acceleration;
-				INIT.calibrationMatrix = Matrix4x4.TRS(Vector3.zero, Quaternion.FromToRotation(new Vector3(0,accRaw.y,accRaw.z).normalized, new Vector3(0,-1.0f,0)), new Vector3(1,1,1));
+				INIT.calibrationMatrix = Matrix4x4.TRS(Vector3.zero, Quaternion.FromToRotation(new Vector3(0,accRaw.y,accRaw.z).normalized, new Vector3(0,0,-1.0f)), new Vector3(1,1,1));
 				
 			}
 

@@ -93,7 +93,7 @@ public class DeskTests
 		Assert.Equal(0.75f, INIT.levelOfDiffFloat);
 		Assert.InRange(INIT.JoystickSensitivity, 0.7f, 1f);
 		Assert.True(INIT.menuTilt);
-		Assert.Equal(-1f, INIT.calibrationMatrix.MultiplyVector(new Vector3(0, -0.5f, -0.86f).normalized).y, 3);
+		Assert.Equal(-1f, INIT.calibrationMatrix.MultiplyVector(new Vector3(0, -0.5f, -0.86f).normalized).z, 3);
 		Assert.Equal(0.32f, Ticks(), 3);
 		Play.Run("touch TickPractice");
 		Assert.Equal(0.02f, Ticks(), 3);
