@@ -70,8 +70,7 @@ public static partial class Scenes
 		blowup.massiveExplosion = Explosion("PlaneWreck").transform;
 		blowup.massiveExplosion.gameObject.Add<ExplodingLanc>();
 		blowup.bulletHitSoundObj = GameObject.Find("BulletHit");
-		var hud = Obj("HUDCamera", start.transform);
-		hud.Add<Camera>();
+		var hud = Obj("HUD", start.transform);
 		var stickL = Obj("JoystickL", hud.transform, 0.15f, 0.25f);
 		var stickR = Obj("JoystickR", hud.transform, 0.85f, 0.25f);
 		foreach (var stick in new[] { stickL, stickR }) { GuiTex(stick, -80, -80, 160, 160); stick.Add<JoystickNG>(); }
@@ -178,6 +177,7 @@ public static partial class Scenes
 			Player.UIButton(pause, pause, "Hit");
 			var menu = UI("MenuButton", canvas, false).Add<OffOnGameTimeGUI_NG>();
 			menu.pauseButton = pause; menu.ffButton = UI("FFButton", canvas, false);
+			Player.UIButton(menu.ffButton, menu.ffButton.Add<PauseNG>().gameObject, "Hit"); // skips the end of the level
 			start.Add<ShowBonusNG>().textHires = GuiText(Obj("Bonus", hud.transform));
 		}
 		else
@@ -202,6 +202,22 @@ public static partial class Scenes
 			if (n == 6) menu.Add<OffOnGameTimeGUIsimple>(); else menu.Add<OffOnGameTimeGUI>();
 			if (n == 2) { var alt = hud.Add<GUIaltimeter>(); alt.aircraft = plane.transform; alt.progressBarEmpty = new Texture2D { name = "AltimeterEmpty" }; alt.progressBarFull = new Texture2D { name = "AltimeterFull" }; }
 		}
+		// The control panel, seen by its own camera away from the level: its button pauses, Continue resumes,
+		// Abort quits to the desk.
+		var panelCamera = Obj("HUDCamera", start.transform, 0, -5000, 0);
+		panelCamera.Add<Camera>();
+		var panel = Obj("ControlPanel", panelCamera.transform, 0, 0, 10);
+		panel.Add<PanelTouch>();
+		foreach (var (name, x) in new[] { ("PanelButton", -3f), ("Continue", 0f), ("Abort", 3f) })
+		{
+			var button = Obj(name, panel.transform, x, 3.5f, 0);
+			Box(button, 2, 1, 0.2f);
+			button.Add<Renderer>().sharedMaterials = new[] { new Material() };
+			button.Add<OffOn>().flash = false;
+		}
+		panel.transform.Find("PanelButton").gameObject.Add<SelectedControlPanel>();
+		panel.transform.Find("Continue").gameObject.Add<SelectedContinue>();
+
 		// The level's map, shown until the start, and its title and map in the older title set.
 		var logo = Obj("LevelMap", start.transform).Add<Logo1>();
 		logo.DamHires = GuiTex(Obj("LevelLogo", logo.transform));

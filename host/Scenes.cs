@@ -21,6 +21,7 @@ public static partial class Scenes
 	{
 		var initObj = Obj("INIT");
 		var init = initObj.Add<INIT>();
+		initObj.Add<UIpauseMenu>().enabled = false; // shown while a level is paused
 		var theme = Obj("DambustersTheme", initObj.transform);
 		theme.Add<ThemeTune>();
 		Sound(theme, 150);

@@ -336,6 +336,7 @@ public partial class INIT : MonoBehaviour
 	{
 		clearAllMenus();
 		OnscreenCursor(true);
+		((UIpauseMenu)GetComponent(typeof(UIpauseMenu))).enabled = true;
 	}	//	PauseMenu
 	
 	
@@ -706,6 +707,7 @@ public partial class INIT : MonoBehaviour
 	public virtual void clearAllMenus() 
 	{ 
 		OnscreenCursor(false);
+		((UIpauseMenu)GetComponent(typeof(UIpauseMenu))).enabled = false;
 	}	//	clearAllMenus
 	
 	public virtual void OnscreenCursor(bool state) { Screen.showCursor = state; }

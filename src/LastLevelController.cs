@@ -189,7 +189,7 @@ public class LastLevelController : MonoBehaviour
             // value is what is compared with the high and low scores.
             int num3 = (int)score;
             str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre(RuntimeServices.op_Addition("Your score for the mission is ", num3.ToString()), 0x34), "\n"));
-            if (num3 > INIT.highScore)
+            if (num3 >= INIT.highScore)
             {
                 str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("Congratulations! You've set a new high score!", 0x34), "\n"));
             }
@@ -280,6 +280,8 @@ public class LastLevelController : MonoBehaviour
         this.endedLevel = true;
         this.StartCoroutine(this.ReturnToControl());
     }
+
+    public void TitleUp() { this.StartCoroutine(this.ReturnToControl()); }
 
     /// <summary>
     /// The flag makes this run once, even though both the timer and GamePaused can start it.

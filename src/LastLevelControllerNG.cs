@@ -128,7 +128,7 @@ public class LastLevelControllerNG : MonoBehaviour
             // The score is truncated toward zero before it is shown and compared.
             int num3 = (int)score;
             str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(RuntimeServices.op_Addition("Your score for the mission is ", num3.ToString()), "\n"));
-            if (num3 > INIT.highScore)
+            if (num3 >= INIT.highScore)
             {
                 str = RuntimeServices.op_Addition(str, "Congratulations! You've set a new high score!\n");
             }

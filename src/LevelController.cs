@@ -228,6 +228,8 @@ public class LevelController : MonoBehaviour {
     }
   }
 
+  public virtual void ContinueButtonSelected() { INITobj.SendMessage("Resume"); }
+
   public virtual IEnumerator GameResume()
   {
     // Resuming has no effect unless the game is fully frozen.

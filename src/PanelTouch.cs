@@ -109,6 +109,8 @@ public class PanelTouch : MonoBehaviour
 		 }
      } 
 		
+	public void Pausing() { StartCoroutine(ActivateContinueSwitch()); }
+
 	public IEnumerator ActivateContinueSwitch()
 	 {
 		BroadcastMessage ("ActivateSwitch");

@@ -17,11 +17,11 @@ public class SelectedControlPanel : MonoBehaviour {
         if (!paused) {
             paused = true;
             gameObject.SendMessage("StopFlashing");
-            gameObject.SendMessage("On");
+            gameObject.SendMessage("TurnOn");
             // The light stays on for 0.3 s before the panel opens.
             yield return new WaitForSeconds (0.3f);
-            gameObject.SendMessage("Off");
-            SendMessageUpwards("OpenControlPanel");
+            gameObject.SendMessage("TurnOff");
+            SendMessageUpwards("GamePaused");
         }
     }
 

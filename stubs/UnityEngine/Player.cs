@@ -95,8 +95,8 @@ namespace UnityEngine
 			GUI.pendingClickPoint = new Vector2(p.x, Screen.height - p.y);
 			Step();
 		}
-		// Touches the named object where the main camera sees it (a GUI texture or text where it is drawn);
-		// false when it is not on screen.
+		// Touches the named object where the main camera (or the camera it is under) sees it (a GUI texture or
+		// text where it is drawn); false when it is not on screen.
 		public static bool Touch(string name)
 		{
 			if (!Find(name, out Vector3 p)) return false;
@@ -108,6 +108,7 @@ namespace UnityEngine
 			p = Vector3.zero;
 			var go = GameObject.Find(name);
 			var cam = Camera.main;
+			for (var t = go?.transform; t != null; t = t.parent) if (t.camera is Camera c && c.enabled) { cam = c; break; } // seen by the camera it is under
 			if (go == null || cam == null) return false;
 			if (go.GetComponent<GUIElement>() is GUIElement g) { Rect r = g.ScreenRect(); p = new Vector3(r.x + r.width / 2, r.y + r.height / 2, 1); return true; }
 			p = ScreenPoint(cam, go.collider != null ? go.collider.WorldBounds().center : go.transform.position);
