@@ -28,4 +28,6 @@ public class SelectedControlPanel : MonoBehaviour {
     public virtual void Resuming () {
         paused = false;
     }
+
+    public virtual void Unpause () { Resuming(); }
 }

@@ -201,11 +201,13 @@ public class MissionTests
 		Frozen(true);
 		Play.Run("click RESUME GAME", "wait 1");
 		Frozen(false);
-		Play.Run("wait 2", "click PauseButton", "wait 1", "click QUIT", "wait 4");
+		Play.Run("wait 2", "touch PanelButton", "wait 1", "click QUIT", "wait 4");
 		Assert.Equal("Mission Control", Application.loadedLevelName);
 
 		Play.Run("wait 8", "touch Horizon", "wait 2", "touch TickEasy", "button mouse1", "wait 2", "touch pagesLeft", "wait 2", "touch Run", "wait 8");
-		Play.Run("click START", "wait 3", "button mouse1", "wait 1"); // the older pause button: the right mouse button
+		Play.Run("click START", "wait 3", "touch PanelButton", "wait 1"); // quit while paused, the panel pauses again
+		Frozen(true);
+		Play.Run("touch Continue", "wait 2", "button mouse1", "wait 1"); // the older pause button: the right mouse button
 		Frozen(true);
 		Play.Run("touch Abort", "wait 5");
 		Assert.Equal("Mission Control", Application.loadedLevelName);
