@@ -153,6 +153,12 @@ public static partial class Scenes
 		runSaved.Add<Select>();
 		book.Add<ChangeStartPage>().RunSavedObj = runSaved;
 		DeskBooks(g);
+
+		// A quiz, which finds the game handler by its name.
+		Obj("GameHandler", g).Add<GameHandler>();
+		var quiz = Obj("Quiz", g).Add<Quiz>();
+		quiz.question = "Which dam is attacked first?";
+		quiz.correctOption = 1;
 	}
 
 	// A desk object with a collider of that size.

@@ -39,6 +39,7 @@ public static partial class Scenes
 		var lc = start.Add<LevelController>();
 		lc.maxDamageEasy = 120; lc.maxDamageHard = 60; // bullet hits the plane takes, as OnFire's scale of 100 has it
 		start.Add<UIstart>();
+		start.Add<UIend>();
 		var audio = start.Add<AudioManager>();
 		var morse = start.Add<Morsecode>();
 		var sounds = Obj("Sounds", start.transform);

@@ -49,6 +49,21 @@ public static partial class Scenes
 		old.levelHasMap = new bool[8];
 		for (int i = 2; i < 7; i++) old.mapForLevel[i] = GuiTex(Obj("Map" + i, titles.transform));
 
+		// The on-screen menus: INIT shows one at a time (off until then); their buttons send their choices up to it.
+		var menus = Obj("Menus", initObj.transform);
+		var map = Obj("MissionMap", menus.transform);
+		menus.Add<UImainMenu>().MissionMapObj = map;
+		menus.Add<UImissionMenu>().MissionMapObj = map;
+		menus.Add<UIbriefingMenu>().MissionMapObj = map;
+		menus.Add<UIoptionsMenu>();
+		menus.Add<UIcontrolsMenu>();
+		menus.Add<UIpracticeMenu>();
+		menus.Add<UIhelpMenu>();
+		menus.Add<UIlogbookMenu>();
+		menus.Add<UIpauseMenu>();
+		menus.Add<UIFInalScreen>();
+		foreach (MonoBehaviour menu in menus.GetComponentsInChildren(typeof(MonoBehaviour))) menu.enabled = false;
+
 		var camera = Obj("Main Camera", null, 0, 0, -10);
 		camera.tag = "MainCamera";
 		camera.Add<Camera>();

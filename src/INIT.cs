@@ -328,6 +328,7 @@ public partial class INIT : MonoBehaviour
 	{
 		BroadcastMessage("StartMusic");
 		clearAllMenus();
+		ShowMenu(typeof(UImainMenu));
 		if (Application.platform != RuntimePlatform.IPhonePlayer && Application.platform != RuntimePlatform.Android) Screen.showCursor = true;
 	}	//	MainMenu
 	
@@ -335,6 +336,7 @@ public partial class INIT : MonoBehaviour
 	public virtual void PauseMenu() 
 	{
 		clearAllMenus();
+		ShowMenu(typeof(UIpauseMenu));
 		OnscreenCursor(true);
 	}	//	PauseMenu
 	
@@ -373,6 +375,7 @@ public partial class INIT : MonoBehaviour
 	public virtual void UseLeftJoystickControl() { stickSide= JoystickSide.Left; }
 	public virtual void UseRightJoystickControl() { stickSide= JoystickSide.Right; }
 	public virtual void UseJoystickControl() { useTilt = false; }
+	public virtual void UseJoystickControl(JoystickSide side) { UseJoystickControl(); stickSide = side; }
 	public virtual void UseTiltControl() { useTilt = true; }
 	
 	public virtual void RunMission()
@@ -705,8 +708,23 @@ public partial class INIT : MonoBehaviour
 	
 	public virtual void clearAllMenus() 
 	{ 
+		foreach (MonoBehaviour menu in GetComponentsInChildren(typeof(MonoBehaviour))) if (System.Array.IndexOf(menus, menu.GetType()) >= 0) menu.enabled = false;
 		OnscreenCursor(false);
 	}	//	clearAllMenus
+	
+	// The on-screen menus sit under INIT; each menu message shows its own one.
+	static readonly System.Type[] menus = { typeof(UImainMenu), typeof(UIoptionsMenu), typeof(UIcontrolsMenu), typeof(UImissionMenu), typeof(UIpracticeMenu),
+											typeof(UIhelpMenu), typeof(UIlogbookMenu), typeof(UIbriefingMenu), typeof(UIpauseMenu), typeof(UIFInalScreen) };
+	public virtual void ShowMenu(System.Type menu) { foreach (MonoBehaviour m in GetComponentsInChildren(menu)) m.enabled = true; }
+	public virtual void OpenMenu(System.Type menu) { clearAllMenus(); ShowMenu(menu); OnscreenCursor(true); }
+	public virtual void BriefingMenu() { OpenMenu(typeof(UIbriefingMenu)); }
+	public virtual void LogbookMenu() { OpenMenu(typeof(UIlogbookMenu)); }
+	public virtual void MissionMenu() { OpenMenu(typeof(UImissionMenu)); }
+	public virtual void OptionsMenu() { OpenMenu(typeof(UIoptionsMenu)); }
+	public virtual void PracticeMenu() { OpenMenu(typeof(UIpracticeMenu)); }
+	public virtual void HelpMenu() { OpenMenu(typeof(UIhelpMenu)); }
+	public virtual void ControlsMenu() { OpenMenu(typeof(UIcontrolsMenu)); }
+	public virtual void AllLevelsDone() { AllLevelsCompleted(); }
 	
 	public virtual void OnscreenCursor(bool state) { Screen.showCursor = state; }
 	

@@ -78,21 +78,20 @@ public class UIpracticeMenu : MonoBehaviour
 		if(GUI.Button(new Rect(sw*rightPos, sh * 0.05f, bw, bh), "MOHNE"))
 	{
 	  	
-	   // Indices start at 1, so the receiver must not treat them as zero-based.
-	   SendMessageUpwards("RunLevel",1);
+	   SendMessageUpwards("RunPracticeLevel",3);
 	   
 	}
 
 	if(GUI.Button(new Rect(sw*rightPos, sh*(0.05f + vertGap), bw, bh), "EDER"))
 	{
 	   
-	   SendMessageUpwards("RunLevel",2);
+	   SendMessageUpwards("RunPracticeLevel",4);
 	}
 	
 	if(GUI.Button(new Rect(sw*rightPos, sh*(0.05f + vertGap*2), bw, bh), "SORPE"))
 	{
 	   
-	   SendMessageUpwards("RunLevel",3);
+	   SendMessageUpwards("RunPracticeLevel",5);
 	}
 	}
 }

@@ -62,7 +62,6 @@ namespace UnityEngine
 		internal static readonly List<string> drawn = new List<string>();
 		internal static string pendingClickLabel;
 		internal static Vector2? pendingClickPoint;
-		internal static float? pendingSliderValue; // taken by the next HorizontalSlider drawn
 		static readonly Stack<Rect> groups = new Stack<Rect>();
 		static GUISkin current;
 
@@ -111,8 +110,7 @@ namespace UnityEngine
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
 		{
-			if (pendingSliderValue.HasValue) { value = pendingSliderValue.Value; pendingSliderValue = null; }
-			else if (Clicked(position, out var p))
+			if (Clicked(position, out var p))
 			{
 				var a = Abs(position);
 				value = leftValue + (a.width > 0 ? (p.x - a.x) / a.width : 0) * (rightValue - leftValue);

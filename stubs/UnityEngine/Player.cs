@@ -92,7 +92,6 @@ namespace UnityEngine
 			Input.Press("Fire1", "mouse0");
 			Input.touches.RemoveAll(t => t.phase == TouchPhase.Ended); // fingers lifted before are gone
 			Input.touches.Add(new Touch { position = p, phase = TouchPhase.Began });
-			GUI.pendingClickPoint = new Vector2(p.x, Screen.height - p.y);
 			Step();
 		}
 		// Touches the named object where the main camera sees it (a GUI texture or text where it is drawn);
@@ -151,10 +150,15 @@ namespace UnityEngine
 		public static void UIButton(GameObject button, GameObject target, string method) { uiButtons.Add((button, target, method)); }
 		static readonly List<(GameObject button, GameObject target, string method)> uiButtons = new List<(GameObject, GameObject, string)>();
 
+		// Clicks an on-screen button by its label (or a uGUI button by its object's name), or the on-screen
+		// GUI at a point "x y" (pixels from the top left), as a slider takes it.
 		public static void Click(string label)
 		{
 			var b = uiButtons.FirstOrDefault(u => u.button && u.button.activeInHierarchy && u.button.name == label);
+			var xy = label.Split(' ');
 			if (b.button != null) b.target.SendMessage(b.method);
+			else if (xy.Length == 2 && float.TryParse(xy[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float x)
+				&& float.TryParse(xy[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float y)) GUI.pendingClickPoint = new Vector2(x, y);
 			else GUI.pendingClickLabel = label;
 			Step();
 		}
