@@ -93,6 +93,7 @@ public class MachineGunnerFlying : MonoBehaviour
 				transform.LookAt(target);
 			
 			
+				dist = Vector3.Distance(target.position, transform.position);
 				mytilt = Mathf.Lerp(minExtraTilt, maxExtraTilt, dist / distScale);
 
 				// Same burst rule as the ground gunner: a threshold of 10 to 19 shots, then a
