@@ -8,7 +8,6 @@ namespace UnityEngine
 {
 	public static class Player
 	{
-		public static Action<string> Log { get { return Engine.log; } set { Engine.log = value; } }
 		public static List<string> Errors { get { return Engine.errors; } }
 		public static List<string> OpenedURLs { get { return Application.openedURLs; } }
 
@@ -78,7 +77,7 @@ namespace UnityEngine
 		// Scene data: the camera draws into that render texture instead of the screen.
 		public static void RenderInto(Camera cam, RenderTexture texture) { cam.targetTexture = texture; }
 
-		public static Vector3 ScreenPoint(Camera cam, Vector3 w)
+		static Vector3 ScreenPoint(Camera cam, Vector3 w)
 		{
 			Vector3 l = Quaternion.Inverse(cam.transform.rotation) * (w - cam.transform.position);
 			float h = Mathf.Tan(cam.fieldOfView * 0.5f * Mathf.Deg2Rad);
@@ -86,7 +85,7 @@ namespace UnityEngine
 		}
 
 		// A touch (and, on a desktop, a click of the first mouse button) at a screen point, for one frame.
-		public static void TouchAt(Vector3 p)
+		static void TouchAt(Vector3 p)
 		{
 			Input.mousePosition = p;
 			Input.Press("Fire1", "mouse0");
