@@ -167,7 +167,6 @@ namespace UnityEngine
 		ParticleCount particles = new ParticleCount();
 
 		public bool isPlaying { get { return playing || (!touched && playOnAwake); } }
-		public int particleCount { get { return particles.Count; } }
 		public void Play() { touched = true; if (!playing) { playing = true; time = 0; } }
 		public void Stop() { touched = true; playing = false; }
 		public void Clear() { particles.Clear(); }
@@ -186,19 +185,17 @@ namespace UnityEngine
 
 	public class ParticleEmitter : Component
 	{
-		public bool emit = true;
 		public float minSize = 0.1f, maxSize = 0.1f, minEnergy = 3f, maxEnergy = 3f, minEmission = 50f, maxEmission = 50f;
 		public Vector3 rndVelocity;
 		ParticleCount particles = new ParticleCount();
 
-		public int particleCount { get { return particles.Count; } }
 		public void Emit() { Emit(Mathf.FloorToInt((minEmission + maxEmission) * 0.5f)); }
 		public void Emit(int count) { particles.Add(count, (minEnergy + maxEnergy) * 0.5f); }
 		public void ClearParticles() { particles.Clear(); }
 
 		internal override void EngineTick()
 		{
-			if (emit) particles.Emit((minEmission + maxEmission) * 0.5f, Time.deltaTime, (minEnergy + maxEnergy) * 0.5f);
+			particles.Emit((minEmission + maxEmission) * 0.5f, Time.deltaTime, (minEnergy + maxEnergy) * 0.5f);
 		}
 		internal override void CopiedFrom(Component original) { particles = particles.Copy(); }
 	}
@@ -274,9 +271,7 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		public AnimationClip clip;
-		public bool playAutomatically;
 		List<AnimationState> states = new List<AnimationState>();
-		bool awoke;
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
@@ -298,18 +293,16 @@ namespace UnityEngine
 		}
 		public bool Play(string animation)
 		{
-			awoke = true;
 			var s = Find(animation);
 			if (s == null) { Debug.Log("The animation state " + animation + " could not be played because it couldn't be found! (" + name + ")"); return false; }
 			foreach (var o in states) if (o != s && o.playing) { o.playing = false; o.time = 0; }
 			if (!s.playing) { s.playing = true; s.fresh = true; }
 			return true;
 		}
-		public void Stop() { awoke = true; foreach (var s in states) { s.playing = false; s.time = 0; } }
+		public void Stop() { foreach (var s in states) { s.playing = false; s.time = 0; } }
 
 		internal override void EngineTick()
 		{
-			if (!awoke) { awoke = true; if (playAutomatically && clip != null) Play(); }
 			if (!enabled) return;
 			foreach (var s in states.ToArray())
 			{
