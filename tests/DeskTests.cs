@@ -6,31 +6,29 @@ using Xunit;
 // Select and Focus scripts and DeskManager.SelectedItem to INIT.
 public class DeskTests
 {
-	static INIT Init { get { return GameObject.Find("INIT").GetComponent<INIT>(); } }
 	static AudioSource Theme { get { return ((ThemeTune)Object.FindObjectsOfType(typeof(ThemeTune))[0]).audio; } }
-	static string Shown(string name) { return Player.ScreenTexts().FirstOrDefault(t => t.StartsWith(name + ": "))?.Substring(name.Length + 2); }
 
 	[Fact]
 	public void FirstBootShowsTheTitleThenTheDeskWithEightDefaultPilotsAndASecondBootReadsThemBack()
 	{
 		string prefs = Play.Boot();
 		Play.Run("wait 0.5");
-		Assert.NotNull(Shown("TitleText"));
+		Assert.NotNull(Play.Shown("TitleText"));
 		Play.Run("wait 8");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Same(GameObject.Find("DeskGroup"), INIT.DESKobj);
 		Assert.True(INIT.firstTime);
-		for (int i = 0; i < 8; i++) Assert.True(Init.PlayerExists(i));
-		Assert.Contains("8.  Pilot Number 8  EDIT NAME", Shown("PilotList"));
-		Assert.Contains("Wg Cdr Pilot Number 1", Shown("Nameplate"));
+		for (int i = 0; i < 8; i++) Assert.True(Play.Init.PlayerExists(i));
+		Assert.Contains("8.  Pilot Number 8  EDIT NAME", Play.Shown("PilotList"));
+		Assert.Contains("Wg Cdr Pilot Number 1", Play.Shown("Nameplate"));
 		Assert.Empty(INIT.logbookData);
 		Assert.Empty(Player.Errors);
 
 		Play.Boot(prefs);
 		Play.Run("wait 8");
 		Assert.False(INIT.firstTime);
-		for (int i = 0; i < 8; i++) Assert.True(Init.PlayerExists(i));
-		Assert.Contains("1.  Pilot Number 1  EDIT NAME", Shown("PilotList"));
+		for (int i = 0; i < 8; i++) Assert.True(Play.Init.PlayerExists(i));
+		Assert.Contains("1.  Pilot Number 1  EDIT NAME", Play.Shown("PilotList"));
 		Assert.Empty(Player.Errors);
 	}
 
@@ -44,12 +42,12 @@ public class DeskTests
 		string renamed = INIT.pilotsName;
 		Assert.StartsWith("Pilot Number :", renamed);
 		Assert.InRange(renamed.Length, 15, 18);
-		Assert.Contains("5.  " + renamed + "  EDIT NAME", Shown("PilotList"));
+		Assert.Contains("5.  " + renamed + "  EDIT NAME", Play.Shown("PilotList"));
 		Play.Run("button mouse1", "wait 2");
-		Assert.Contains("Wg Cdr " + renamed, Shown("Nameplate"));
+		Assert.Contains("Wg Cdr " + renamed, Play.Shown("Nameplate"));
 		Play.Run("touch Nameplate", "wait 2", "touch ResetPilot", "wait 1", "button mouse1", "wait 2");
 		Assert.NotEqual(renamed, INIT.pilotsName);
-		Assert.Contains("Wg Cdr " + INIT.pilotsName, Shown("Nameplate"));
+		Assert.Contains("Wg Cdr " + INIT.pilotsName, Play.Shown("Nameplate"));
 		Assert.Empty(Player.Errors);
 
 		PlayerPrefs.Save();
@@ -57,8 +55,8 @@ public class DeskTests
 		Play.Boot(prefs);
 		Play.Run("wait 8");
 		Assert.Equal(4, INIT.pilotsNumber);
-		Assert.Contains("5.  " + last + "  EDIT NAME", Shown("PilotList"));
-		Assert.Contains("3.  Pilot Number 3  EDIT NAME", Shown("PilotList"));
+		Assert.Contains("5.  " + last + "  EDIT NAME", Play.Shown("PilotList"));
+		Assert.Contains("3.  Pilot Number 3  EDIT NAME", Play.Shown("PilotList"));
 	}
 
 	[Fact]
@@ -69,13 +67,13 @@ public class DeskTests
 		{
 			Play.Run("platform IPhonePlayer", "wait 8", "touch PilotList", "wait 2", "touch E2", "wait 0.5", "type Squadron Leader Maudslay", "wait 1");
 			Assert.Equal("Squadron Leader Ma", INIT.pilotsName);
-			Assert.Contains("2.  Squadron Leader Ma  EDIT NAME", Shown("PilotList"));
+			Assert.Contains("2.  Squadron Leader Ma  EDIT NAME", Play.Shown("PilotList"));
 			Play.Run("touch E3", "wait 0.5", "type ", "wait 1");
 			Assert.Equal("Pilot Number 3", INIT.pilotsName);
-			Init.WipePlayer(6);
+			Play.Init.WipePlayer(6);
 			Play.Run("touch P7", "wait 0.5", "type Hopgood", "wait 1");
-			Assert.True(Init.PlayerExists(6));
-			Assert.Contains("7.  Hopgood  EDIT NAME", Shown("PilotList"));
+			Assert.True(Play.Init.PlayerExists(6));
+			Assert.Contains("7.  Hopgood  EDIT NAME", Play.Shown("PilotList"));
 			Assert.Empty(Player.Errors);
 		}
 		finally { Application.platform = RuntimePlatform.LinuxPlayer; }
@@ -122,7 +120,7 @@ public class DeskTests
 	public void TheMasterResetNeedsBothButtonsAndWipesEverythingBackToTheDefaults()
 	{
 		Play.Boot();
-		var init = Init;
+		var init = Play.Init;
 		INIT.gameScore = 1234;
 		init.AddScoreToLogbook();
 		Play.Run("wait 8", "touch PilotList", "wait 2", "touch E4", "wait 1", "button mouse1", "wait 2",
@@ -139,7 +137,7 @@ public class DeskTests
 		Assert.Empty(INIT.logbookData);
 		Assert.True(INIT.useTilt);
 		Assert.Equal(0, INIT.pilotsNumber);
-		Assert.Contains("4.  Pilot Number 4  EDIT NAME", Shown("PilotList"));
+		Assert.Contains("4.  Pilot Number 4  EDIT NAME", Play.Shown("PilotList"));
 		Assert.Empty(Player.Errors);
 	}
 
@@ -150,27 +148,27 @@ public class DeskTests
 		for (int i = 1; i <= 20; i++)
 		{
 			INIT.gameScore = 100 * i;
-			Init.AddScoreToLogbook();
+			Play.Init.AddScoreToLogbook();
 		}
 		PlayerPrefs.Save();
 		Play.Boot(prefs);
 		Play.Run("wait 8", "touch Logbook", "wait 0.3");
 		Assert.True(GameObject.Find("Logbook").animation["open"].enabled);
 		Play.Run("wait 1");
-		string spread = Shown("leftPage");
+		string spread = Play.Shown("leftPage");
 		string[] rows = spread.Split('\n');
 		Assert.Equal(16, rows.Length);
 		Assert.Equal(System.DateTime.Now.ToString("dd-MM-yy") + "  Pilot Number 1  E  0  0  0  2000", rows[0]);
 		Assert.EndsWith("  500", rows[15]);
 		Play.Run("touch PageCornerR", "wait 1");
-		rows = Shown("leftPage").Split('\n');
+		rows = Play.Shown("leftPage").Split('\n');
 		Assert.Equal(4, rows.Length);
 		Assert.EndsWith("  400", rows[0]);
 		Assert.EndsWith("  100", rows[3]);
 		Play.Run("touch PageCornerR", "wait 1");
-		Assert.Equal(4, Shown("leftPage").Split('\n').Length);
+		Assert.Equal(4, Play.Shown("leftPage").Split('\n').Length);
 		Play.Run("touch PageCornerL", "wait 1");
-		Assert.Equal(spread, Shown("leftPage"));
+		Assert.Equal(spread, Play.Shown("leftPage"));
 		Assert.Empty(Player.Errors);
 	}
 

@@ -15,7 +15,7 @@ public class LevelTests
 		if (lod == LODis.Practice) init.SendMessage("RunPracticeLevel", level);
 		else
 		{
-			init.GetComponent<INIT>().SetGameState(INIT.pilotsNumber, 0, level, 19, 19, 0, lod, damStrength, damStrength, 1, 0.5f);
+			Play.Init.SetGameState(INIT.pilotsNumber, 0, level, 19, 19, 0, lod, damStrength, damStrength, 1, 0.5f);
 			init.SendMessage("RestoreGamestate");
 			init.SendMessage("RunSavedMission");
 		}

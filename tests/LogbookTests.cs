@@ -7,7 +7,7 @@ public class LogbookTests
 	public void ScoresAreStoredBestFirstCappedAndReadBackAfterARestart()
 	{
 		Play.Boot();
-		var init = GameObject.Find("INIT").GetComponent<INIT>();
+		var init = Play.Init;
 		for (int i = 1; i <= INIT.maxInLogbook + 5; i++)
 		{
 			INIT.gameScore = (i * 37) % 101 + i;

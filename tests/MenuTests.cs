@@ -61,7 +61,7 @@ public class MenuTests
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.True(Drawn("START MISSION"));
 
-		var init = GameObject.Find("INIT").GetComponent<INIT>();
+		var init = Play.Init;
 		init.SetGameState(INIT.pilotsNumber, 1, 4, 10, 10, 500, LODis.Easy, 80, 80, 1, 0.5f);
 		init.OpenMenu(typeof(UIFInalScreen));
 		Play.Run("wait 0.1", "click <", "wait 3");

@@ -7,8 +7,6 @@ using Xunit;
 // (J13) from a dam's folder, and pause (J11) by the pause button, the control panel and the pause menu.
 public class MissionTests
 {
-	static INIT Init { get { return GameObject.Find("INIT").GetComponent<INIT>(); } }
-	static string Shown(string name) { return Player.ScreenTexts().FirstOrDefault(t => t.StartsWith(name + ": "))?.Substring(name.Length + 2); }
 	static int Saved(string field) { return PlayerPrefs.GetInt("_SavedGame" + INIT.pilotsNumber + field, -1); }
 	// Plays on until that holds (or the time is up).
 	static void Until(Func<bool> done, float seconds = 90)
@@ -40,7 +38,7 @@ public class MissionTests
 		Play.Run("click START", "wait 3");
 		Assert.True(INIT.isFlying);
 		Until(() => LevelController.gameState == GameMode.runningEndSeq);
-		Assert.Contains("Well done you made it through!", Shown("Message"));
+		Assert.Contains("Well done you made it through!", Play.Shown("Message"));
 		float score = INIT.gameScore;
 		Assert.True(score > 0);
 		Assert.Equal(3, Saved("currentGameLevel"));
@@ -64,7 +62,7 @@ public class MissionTests
 	{
 		Play.Boot();
 		Play.Run("wait 10");
-		Init.SetGameState(0, 2, 6, 4, 12, 3000, LODis.Hard, 150, 150, 1, 0.5f); // a mission saved on its way home
+		Play.Init.SetGameState(0, 2, 6, 4, 12, 3000, LODis.Hard, 150, 150, 1, 0.5f); // a mission saved on its way home
 		Play.Run("touch pagesLeft", "wait 2", "touch RunSaved", "wait 8");
 		Assert.Equal("Heading Home", Application.loadedLevelName);
 		Play.Run("click START");
@@ -76,7 +74,7 @@ public class MissionTests
 		Assert.Equal("Debrief", Application.loadedLevelName);
 		int final = (int)(flown + (4 * 15.67f + 12 * 29.2f + 2 * 1000 + 2000) * 0.75f);
 		Assert.Equal(final, (int)INIT.gameScore);
-		string debrief = Shown("Debrief");
+		string debrief = Play.Shown("Debrief");
 		Assert.Contains("Well done, you have completed the mission\nOf the 19 aircraft on the mission 12 returned\n15 bombs were dropped", debrief);
 		Assert.Contains("Your score for the mission is " + final + "\nCongratulations! You've set a new high score!\n", debrief);
 		Assert.Single(INIT.logbookData);
@@ -86,7 +84,7 @@ public class MissionTests
 		Assert.False(INIT.savedGame);
 		Assert.Equal(-1, Saved("currentGameLevel"));
 		Play.Run("touch Logbook", "wait 1.5");
-		Assert.EndsWith("Pilot Number 1  H  2  7  15  " + final, Shown("leftPage"));
+		Assert.EndsWith("Pilot Number 1  H  2  7  15  " + final, Play.Shown("leftPage"));
 		Assert.Empty(Player.Errors);
 	}
 
@@ -95,7 +93,7 @@ public class MissionTests
 	{
 		Play.Boot();
 		Play.Run("wait 10");
-		var init = Init;
+		var init = Play.Init;
 		INIT.onMission = true;
 		INIT.LODiff = LODis.Hard;
 		INIT.levelOfDiffFloat = 0.75f;
@@ -122,7 +120,7 @@ public class MissionTests
 			Assert.Equal(500 + 3000 * 0.75f, INIT.gameScore); // dams and the mission's 2000, none for bombs or planes
 			Assert.Equal(2750, INIT.logbookData.Single().score);
 			Play.Run("wait 8");
-			Assert.Contains("Congratulations! You've set a new high score!", Shown("Debrief"));
+			Assert.Contains("Congratulations! You've set a new high score!", Play.Shown("Debrief"));
 			Until(() => Application.loadedLevel == 1); // the debrief's time is up: back to the desk, the mission over
 			Assert.False(INIT.onMission);
 			Assert.False(INIT.savedGame);
@@ -136,7 +134,7 @@ public class MissionTests
 	{
 		string prefs = Play.Boot();
 		Play.Run("wait 10");
-		var init = Init;
+		var init = Play.Init;
 		INIT.onMission = true;
 		(INIT.currentGameLevel, INIT.numberOfBombs, INIT.numberOfPlanes, INIT.damsBreached, INIT.gameScore) = (5, 9, 14, 2, 2500);
 		(INIT.LODiff, INIT.damDamage, INIT.maxDamDamage) = (LODis.Medium, 40, 150);
@@ -145,7 +143,7 @@ public class MissionTests
 		Play.Run("wait 10");
 		Assert.True(INIT.savedGame);
 		Assert.Equal(19, INIT.numberOfBombs);
-		init = Init;
+		init = Play.Init;
 		init.RestoreGamestate();
 		Assert.Equal((5, 9, 14, 2, 2500f), (INIT.currentGameLevel, INIT.numberOfBombs, INIT.numberOfPlanes, INIT.damsBreached, INIT.gameScore));
 		Assert.Equal((LODis.Medium, 0.5f, 40f, 150f), (INIT.LODiff, INIT.levelOfDiffFloat, INIT.damDamage, INIT.maxDamDamage));
@@ -162,7 +160,7 @@ public class MissionTests
 	{
 		Play.Boot();
 		Play.Run("wait 10");
-		Init.SetGameState(0, 1, 4, 15, 17, 1500, LODis.Medium, 60, 110, 1, 0.5f);
+		Play.Init.SetGameState(0, 1, 4, 15, 17, 1500, LODis.Medium, 60, 110, 1, 0.5f);
 		Play.Run("touch Horizon", "wait 2", "touch TickPractice", "button mouse1", "wait 2", "touch pagesLeft", "wait 2", "touch Run", "wait 3", "touch EderFolder", "wait 8");
 		Assert.Equal("Eder Dam", Application.loadedLevelName);
 		Assert.False(INIT.onMission);

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -19,4 +20,8 @@ public static class Play
 	{
 		foreach (var c in commands) Program.Run(c);
 	}
+
+	public static INIT Init { get { return GameObject.Find("INIT").GetComponent<INIT>(); } }
+	// The text an object shows on screen now, or null.
+	public static string Shown(string name) { return Player.ScreenTexts().FirstOrDefault(t => t.StartsWith(name + ": "))?.Substring(name.Length + 2); }
 }
