@@ -63,20 +63,16 @@ public class DeskTests
 	public void OnAPhoneANameIsCutTo18AnEmptyEntryKeepsTheNameAndAnEmptySlotAsksForOne()
 	{
 		Play.Boot();
-		try
-		{
-			Play.Run("platform IPhonePlayer", "wait 8", "touch PilotList", "wait 2", "touch E2", "wait 0.5", "type Squadron Leader Maudslay", "wait 1");
-			Assert.Equal("Squadron Leader Ma", INIT.pilotsName);
-			Assert.Contains("2.  Squadron Leader Ma  EDIT NAME", Play.Shown("PilotList"));
-			Play.Run("touch E3", "wait 0.5", "type ", "wait 1");
-			Assert.Equal("Pilot Number 3", INIT.pilotsName);
-			Play.Init.WipePlayer(6);
-			Play.Run("touch P7", "wait 0.5", "type Hopgood", "wait 1");
-			Assert.True(Play.Init.PlayerExists(6));
-			Assert.Contains("7.  Hopgood  EDIT NAME", Play.Shown("PilotList"));
-			Assert.Empty(Player.Errors);
-		}
-		finally { Application.platform = RuntimePlatform.LinuxPlayer; }
+		Play.Run("platform IPhonePlayer", "wait 8", "touch PilotList", "wait 2", "touch E2", "wait 0.5", "type Squadron Leader Maudslay", "wait 1");
+		Assert.Equal("Squadron Leader Ma", INIT.pilotsName);
+		Assert.Contains("2.  Squadron Leader Ma  EDIT NAME", Play.Shown("PilotList"));
+		Play.Run("touch E3", "wait 0.5", "type ", "wait 1");
+		Assert.Equal("Pilot Number 3", INIT.pilotsName);
+		Play.Init.WipePlayer(6);
+		Play.Run("touch P7", "wait 0.5", "type Hopgood", "wait 1");
+		Assert.True(Play.Init.PlayerExists(6));
+		Assert.Contains("7.  Hopgood  EDIT NAME", Play.Shown("PilotList"));
+		Assert.Empty(Player.Errors);
 	}
 
 	[Fact]
@@ -201,34 +197,24 @@ public class DeskTests
 	public void TurningThePhoneGoesToPortraitOnlyWhenAllowedAndThePagesSlide()
 	{
 		Play.Boot();
-		try
-		{
-			Play.Run("platform IPhonePlayer", "wait 8", "touch Logbook", "wait 2", "orient Portrait", "wait 1");
-			var camera = Camera.main.transform;
-			Assert.Equal(ScreenOrientation.LandscapeLeft, UnityEngine.Screen.orientation);
-			Assert.False(INIT.inPortrait);
+		Play.Run("platform IPhonePlayer", "wait 8", "touch Logbook", "wait 2", "orient Portrait", "wait 1");
+		var camera = Camera.main.transform;
+		Assert.Equal(ScreenOrientation.LandscapeLeft, UnityEngine.Screen.orientation);
+		Assert.False(INIT.inPortrait);
 
-			INIT.portraitAllowed = true; // as the help book allows it while it is open
-			Play.Run("orient LandscapeLeft", "wait 1", "orient Portrait", "wait 2");
-			Assert.Equal(ScreenOrientation.Portrait, UnityEngine.Screen.orientation);
-			Assert.True(INIT.inPortrait);
-			Assert.Null(GameObject.Find("Back"));
-			Assert.Equal(3.5f, camera.position.x, 1);
-			Play.Run("touch rightPage", "wait 2");
-			Assert.Equal(-3.5f, camera.position.x, 1);
-			Play.Run("orient LandscapeLeft", "wait 2");
-			Assert.Equal(ScreenOrientation.LandscapeLeft, UnityEngine.Screen.orientation);
-			Assert.False(INIT.inPortrait);
-			Assert.NotNull(GameObject.Find("Back"));
-			Assert.Equal(0f, camera.position.x, 1);
-			Assert.Empty(Player.Errors);
-		}
-		finally
-		{
-			Application.platform = RuntimePlatform.LinuxPlayer;
-			INIT.portraitAllowed = INIT.inPortrait = false;
-			Input.deviceOrientation = DeviceOrientation.LandscapeLeft;
-			UnityEngine.Screen.orientation = ScreenOrientation.LandscapeLeft;
-		}
+		INIT.portraitAllowed = true; // as the help book allows it while it is open
+		Play.Run("orient LandscapeLeft", "wait 1", "orient Portrait", "wait 2");
+		Assert.Equal(ScreenOrientation.Portrait, UnityEngine.Screen.orientation);
+		Assert.True(INIT.inPortrait);
+		Assert.Null(GameObject.Find("Back"));
+		Assert.Equal(3.5f, camera.position.x, 1);
+		Play.Run("touch rightPage", "wait 2");
+		Assert.Equal(-3.5f, camera.position.x, 1);
+		Play.Run("orient LandscapeLeft", "wait 2");
+		Assert.Equal(ScreenOrientation.LandscapeLeft, UnityEngine.Screen.orientation);
+		Assert.False(INIT.inPortrait);
+		Assert.NotNull(GameObject.Find("Back"));
+		Assert.Equal(0f, camera.position.x, 1);
+		Assert.Empty(Player.Errors);
 	}
 }

@@ -61,27 +61,23 @@ public class LevelTests
 	[Fact]
 	public void OnADeviceTiltAndTheOnScreenStickSteerAndTheBoundaryTurnsThePlaneBack()
 	{
-		try
-		{
-			var plane = Level(2, platform: "Android");
-			Play.Run("click START", "wait 3", "tilt 0.4 -0.7 -0.7", "wait 1", "tilt 0 -0.7 -0.7");
-			Assert.InRange(plane.transform.eulerAngles.y, 95, 180);
-			Play.Run("tilt 0 -0.85 -0.5", "wait 2", "tilt 0 -0.7 -0.7");
-			Assert.True(plane.rigidbody.velocity.y > 1); // tilted back: climbing
+		var plane = Level(2, platform: "Android");
+		Play.Run("click START", "wait 3", "tilt 0.4 -0.7 -0.7", "wait 1", "tilt 0 -0.7 -0.7");
+		Assert.InRange(plane.transform.eulerAngles.y, 95, 180);
+		Play.Run("tilt 0 -0.85 -0.5", "wait 2", "tilt 0 -0.7 -0.7");
+		Assert.True(plane.rigidbody.velocity.y > 1); // tilted back: climbing
 
-			Play.Boot();
-			Play.Run("platform Android", "wait 3");
-			GameObject.Find("INIT").SendMessage("UseJoystickControl");
-			GameObject.Find("INIT").SendMessage("RunPracticeLevel", 5);
-			Play.Run("wait 4", "click START", "wait 2", "hold JoystickL 1 0", "wait 2", "release");
-			plane = GameObject.Find("NewPlayer");
-			Assert.InRange(plane.transform.eulerAngles.y, 95, 180);
-			for (int i = 0; i < 300 && plane.transform.position.z > -420; i++) Play.Run("wait 0.1");
-			Play.Run("wait 4");
-			Assert.True(plane.transform.forward.z > 0.5f); // turned back from the wall at z = -400, towards the dam
-			Assert.Empty(Player.Errors);
-		}
-		finally { Application.platform = RuntimePlatform.LinuxPlayer; INIT.useTilt = true; }
+		Play.Boot();
+		Play.Run("platform Android", "wait 3");
+		GameObject.Find("INIT").SendMessage("UseJoystickControl");
+		GameObject.Find("INIT").SendMessage("RunPracticeLevel", 5);
+		Play.Run("wait 4", "click START", "wait 2", "hold JoystickL 1 0", "wait 2", "release");
+		plane = GameObject.Find("NewPlayer");
+		Assert.InRange(plane.transform.eulerAngles.y, 95, 180);
+		for (int i = 0; i < 300 && plane.transform.position.z > -420; i++) Play.Run("wait 0.1");
+		Play.Run("wait 4");
+		Assert.True(plane.transform.forward.z > 0.5f); // turned back from the wall at z = -400, towards the dam
+		Assert.Empty(Player.Errors);
 	}
 
 	[Fact]

@@ -112,21 +112,17 @@ public class MissionTests
 		Assert.Equal(7, INIT.currentGameLevel);
 		Assert.Empty(INIT.logbookData); // no dam breached: no score
 		Play.Run("wait 8", "platform Android"); // the debrief as a phone shows it
-		try
-		{
-			INIT.currentGameLevel = 6;
-			INIT.damsBreached = 1;
-			init.LevelEnded();
-			Assert.Equal(500 + 3000 * 0.75f, INIT.gameScore); // dams and the mission's 2000, none for bombs or planes
-			Assert.Equal(2750, INIT.logbookData.Single().score);
-			Play.Run("wait 8");
-			Assert.Contains("Congratulations! You've set a new high score!", Play.Shown("Debrief"));
-			Until(() => Application.loadedLevel == 1); // the debrief's time is up: back to the desk, the mission over
-			Assert.False(INIT.onMission);
-			Assert.False(INIT.savedGame);
-			Assert.Empty(Player.Errors);
-		}
-		finally { Application.platform = RuntimePlatform.LinuxPlayer; }
+		INIT.currentGameLevel = 6;
+		INIT.damsBreached = 1;
+		init.LevelEnded();
+		Assert.Equal(500 + 3000 * 0.75f, INIT.gameScore); // dams and the mission's 2000, none for bombs or planes
+		Assert.Equal(2750, INIT.logbookData.Single().score);
+		Play.Run("wait 8");
+		Assert.Contains("Congratulations! You've set a new high score!", Play.Shown("Debrief"));
+		Until(() => Application.loadedLevel == 1); // the debrief's time is up: back to the desk, the mission over
+		Assert.False(INIT.onMission);
+		Assert.False(INIT.savedGame);
+		Assert.Empty(Player.Errors);
 	}
 
 	[Fact]
