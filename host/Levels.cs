@@ -204,20 +204,23 @@ public static partial class Scenes
 			if (n == 2) { var alt = hud.Add<GUIaltimeter>(); alt.aircraft = plane.transform; alt.progressBarEmpty = new Texture2D { name = "AltimeterEmpty" }; alt.progressBarFull = new Texture2D { name = "AltimeterFull" }; }
 		}
 		// The control panel, seen by its own camera away from the level: its button pauses, Continue resumes,
-		// Abort quits to the desk.
+		// Abort quits to the desk; ResetAH takes the present tilt as level, AutoAH switches that reset on
+		// Continue on and off.
 		var panelCamera = Obj("HUDCamera", start.transform, 0, -5000, 0);
 		panelCamera.Add<Camera>();
 		var panel = Obj("ControlPanel", panelCamera.transform, 0, 0, 10);
 		panel.Add<PanelTouch>();
-		foreach (var (name, x) in new[] { ("PanelButton", -3f), ("Continue", 0f), ("Abort", 3f) })
+		foreach (var (name, x, y) in new[] { ("PanelButton", -3f, 3.5f), ("Continue", 0f, 3.5f), ("Abort", 3f, 3.5f), ("ResetAH", -3f, 2f), ("AutoAH", 3f, 2f) })
 		{
-			var button = Obj(name, panel.transform, x, 3.5f, 0);
+			var button = Obj(name, panel.transform, x, y, 0);
 			Box(button, 2, 1, 0.2f);
 			button.Add<Renderer>().sharedMaterials = new[] { new Material() };
-			button.Add<OffOn>().flash = false;
+			if (name == "ResetAH") button.Add<OffOnRapid>(); else button.Add<OffOn>().flash = false;
 		}
 		panel.transform.Find("PanelButton").gameObject.Add<SelectedControlPanel>();
-		panel.transform.Find("Continue").gameObject.Add<SelectedContinue>();
+		panel.transform.Find("Continue").gameObject.Add<SelectedContinue>().AHreset = panel.transform.Find("ResetAH").gameObject;
+		panel.transform.Find("ResetAH").gameObject.Add<SelectedResetAHfromPanel>();
+		panel.transform.Find("AutoAH").gameObject.Add<SelectedAutoAH>();
 
 		// The level's map, shown until the start, and its title and map in the older title set.
 		var logo = Obj("LevelMap", start.transform).Add<Logo1>();

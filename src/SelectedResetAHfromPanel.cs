@@ -22,9 +22,9 @@ public class SelectedResetAHfromPanel : MonoBehaviour {
     }
     public virtual void MakeTiltOffsetMatrix () {
         accRaw = Input.acceleration;
-        // Rotates the current gravity, projected onto the y-z plane, onto straight down. The x
-        // tilt is ignored.
-        INIT.calibrationMatrix = Matrix4x4.TRS(Vector3.zero, Quaternion.FromToRotation(new Vector3(0, accRaw.y, accRaw.z).normalized, new Vector3(0, -1, 0)), new Vector3(1, 1, 1));
+        // Rotates the current gravity, projected onto the y-z plane, onto straight back (0, 0, -1),
+        // the neutral that INIT and the flight scripts use. The x tilt is ignored.
+        INIT.calibrationMatrix = Matrix4x4.TRS(Vector3.zero, Quaternion.FromToRotation(new Vector3(0, accRaw.y, accRaw.z).normalized, new Vector3(0, 0, -1)), new Vector3(1, 1, 1));
     }
     public virtual void Update () {
         if(flash)if (System.DateTime.Now.Ticks > myTime) {

@@ -81,6 +81,20 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void ContinueFromThePanelTakesTheTiltHeldWhilePausedAsLevelUnlessTheAutoResetIsSwitchedOff()
+	{
+		foreach (bool autoReset in new[] { true, false })
+		{
+			var plane = Level(3, platform: "IPhonePlayer");
+			Play.Run("click START", "wait 3", "touch PanelButton", "wait 1", "tilt 0 -0.94 -0.34");
+			if (!autoReset) Play.Run("touch AutoAH", "wait 1");
+			Play.Run("touch Continue", "wait 3");
+			Assert.Equal(!autoReset, plane.rigidbody.velocity.y > 1); // switched off, the held tilt climbs
+			Assert.Empty(Player.Errors);
+		}
+	}
+
+	[Fact]
 	public void AHitWeakensTheDamAndTheNextHitBreachesItForTheMission()
 	{
 		var plane = Level(3, LODis.Medium);
