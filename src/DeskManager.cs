@@ -27,8 +27,8 @@ public class DeskManager : MonoBehaviour {
 			Screen.showCursor = true;
 		}
 
-		// Practice state is read once from the global difficulty here and afterwards changed only
-		// by the difficulty tick objects.
+		// Practice state is read from the global difficulty here and when a pilot is chosen
+		// (UpdateNames), and otherwise changed by the difficulty tick objects.
 		if(INIT.LODiff == LODis.Practice) practiceMode = true;
 
 		StartCoroutine(SetupBooks());
@@ -281,12 +281,18 @@ public class DeskManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Rebuilds the pilot lists and reloads tilt calibration, for use after a pilot changes.
+	/// Rebuilds the pilot lists and reloads tilt calibration, difficulty and radio volume, for use
+	/// after a pilot changes.
 	/// </summary>
 	void UpdateNames ( ) {
 		BroadcastMessage("CreatePilotsList");
 		BroadcastMessage("CreatePilotsName");
 		BroadcastMessage("LoadAH");
+		practiceMode = INIT.LODiff == LODis.Practice;
+		if(practiceMode) BroadcastMessage("PracticeMode", LODis.Practice);
+		else BroadcastMessage("MissionMode", INIT.LODiff);
+		BroadcastMessage("InitKnob", INIT.radioVolume);
+		INITobj.BroadcastMessage("RadioVol", INIT.radioVolume);
 
 	}
 	

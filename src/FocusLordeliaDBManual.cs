@@ -29,8 +29,8 @@ public class FocusLordeliaDBManual : MonoBehaviour {
 
 	//Player goes for interaction
 	public virtual IEnumerator Selected() {
-		// Both pages are reset to the first texture each selection, while currentPage itself keeps
-		// its old value.
+		// Both pages and currentPage are reset to the first page each selection.
+		currentPage = 0;
 		SetTexture(leftPage, 0, 1);
 		SetTexture(rightPage, 0, 1);
 		Camera.main.SendMessage("SetDistance", cameraDistance);

@@ -290,6 +290,7 @@ public class FocusMap : MonoBehaviour
 		audio.Stop();
 		yield return (object)new WaitForSeconds(1f);
 		ForcedResetPosAll();
+		resetTargetPos();
 		mapGroup.BroadcastMessage("ToOneSideFolders");
 		yield return (object)new WaitForSeconds(2f);
 		// Allowed even while aborted, because playAnim lets close through.

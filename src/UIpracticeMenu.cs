@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Practice screen; each dam sends RunLevel with its own index, 1 to 3.
+/// Practice screen; each dam sends RunPracticeLevel with its own scene number, 3 to 5.
 /// </summary>
 [System.Serializable]
 public class UIpracticeMenu : MonoBehaviour

@@ -92,6 +92,16 @@ public class BookTests
 	}
 
 	[Fact]
+	public void TheManualOpenedAgainStartsOnItsFirstPageAndTurnsOnFromThere()
+	{
+		Play.Boot();
+		Play.Run("wait 12", "touch ManualBook", "wait 3", "touch ManualNext", "wait 1", "touch ManualNext", "wait 1",
+			"button mouse1", "wait 3", "touch ManualBook", "wait 3", "touch ManualNext", "wait 1");
+		Assert.Contains("ManualPageR: manual page 2", Player.ScreenTexts());
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
 	public void HelpSectionsAreWrappedAtTheLineLengthTwoToASpread()
 	{
 		Assert.Equal("ab cd\nef\n", WrapText.Wrap("ab cd ef", 5));

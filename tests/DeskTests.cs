@@ -113,6 +113,18 @@ public class DeskTests
 	static float Ticks() { return GameObject.Find("Horizon").GetComponent<Renderer>().sharedMaterials[2].mainTextureOffset.x; }
 
 	[Fact]
+	public void APilotChosenAgainRunsAtItsOwnDifficultyAfterAnotherTickedPractice()
+	{
+		Play.Boot();
+		Play.Run("wait 10", "touch Horizon", "wait 2", "touch TickHard", "button mouse1", "wait 2", "touch PilotList", "wait 2", "touch P2", "wait 1",
+			"button mouse1", "wait 2", "touch Horizon", "wait 2", "touch TickPractice", "button mouse1", "wait 2", "touch PilotList", "wait 2", "touch P1",
+			"wait 1", "button mouse1", "wait 2", "touch pagesLeft", "wait 2", "touch Run", "wait 8");
+		Assert.Equal("Getting There", Application.loadedLevelName);
+		Assert.Equal(0.75f, LevelController.levelOfDifficulty);
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
 	public void TheMasterResetNeedsBothButtonsAndWipesEverythingBackToTheDefaults()
 	{
 		Play.Boot();
