@@ -250,7 +250,7 @@ namespace UnityEngine
 			if (!scenes.ContainsKey(level)) { Debug.LogError("Level " + level + " couldn't be loaded: no scene registered"); return; }
 			pendingLevel = level;
 		}
-		internal static void DoLoad(int level)
+		internal static void DoLoad(int level, bool loaded = true)
 		{
 			foreach (var go in objects.ToArray())
 				if (go.transform.parent == null && !go.keep) DestroyNow(go);
@@ -266,6 +266,7 @@ namespace UnityEngine
 			foreach (var go in objects.Skip(before).ToArray())
 				if (go.activeInHierarchy)
 					foreach (var b in go.components.OfType<MonoBehaviour>().ToArray()) Awake(b);
+			if (!loaded) return; // the scene the program starts with gets no OnLevelWasLoaded, as in the engine
 			foreach (var go in objects.ToArray())
 				if (go.activeInHierarchy)
 					foreach (var b in go.components.OfType<MonoBehaviour>().ToArray()) Call(b, "OnLevelWasLoaded", level, true);

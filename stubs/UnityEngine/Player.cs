@@ -29,7 +29,7 @@ namespace UnityEngine
 			uiButtons.Clear();
 		}
 		static readonly Dictionary<System.Reflection.FieldInfo, object> firstValues = new Dictionary<System.Reflection.FieldInfo, object>();
-		public static void Start(int scene) { Engine.DoLoad(scene); }
+		public static void Start(int scene) { Engine.DoLoad(scene, false); }
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Step(); }
 		// One frame; a held finger (and the first mouse button) stays down on its point through it.
 		static void Step()
