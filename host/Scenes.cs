@@ -50,17 +50,20 @@ public static partial class Scenes
 		for (int i = 2; i < 7; i++) old.mapForLevel[i] = GuiTex(Obj("Map" + i, titles.transform));
 
 		// The on-screen menus: INIT shows one at a time (off until then); their buttons send their choices up to it.
+		// Their right-hand column stands at 0.7 of the width, clear of the left one (at 0.1, buttons an eighth wide).
 		var menus = Obj("Menus", initObj.transform);
 		var map = Obj("MissionMap", menus.transform);
-		menus.Add<UImainMenu>().MissionMapObj = map;
-		menus.Add<UImissionMenu>().MissionMapObj = map;
+		var mainMenu = menus.Add<UImainMenu>();
+		mainMenu.MissionMapObj = map; mainMenu.rightPos = 0.7f;
+		var missionMenu = menus.Add<UImissionMenu>();
+		missionMenu.MissionMapObj = map; missionMenu.rightPos = 0.7f;
 		menus.Add<UIbriefingMenu>().MissionMapObj = map;
-		menus.Add<UIoptionsMenu>();
-		menus.Add<UIcontrolsMenu>();
-		menus.Add<UIpracticeMenu>();
-		menus.Add<UIhelpMenu>();
+		menus.Add<UIoptionsMenu>().rightPos = 0.7f;
+		menus.Add<UIcontrolsMenu>().rightPos = 0.7f;
+		menus.Add<UIpracticeMenu>().rightPos = 0.7f;
+		menus.Add<UIhelpMenu>().rightPos = 0.7f;
 		menus.Add<UIlogbookMenu>();
-		menus.Add<UIpauseMenu>();
+		menus.Add<UIpauseMenu>().rightPos = 0.7f;
 		menus.Add<UIFInalScreen>();
 		foreach (MonoBehaviour menu in menus.GetComponentsInChildren(typeof(MonoBehaviour))) menu.enabled = false;
 
