@@ -144,9 +144,9 @@ namespace UnityEngine
 					{
 						string m = stay ? "OnCollisionStay" : "OnCollisionEnter";
 						Vector3 rel = (ra ? ra.velocity : Vector3.zero) - (rb ? rb.velocity : Vector3.zero);
+						Push(a, b, ra, rb);
 						Tell(a, m, new Collision { collider = b, relativeVelocity = rel });
 						Tell(b, m, new Collision { collider = a, relativeVelocity = rel });
-						Push(a, b, ra, rb);
 					}
 				}
 			foreach (var (a, b) in touching)
