@@ -120,7 +120,7 @@ public static partial class Scenes
 		// that follows the plane and turns it back when it leaves the area (the intercom, on the dams only, hears
 		// every trigger it is in).
 		if (dam)
-			foreach (int side in new[] { -1, 1 }) Solid("TurnBack", start, -1000, 100, side * 450, 4000, 400, 100, null, true).Add<TurnBack>();
+			foreach (int side in new[] { -1, 1 }) Solid("TurnBack", start, -1000, 100, side * 900, 4000, 400, 1000, null, true).Add<TurnBack>();
 		else
 		{
 			var sensor = Obj("BoundarySensor", start.transform);
