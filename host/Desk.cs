@@ -132,8 +132,6 @@ public static partial class Scenes
 		log.GUITextToUse = System.Array.ConvertAll(columns, c => logTexts.Find(c).gameObject);
 		log.leftPage = Page("leftPage", logbook.transform, -1.5f, log.textureMap[0]);
 		log.rightPage = Page("rightPage", logbook.transform, 1.5f, log.textureMap[0]);
-		log.leftPage.gameObject.Add<SlidePage>().left = true;
-		log.rightPage.gameObject.Add<SlidePage>().left = false;
 		Box(log.leftPage.gameObject, 2.8f, 0.05f, 3.8f);
 		Box(log.rightPage.gameObject, 2.8f, 0.05f, 3.8f);
 		log.turningPage = Page("turningPage", logbook.transform, 0, null);

@@ -97,8 +97,13 @@ public static partial class Scenes
 		(hb.textureObjectR = Obj("PictureR", texts)).Add<Renderer>();
 		hb.pictureArray = new Texture2D[0];
 		hb.pictureAtTop = new bool[0];
-		hb.leftPage = Page("HelpPageL", help.transform, -1.1f, slot0);
-		hb.rightPage = Page("HelpPageR", help.transform, 1.1f, slot0);
+		// The pages sit the camera's portrait slide (CameraFocus.panXscale) apart from the middle; touched, they slide.
+		hb.leftPage = Page("HelpPageL", help.transform, -3.5f, slot0);
+		hb.rightPage = Page("HelpPageR", help.transform, 3.5f, slot0);
+		hb.leftPage.gameObject.Add<SlidePage>().left = true;
+		hb.rightPage.gameObject.Add<SlidePage>().left = false;
+		Box(hb.leftPage.gameObject, 2.2f, 0.05f, 3);
+		Box(hb.rightPage.gameObject, 2.2f, 0.05f, 3);
 		hb.turningPage = Page("HelpPageTurning", help.transform, 1.1f, null);
 		hb.turningPage.renderer.enabled = false;
 		Item("HelpBack", help.transform, -1.9f, 0.3f, -1.1f, 0.5f, 0.1f, 0.5f).Add<TurnPage>().left = true;

@@ -202,19 +202,19 @@ public class DeskTests
 		Assert.Equal(ScreenOrientation.LandscapeLeft, UnityEngine.Screen.orientation);
 		Assert.False(INIT.inPortrait);
 
-		INIT.portraitAllowed = true; // as the help book allows it while it is open
+		Play.Run("orient LandscapeLeft", "touch Back", "wait 3", "touch HelpBook", "wait 3"); // the help book allows it while it is open
 		Play.Run("orient LandscapeLeft", "wait 1", "orient Portrait", "wait 2");
 		Assert.Equal(ScreenOrientation.Portrait, UnityEngine.Screen.orientation);
 		Assert.True(INIT.inPortrait);
 		Assert.Null(GameObject.Find("Back"));
-		Assert.Equal(3.5f, camera.position.x, 1);
-		Play.Run("touch rightPage", "wait 2");
-		Assert.Equal(-3.5f, camera.position.x, 1);
+		Assert.Equal(7f, camera.position.x, 1);
+		Play.Run("touch HelpPageR", "wait 2");
+		Assert.Equal(0f, camera.position.x, 1);
 		Play.Run("orient LandscapeLeft", "wait 2");
 		Assert.Equal(ScreenOrientation.LandscapeLeft, UnityEngine.Screen.orientation);
 		Assert.False(INIT.inPortrait);
 		Assert.NotNull(GameObject.Find("Back"));
-		Assert.Equal(0f, camera.position.x, 1);
+		Assert.Equal(3.5f, camera.position.x, 1);
 		Assert.Empty(Player.Errors);
 	}
 }
