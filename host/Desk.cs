@@ -120,8 +120,7 @@ public static partial class Scenes
 		volume.knob = Obj("RadioKnob", dial.transform).transform;
 		volume.touchPoint = Obj("TouchPoint", dial.transform).transform;
 
-		// The logbook: 16 entries a spread, drawn on one texture over both pages; the page corners turn, the
-		// pages slide in portrait.
+		// The logbook: 16 entries a spread, drawn on one texture over both pages; the page corners turn.
 		var logbook = Item("Logbook", g, 0, 0.6f, 6, 6, 0.2f, 4);
 		var log = logbook.Add<FocusLogook>();
 		Anim(logbook, "open:0.5", "close:0.5", "pageturnL:0.6", "pageturnR:0.6", "MoveLogbookOver:0.8", "MoveLogbookBack:0.8");
