@@ -10,7 +10,7 @@ public class AutooffParticles : MonoBehaviour
 	void Update ()
     {
         // Turn off this game object
-	    if (Time.time > delay)
+	    if (armed && Time.time > delay)
             gameObject.SetActive(false);
 	}
 

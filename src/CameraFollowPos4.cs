@@ -398,10 +398,10 @@ public class CameraFollowPos4 : MonoBehaviour
 	{
 		curView = 4;
 		curStyle = 1;
-		// Aim curves from the current position via aimMidObj to the plane; eye curves from
-		// defaultDistance ahead of the camera via eyeMidObj to defaultDistance along the plane's
-		// forward. Needs aimMidObj, eyeMidObj and plane set.
-		StartAnim(transform.position, aimMidObj.position, plane.position, new Vector3(0,0,0), transform.position+transform.forward*defaultDistance, eyeMidObj.position, plane.position + plane.transform.forward*defaultDistance, new Vector3(0,0,0));
+		// Aim curves from defaultDistance ahead of the camera via aimMidObj to the plane; eye curves
+		// from the current position via eyeMidObj to defaultDistance along the plane's forward.
+		// Needs aimMidObj, eyeMidObj and plane set.
+		StartAnim(transform.position+transform.forward*defaultDistance, aimMidObj.position, plane.position, new Vector3(0,0,0), transform.position, eyeMidObj.position, plane.position + plane.transform.forward*defaultDistance, new Vector3(0,0,0));
 
 		
 	}

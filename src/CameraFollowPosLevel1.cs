@@ -130,6 +130,10 @@ public class CameraFollowPosLevel1 : MonoBehaviour
                 aimpoint = initialCamPos.position;
                 eyepoint = (aimpoint + initialCamPos.transform.forward * defaultDistance);
                 break;
+
+            case CameraLookAt.Freeze:
+                // The camera stays where it is.
+                return;
         }
 
         // Place camera (higher than minCamLevel)
@@ -204,15 +208,14 @@ public class CameraFollowPosLevel1 : MonoBehaviour
                 transform.LookAt(aimpoint);
                 break;
 
-            // Glides toward the point ahead that AutopilotOn stored. The test compares aimpoint
-            // with lastPos, not the camera position, so it can stay false while aimpoint stays far
-            // away.
+            // Glides toward the point ahead that AutopilotOn stored, until the camera is within
+            // minHaltSpeed of it.
             case CameraLookAt.Freeze:
                 transform.position = Vector3.Lerp(transform.position, lastPos, stoppingSpeed * Time.deltaTime);
 
-                if ((aimpoint - lastPos).magnitude < minHaltSpeed)
+                if ((transform.position - lastPos).magnitude < minHaltSpeed)
                 {
-                    // SetView has no Freeze case, so from here the camera stays where it is.
+                    // SetView's Freeze case leaves the camera where it is from here.
                     curStyle = (int)CameraStyle.SetView;
                 }
                 break;

@@ -8,8 +8,8 @@ public class HudAH : MonoBehaviour {
 	public GameObject SwitchTiltObj;
 	
 	/// <summary>
-	/// Joystick mode starts the base joystick, then the right stick 0.3 seconds later. The side
-	/// read from INIT is not used here.
+	/// Joystick mode starts the base joystick, then the stick on the side read from INIT 0.3
+	/// seconds later.
 	/// </summary>
 	public virtual IEnumerator StartAH () {
 		
@@ -21,7 +21,8 @@ public class HudAH : MonoBehaviour {
 			SwitchJoystickObj.SendMessage("Initialise");
 
 			yield return new WaitForSeconds(0.3f);
-			SwitchRightStickObj.SendMessage("Initialise");
+			if (side == JoystickSide.Left) SwitchLeftStickObj.SendMessage("Initialise");
+			else SwitchRightStickObj.SendMessage("Initialise");
 			yield return null;
 		}
 		else

@@ -126,7 +126,8 @@ public class Intercom : MonoBehaviour
 					
 					// Bands are tested top down, so order matters: each branch assumes the ones
 					// above failed. Middle bands also need a vertical speed sign, so a band can be
-					// skipped and a lower branch or none may speak.
+					// skipped and a lower branch or none may speak; below h2 only, so above it a
+					// plane that is not climbing hears nothing.
 					if(playerHeight > h1)
 					{
 						if(alternateMessage)
@@ -177,7 +178,7 @@ public class Intercom : MonoBehaviour
 							downALittleObj.audio.Play();
 						}
 					}
-					else if(playerHeight > h4 && Mathf.Abs(playerVSpeed) < 2)
+					else if(playerHeight > h4 && playerHeight < h2 && Mathf.Abs(playerVSpeed) < 2)
 					{
 
 						if(alternateMessage)
@@ -193,7 +194,7 @@ public class Intercom : MonoBehaviour
 							thatsFineObj.audio.Play();
 						}
 					}
-					else if(playerHeight > h5 && playerVSpeed < 0)
+					else if(playerHeight > h5 && playerHeight < h2 && playerVSpeed < 0)
 					{
 
 						if(alternateMessage)
@@ -209,7 +210,7 @@ public class Intercom : MonoBehaviour
 							upObj.audio.Play();
 						}
 					}
-					else if(playerHeight > h6 && playerVSpeed < 0)
+					else if(playerHeight > h6 && playerHeight < h2 && playerVSpeed < 0)
 					{
 
 						if(alternateMessage)
@@ -225,7 +226,7 @@ public class Intercom : MonoBehaviour
 							pullUpObj.audio.Play();
 						}
 					}
-					else if(playerVSpeed < 0 && playerVSpeed < 0)
+					else if(playerHeight < h2 && playerVSpeed < 0)
 					{
 						pullUpObj.audio.pitch = 1;
 						pullUpObj.audio.volume = vol;

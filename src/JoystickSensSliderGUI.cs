@@ -32,9 +32,8 @@ public class JoystickSensSliderGUI : MonoBehaviour
 	public float tolMargin = 0.2F;
  
 	public virtual void  Start (){
-		// Calls Find twice; if no HUDCamera exists the first call returns null and this line
-		// throws.
-		if (GameObject.Find("HUDCamera").camera)
+		// The Inspector camera is kept when no HUDCamera exists.
+		if (GameObject.Find("HUDCamera") && GameObject.Find("HUDCamera").camera)
 			GUIcamera = GameObject.Find("HUDCamera").camera;
 		
 		knob = transform.FindChild("Knob");

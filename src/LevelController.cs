@@ -190,7 +190,7 @@ public class LevelController : MonoBehaviour {
     yield return new WaitForSeconds(startDelay/2);
     BroadcastMessage("ActivateBombSwitch", 0, SendMessageOptions.DontRequireReceiver);
     gameState = GameMode.flying;
-    INITobj.SendMessage("TitleCanvas", false);
+    if (INITobj) INITobj.SendMessage("TitleCanvas", false);
 	}
 
   public virtual IEnumerator GamePaused()

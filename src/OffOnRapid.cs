@@ -18,9 +18,9 @@ public class OffOnRapid : MonoBehaviour
 	
 	public void Start()
 	{
-		// 200000 ticks is 0.02 s and 500000 is 0.05 s per phase.
+		// 750000 ticks is 0.075 s and 500000 is 0.05 s per phase.
 		if (longFlash)
-			flashDelay = 200000;
+			flashDelay = 750000;
 		else
 			flashDelay = 500000;
 		

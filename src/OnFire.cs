@@ -91,6 +91,9 @@ public class OnFire : MonoBehaviour
 				
 				if (!fireParticles.isPlaying)
 					fireParticles.Play();
+				
+				if (!smokeParticles.isPlaying)
+					smokeParticles.Play();
 			}
 			else
 			{

@@ -25,7 +25,7 @@ public class PanelTouch : MonoBehaviour
 		
 		// HUDCamera is looked up by name, and the Inspector value is kept only when that camera is
 		// missing.
-		if (GameObject.Find("HUDCamera").camera) GUIcameraObj = GameObject.Find("HUDCamera").camera;
+		if (GameObject.Find("HUDCamera") && GameObject.Find("HUDCamera").camera) GUIcameraObj = GameObject.Find("HUDCamera").camera;
 		// Cleared after the first quit or abort, so later clicks and touches are ignored for good.
 		inputON = true;
 	 } 

@@ -29,6 +29,8 @@ public class Searchlight : MonoBehaviour
 
     public virtual void Start()
     {
+        // The phase offset is drawn once, so a new sweep does not make the beam jump.
+        offset = Random.Range(0f, 100f);
         newRotation();
     }
 
@@ -40,10 +42,8 @@ public class Searchlight : MonoBehaviour
         if (!(this.sqrLen >= this.closeDistance * this.closeDistance))
         {
             gameObject.renderer.enabled = true;
-            // t grows with Time.time, so at lerpSpeed 0.01 it reaches 1 after 100 seconds and the
-            // values then jump straight to their targets.
-            this.curOscA = Mathf.Lerp(this.curOscA, this.oscA, Time.time * this.lerpSpeed);
-            this.curOscF = Mathf.Lerp(this.curOscF, this.oscF, Time.time * this.lerpSpeed);
+            this.curOscA = Mathf.Lerp(this.curOscA, this.oscA, this.lerpSpeed);
+            this.curOscF = Mathf.Lerp(this.curOscF, this.oscF, this.lerpSpeed);
             transform.LookAt(Camera.mainCamera.transform);
             // Pitch is zeroed so the light only yaws toward the camera before the roll sweep is
             // added.
@@ -65,7 +65,6 @@ public class Searchlight : MonoBehaviour
 
     public virtual void newRotation()
     {
-        offset = Random.Range(0f, 100f);
         // Amplitude in degrees, between 10 and maxOsc.
         oscA = Random.Range(10, maxOsc);
         oscF = Random.Range(minOscF, maxOscF);

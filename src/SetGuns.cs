@@ -76,7 +76,7 @@ public class SetGuns : MonoBehaviour {
                     MachineGunner.maxShots = (int)(Mathf.Lerp(maxShotsEasy, maxShotsHard, difficulty) + Random.Range (0, maxShotsRnd));
                     MachineGunner.randExtraShots = (int)(Mathf.Lerp(randExtraShotsEasy, randExtraShotsHard, difficulty) + Random.Range (0, randExtraShotsRnd));
                     MachineGunner.reloadDelay = Mathf.Lerp(reloadDelayEasy, reloadDelayHard, difficulty) + Random.Range (0f, reloadDelayRnd);
-                    MachineGunner.maxExtraTilt = Mathf.Lerp(maxExtraTiltEasy, maxExtraTiltHard, difficulty) + Random.Range (0f, minExtraTiltRnd) * (1-difficulty);
+                    MachineGunner.maxExtraTilt = Mathf.Lerp(maxExtraTiltEasy, maxExtraTiltHard, difficulty) + Random.Range (0f, maxExtraTiltRnd) * (1-difficulty);
                     MachineGunner.minExtraTilt = Mathf.Lerp(minExtraTiltEasy, minExtraTiltHard, difficulty) + Random.Range (0f, minExtraTiltRnd) * (1-difficulty);
                     MachineGunner.distScale = Mathf.Lerp(distScaleEasy, distScaleHard, difficulty) + Random.Range (0f, distScaleRnd) * (1-difficulty);
                     MachineGunner.distScaleSq = MachineGunner.distScale * MachineGunner.distScale;

@@ -77,9 +77,7 @@ public void OnGUI() {
 	
 	GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 	GUI.contentColor = Color.white;
-	// On mobile this sets the button size, not the label size, so the message label keeps the
-	// earlier width/20 size there.
-	if(Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android) GUI.skin.button.fontSize = 20;
+	if(Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android) GUI.skin.label.fontSize = 20;
 	else GUI.skin.label.fontSize = Screen.width / 60;
 	
 	var bw3 = Screen.width * 0.98f;

@@ -67,7 +67,8 @@ public class MachineGunnerFlying : MonoBehaviour
 	
 	public void LateUpdate ()
 	{
-	
+	// Set again below in each frame the guns fire.
+	fireing = false;
 	if(target)
 	{
 		// Writes the static reloadDelay, so the last gunner to update sets it for all of them. At

@@ -59,6 +59,24 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void TheCameraSetsOffFromWhereItStandsAndStaysPutWhenTheFlightIsAborted()
+	{
+		Level(4);
+		var cam = Camera.main.transform;
+		var from = cam.position;
+		Play.Run("click START", "wait 0.1");
+		Assert.InRange(Vector3.Distance(cam.position, from), 0, 15);
+		Assert.True(cam.forward.x > 0); // still looking on towards the dam, not back
+
+		Level(2, LODis.Easy);
+		Play.Run("click START", "wait 5", "touch PanelButton", "wait 1", "touch Abort");
+		from = Camera.main.transform.position;
+		Play.Run("wait 0.5");
+		Assert.InRange(Vector3.Distance(Camera.main.transform.position, from), 0, 0.1f);
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
 	public void OnADeviceTiltAndTheOnScreenStickSteerAndTheBoundaryTurnsThePlaneBack()
 	{
 		var plane = Level(2, platform: "Android");
@@ -159,6 +177,7 @@ public class LevelTests
 		Play.Run("click START", "wait 2", "axis Vertical -1", "wait 2", "axis Vertical 0");
 		FlyTo(plane, -300);
 		Assert.Contains(Player.ScreenTexts(), t => t.StartsWith("Damage: ") && t != "Damage: 1.00");
+		Assert.True(GameObject.Find("SmokeParticle System").particleSystem.isPlaying);
 		for (int i = 0; i < 300 && GameObject.Find("NewPlayer"); i++) Play.Run("wait 0.1");
 		Assert.Null(GameObject.Find("NewPlayer"));
 		Assert.Contains("it was shot down", LevelController.messageEntry);
@@ -190,6 +209,13 @@ public class LevelTests
 		Assert.Equal(18, INIT.numberOfPlanes);
 
 		plane = Level(2, LODis.Easy);
+		var light = GameObject.Find("Searchlight").transform;
+		for (int i = 0; i < 500; i++) // a new sweep takes on from the beam where it stands
+		{
+			float roll = light.eulerAngles.z;
+			Play.Run("wait 0.02");
+			Assert.InRange(((light.eulerAngles.z - roll) % 360 + 540) % 360 - 180, -10, 10);
+		}
 		Play.Run("click START", "wait 3");
 		BlowupPlane.damage = 1;
 		var bullet = (GameObject)Object.Instantiate(Resources.Load("Bullet"));
@@ -224,6 +250,12 @@ public class LevelTests
 		Assert.True(Heard(3, "WereTooHigh", "WereTooHighSkipper", "Down", "DownALittle"));
 		FlyTo(plane, -380);
 		Assert.True(Heard(3, "ItsTooLateSkipper"));
+
+		plane = Level(3);
+		Play.Run("click START", "wait 2", "axis Vertical -1", "wait 0.6", "axis Vertical 0.05");
+		FlyTo(plane, -585);
+		Assert.False(Heard(3, "Steady", "ThatsFine", "UpaLittle", "Up", "PullUp")); // some 5 m too high, sinking slowly
+		Play.Run("axis Vertical 0");
 		Assert.Empty(Player.Errors);
 	}
 }
