@@ -159,7 +159,7 @@ public class CameraFollowPos4 : MonoBehaviour
 		paused = true;
 	}
 
-	public void Resume() {
+	public void Unpause() {
 		paused = false;
 	}
 

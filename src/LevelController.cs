@@ -140,6 +140,7 @@ public class LevelController : MonoBehaviour {
   public virtual void BombsAllGone()
   {
     planeHasBomb = false;
+    bombsRemaining = 0;
     BroadcastMessage("RemoveBomb", null, SendMessageOptions.DontRequireReceiver);
   }
 	
@@ -211,6 +212,10 @@ public class LevelController : MonoBehaviour {
         yield return null;
         BroadcastMessage("StartFlashing", SendMessageOptions.DontRequireReceiver);
       }
+      break;
+      default:
+      // No pause now, so the control panel's button is freed for the next press.
+      BroadcastMessage("Unpause");
       break;
     }
   }
@@ -471,6 +476,8 @@ public class LevelController : MonoBehaviour {
     // This uses a fixed factor of 10 instead of valueOfBonus. On difficulty 1, 50 bonus points add
     // 50 * 11 = 550.
     score += bonusPoints * (levelOfDifficulty * 10 + 1);
+    // As in LevelCompleted, no later outcome ends the level again.
+    notEndingAlready = false;
     INITobj.SendMessage("LevelWon", score);
     if (highScore < score) highScore = score;
     BroadcastMessage("AutopilotOn");

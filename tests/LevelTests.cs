@@ -67,6 +67,8 @@ public class LevelTests
 		Play.Run("click START", "wait 0.1");
 		Assert.InRange(Vector3.Distance(cam.position, from), 0, 15);
 		Assert.True(cam.forward.x > 0); // still looking on towards the dam, not back
+		Play.Run("wait 2.2", "button mouse1", "wait 1", "click RESUME GAME", "wait 7"); // paused on its way to the plane
+		Assert.InRange(Vector3.Distance(cam.position, GameObject.Find("NewPlayer").transform.position), 0, 60);
 
 		Level(2, LODis.Easy);
 		Play.Run("click START", "wait 5", "touch PanelButton", "wait 1", "touch Abort");

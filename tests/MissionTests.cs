@@ -69,6 +69,13 @@ public class MissionTests
 		Until(() => LevelController.gameState == GameMode.runningEndSeq);
 		Assert.Contains("Well done, you made it Home!", LevelController.messageEntry);
 		Assert.Equal(7, INIT.currentGameLevel);
+		BlowupPlane.damage = 1; // shot down once home: the level is won already
+		var bullet = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Bullet"));
+		bullet.SetActive(true);
+		bullet.transform.position = GameObject.Find("NewPlayer").transform.position + new Vector3(0, 20, 0);
+		bullet.rigidbody.velocity = new Vector3(0, -500, 0);
+		Play.Run("wait 1");
+		Assert.Equal(12, INIT.numberOfPlanes);
 		float flown = INIT.gameScore;
 		Play.Run("button mouse1", "wait 8");
 		Assert.Equal("Debrief", Application.loadedLevelName);
@@ -179,7 +186,8 @@ public class MissionTests
 	public void ThePanelAndThePauseButtonFreezePlayContinueAndTheMenuResumeItQuitAndAbortGoToTheDesk()
 	{
 		Play.Boot();
-		Play.Run("wait 10", "touch Horizon", "wait 2", "touch TickPractice", "button mouse1", "wait 2", "touch MapGroup", "wait 3", "touch MohneFolder", "wait 8", "click START", "wait 3");
+		Play.Run("wait 10", "touch Horizon", "wait 2", "touch TickPractice", "button mouse1", "wait 2", "touch MapGroup", "wait 3", "touch MohneFolder", "wait 8", "click START", "wait 1.3");
+		Play.Run("touch PanelButton", "wait 1.7"); // before the flight is under way: no pause
 		var plane = GameObject.Find("NewPlayer").transform;
 		Play.Run("touch Continue", "wait 1"); // not paused: the panel's Continue does nothing
 		Frozen(false);
