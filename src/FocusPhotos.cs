@@ -96,9 +96,9 @@ public class FocusPhotos : MonoBehaviour {
 		photosActive = true;
 		photosShowing = true;
 		
-		// Runs backwards from photos.Length; the i<target1.Length test skips indices past the
+		// Runs backwards from the last photo; the i<target1.Length test skips indices past the
 		// targets, so with 5 photos and 3 targets photos 2, 1, 0 move, 0.4 s apart.
-		for (int i=photos.Length;i>=0;i--) {
+		for (int i=photos.Length-1;i>=0;i--) {
 			if (i<target1.Length) {
 				photos[i].SendMessage("MovePhoto", target1[i]);
 				if (aborted) break;

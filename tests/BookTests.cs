@@ -60,7 +60,10 @@ public class BookTests
 	public void InMissionModeADamsFolderOpensOnItsPhotos()
 	{
 		Play.Boot();
-		Play.Run("wait 12", "touch MapGroup", "wait 2", "touch EderFolder", "wait 3", "touch EderFolder", "wait 3");
+		Play.Run("wait 12");
+		var eder = GameObject.Find("EderFolder").GetComponent<FocusPhotos>();
+		eder.target1 = eder.target1.Append(GameObject.Find("EderFolder").transform).ToArray(); // a target more than photos
+		Play.Run("touch MapGroup", "wait 2", "touch EderFolder", "wait 3", "touch EderFolder", "wait 3");
 		Assert.True(FocusPhotos.displayPhotoMode);
 		Assert.Equal(cameraFocusIs.photo, CameraFocus.currentCameraFocus);
 		for (int i = 1; i <= 4; i++) Assert.True(Vector3.Distance(Pos("EderView" + i), Pos("EderPhoto" + i)) < 0.01f);
