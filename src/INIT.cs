@@ -1080,6 +1080,7 @@ public partial class INIT : MonoBehaviour
 		string[] logBook= new string[1];
 		logBook[0]= string.Empty;
 		PlayerPrefsX.SetStringArray("logbookText", logBook);
+		logbookData.Clear();		//	Or the next score stores them again
 	}	//	WipeLogbook
 	
 	public virtual void WipeEverything()

@@ -23,5 +23,9 @@ public class LogbookTests
 		Play.Boot(PlayerPrefs.Path);
 		Assert.Equal(before, INIT.logbookData.ConvertAll(x => x.ToString()).ToArray());
 		Assert.Equal(INIT.logbookData[0].score, INIT.highScore);
+
+		Play.Init.WipeLogbook();
+		Play.Init.AddScoreToLogbook();
+		Assert.Single(PlayerPrefsX.GetStringArray("logbookText"));
 	}
 }
