@@ -334,6 +334,10 @@ public class FocusMap : MonoBehaviour
 			{
 				photosOnMap[i].SendMessage("SetDelay", (object)delay);
 				yield return (object)new WaitForSeconds(delay);
+				if (aborted)
+				{
+					yield break;
+				}
 			}
 			else
 			{
@@ -372,6 +376,10 @@ public class FocusMap : MonoBehaviour
 			{
 				photosOnMap[i].SendMessage("SetDelay", (object)delay);
 				yield return (object)new WaitForSeconds(delay);
+				if (aborted)
+				{
+					break;
+				}
 			}
 			else
 			{
@@ -410,6 +418,10 @@ public class FocusMap : MonoBehaviour
 			{
 				photosOnMap[i].SendMessage("SetDelay", (object)delay);
 				yield return (object)new WaitForSeconds(delay);
+				if (aborted)
+				{
+					break;
+				}
 			}
 			else
 			{

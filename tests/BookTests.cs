@@ -57,6 +57,18 @@ public class BookTests
 	}
 
 	[Fact]
+	public void GoingBackWhileTheFirstPhotoWaitsLeavesItFiledAndTheMapsTargetsWhereTheyWere()
+	{
+		Play.Boot();
+		Play.Run("wait 12");
+		var target = Pos("MohneLoc");
+		Play.Run("touch Map", "wait 5", "button mouse1", "wait 10");
+		Assert.False(GameObject.Find("MohnePhoto1").renderer.enabled);
+		Assert.True(Vector3.Distance(target, Pos("MohneLoc")) < 0.01f);
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
 	public void InMissionModeADamsFolderOpensOnItsPhotos()
 	{
 		Play.Boot();
