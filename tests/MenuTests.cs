@@ -16,7 +16,7 @@ public class MenuTests
 		Play.Run("click CHANGE OPTIONS", "wait 0.1");
 		Assert.True(Drawn("CONTROLS"));
 		Assert.False(Drawn("CHANGE OPTIONS"));
-		Play.Run("click CONTROLS", "wait 0.1", "click USE JOYSTICK RIGHT", "wait 0.1");
+		Play.Run("click CONTROLS", "wait 0.1", "click 780 230", "wait 0.1"); // USE JOYSTICK RIGHT, in the right-hand column
 		Assert.False(INIT.useTilt);
 		Assert.Equal(JoystickSide.Right, INIT.stickSide);
 		Assert.True(Drawn("CHANGE OPTIONS"));
