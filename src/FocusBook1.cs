@@ -50,8 +50,8 @@ public class FocusBook1 : MonoBehaviour {
 	public virtual void InitBook() {
 		// Only two textures exist, so even pages draw into textureMap[0] and odd pages into
 		// textureMap[1].
-		CreateBookPage(currentPage, (Texture2D) textureMap[0]);
-		CreateBookPage(currentPage + 1, (Texture2D) textureMap[1]);
+		CreateBookPage(currentPage, (Texture2D) textureMap[currentPage % 2]);
+		CreateBookPage(currentPage + 1, (Texture2D) textureMap[(currentPage + 1) % 2]);
 	}
 
 
