@@ -124,6 +124,7 @@ public class FlyPhotosIn : MonoBehaviour
 
             startPoint = transform.position;
             endPoint   = locTarget.position;
+            midPoint   = Vector3.Lerp( startPoint, endPoint, 0.5f );
             fromRot    = transform.rotation;
             toRot      = locTarget.rotation;
 
