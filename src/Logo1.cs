@@ -84,7 +84,8 @@ public class Logo1 : MonoBehaviour
 			curDamGUI.color = color;
 		}
 
-		// FadeDown ends by forcing alpha to 0, not minAlpha, so the logo ends fully transparent.
+		// FadeDown ends by forcing alpha to 0, not minAlpha, so the logo ends fully transparent,
+		// unless a fade-up has begun meanwhile.
 		yield return StartCoroutine_Auto(
 			FadeDown(maxAlpha, minAlpha, fadeDownDuration));
 	}
@@ -169,6 +170,7 @@ public class Logo1 : MonoBehaviour
 			yield return null;
 			t += Time.deltaTime * speed;
 		}
+		if (nowFadeUp) yield break;
 		var num2 = 0;
 		var color2 = curDamGUI.color;
 		color2.a = num2;
