@@ -109,16 +109,15 @@ public class FadeGUITextUpDown : MonoBehaviour
     
     public void DambustersLogo (bool state) 
     { 
-        // Width 1024 enables TextHires, but other widths that TextObject maps to TextHires enable
-        // TextLores instead.
-        if (Screen.width == 1024)
-            TextHires.enabled = state;
+        // Enables the caption that TextObject picks for this width.
+        if (Screen.width == 480)
+            TextLores.enabled = state;
         else if (Screen.width == 960)
             TextMedres.enabled = state;
         else if (Screen.width == 1136)
             TextMedres.enabled = state; 
         else
-            TextLores.enabled = state;
+            TextHires.enabled = state;
     }
     
     public void AllOff()  
