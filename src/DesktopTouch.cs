@@ -181,7 +181,7 @@ public class DesktopTouch : MonoBehaviour {
 	IEnumerator HelpNewUser ( ) {
 		yield return new WaitForSeconds(newUserHelpDelay);
 		
-		if(CameraFocus.currentFocusName != "Desk") yield break;
+		if(CameraFocus.currentFocusName != "Desk" || !newUserHelpActive) yield break;
 		
 		foreach(Transform item in helpObjects) {
 				item.SendMessage("HelpText");
