@@ -165,7 +165,7 @@ public class FocusBook1 : MonoBehaviour {
 			SetTexture(rightPage, currentPage, 1);
 
 			// wait for animation to complete then swap faces
-			yield return new WaitForSeconds(animation.GetClip("pageturnR").length);
+			yield return new WaitForSeconds(animation.GetClip("pageturnL").length);
 			SetTexture(leftPage, currentPage, 1);
 			turningPage.renderer.enabled = false;
 		}

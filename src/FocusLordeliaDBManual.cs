@@ -151,7 +151,7 @@ public class FocusLordeliaDBManual : MonoBehaviour {
 			SetTexture(rightPage, currentPage, 1);
 
 			// wait for animation to complete then swap faces
-			yield return new WaitForSeconds(animation.GetClip("pageturnR").length);
+			yield return new WaitForSeconds(animation.GetClip("pageturnL").length);
 			SetTexture(leftPage, currentPage, 1);
 			turningPage.renderer.enabled = false;
 		} else if(currentPage == textureMap.Length - 1)
