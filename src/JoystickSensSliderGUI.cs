@@ -88,8 +88,8 @@ public class JoystickSensSliderGUI : MonoBehaviour
 									
 									// Also notifies parent objects that have methods with these
 									// names; no receiver is required.
-									SendMessageUpwards("JoystickSensitivity", sliderValue);
-									SendMessageUpwards("TiltSensitivity", sliderValue);
+									SendMessageUpwards("JoystickSensitivity", sliderValue, SendMessageOptions.DontRequireReceiver);
+									SendMessageUpwards("TiltSensitivity", sliderValue, SendMessageOptions.DontRequireReceiver);
 								}
 							}//end transform matched collider
 						}//end raycast
@@ -118,8 +118,8 @@ public class JoystickSensSliderGUI : MonoBehaviour
 								INIT.JoystickSensitivity = sliderValue;
 								INIT.TiltSensitivity = sliderValue;
 								
-								SendMessageUpwards("JoystickSensitivity", sliderValue);
-								SendMessageUpwards("TiltSensitivity", sliderValue);
+								SendMessageUpwards("JoystickSensitivity", sliderValue, SendMessageOptions.DontRequireReceiver);
+								SendMessageUpwards("TiltSensitivity", sliderValue, SendMessageOptions.DontRequireReceiver);
 							}
 						}//end transform matched collider
 					}//end raycast
