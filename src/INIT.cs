@@ -741,6 +741,7 @@ public partial class INIT : MonoBehaviour
 		if (PlayerPrefs.HasKey("_DambustersData") == false) 
 		{	//	This is virgin entry
 			PlayerPrefs.DeleteAll();
+			CreateDefaultPlayerPrefs();		//	DeleteAll took the defaults too
 			PlayerPrefs.SetString("_DambustersData", "Saved");
 			// When virgin entry makes player0 exist
 			CreatePlayersIfEmpty();

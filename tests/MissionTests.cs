@@ -21,7 +21,7 @@ public class MissionTests
 	static void Frozen(bool frozen)
 	{
 		Assert.Equal(frozen ? 0 : 1, Time.timeScale);
-		Assert.Equal(frozen ? 0 : 1, AudioListener.volume);
+		Assert.Equal(frozen ? 0 : 0.75f, AudioListener.volume); // the default profile's master volume
 		Assert.Equal(frozen, Player.ScreenTexts().Contains("[RESUME GAME]"));
 	}
 
