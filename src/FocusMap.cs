@@ -306,7 +306,8 @@ public class FocusMap : MonoBehaviour
 	/// <summary>
 	/// Photos 0 to 3 go to mohneLoc, 4 to 7 to ederLoc, 8 to 11 to sorpeLoc, and 12 goes to
 	/// mohneLoc again in ShowPhotos4. Each photo nudges the shared target by trans and 10 degrees,
-	/// so photos land fanned rather than stacked. resetTargetPos undoes this.
+	/// so photos land fanned rather than stacked. resetTargetPos undoes this. A wave stops after a
+	/// wait that an abort began in, or that outlasted it (the map is then closed).
 	/// </summary>
 	public virtual System.Collections.IEnumerator ShowPhotos1()
 	{
@@ -322,7 +323,7 @@ public class FocusMap : MonoBehaviour
 				yield break;
 			}
 			target = mohneLoc;
-			if (aborted)
+			if (aborted || !mapOpen)
 			{
 				yield break;
 			}
@@ -334,7 +335,7 @@ public class FocusMap : MonoBehaviour
 			{
 				photosOnMap[i].SendMessage("SetDelay", (object)delay);
 				yield return (object)new WaitForSeconds(delay);
-				if (aborted)
+				if (aborted || !mapOpen)
 				{
 					yield break;
 				}
@@ -366,7 +367,7 @@ public class FocusMap : MonoBehaviour
 				break;
 			}
 			target = ederLoc;
-			if (aborted)
+			if (aborted || !mapOpen)
 			{
 				break;
 			}
@@ -376,7 +377,7 @@ public class FocusMap : MonoBehaviour
 			{
 				photosOnMap[i].SendMessage("SetDelay", (object)delay);
 				yield return (object)new WaitForSeconds(delay);
-				if (aborted)
+				if (aborted || !mapOpen)
 				{
 					break;
 				}
@@ -408,7 +409,7 @@ public class FocusMap : MonoBehaviour
 				break;
 			}
 			target = sorpeLoc;
-			if (aborted)
+			if (aborted || !mapOpen)
 			{
 				break;
 			}
@@ -418,7 +419,7 @@ public class FocusMap : MonoBehaviour
 			{
 				photosOnMap[i].SendMessage("SetDelay", (object)delay);
 				yield return (object)new WaitForSeconds(delay);
-				if (aborted)
+				if (aborted || !mapOpen)
 				{
 					break;
 				}

@@ -57,15 +57,18 @@ public class BookTests
 	}
 
 	[Fact]
-	public void GoingBackWhileTheFirstPhotoWaitsLeavesItFiledAndTheMapsTargetsWhereTheyWere()
+	public void GoingBackWhileAPhotoWaitsLeavesThePhotosFiledAndTheMapsTargetsWhereTheyWere()
 	{
-		Play.Boot();
-		Play.Run("wait 12");
-		var target = Pos("MohneLoc");
-		Play.Run("touch Map", "wait 5", "button mouse1", "wait 10");
-		Assert.False(GameObject.Find("MohnePhoto1").renderer.enabled);
-		Assert.True(Vector3.Distance(target, Pos("MohneLoc")) < 0.01f);
-		Assert.Empty(Player.Errors);
+		foreach (var seconds in new[] { "2", "5", "8" }) // in the first photo's wait, early and late, and after it flew
+		{
+			Play.Boot();
+			Play.Run("wait 12");
+			var target = Pos("MohneLoc");
+			Play.Run("touch Map", "wait " + seconds, "button mouse1", "wait 20");
+			Assert.All(Object.FindObjectsOfType(typeof(FlyPhotosIn)), p => Assert.False(((FlyPhotosIn)p).renderer.enabled, p.name));
+			Assert.True(Vector3.Distance(target, Pos("MohneLoc")) < 0.01f);
+			Assert.Empty(Player.Errors);
+		}
 	}
 
 	[Fact]
