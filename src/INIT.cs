@@ -741,6 +741,7 @@ public partial class INIT : MonoBehaviour
 		if (PlayerPrefs.HasKey("_DambustersData") == false) 
 		{	//	This is virgin entry
 			PlayerPrefs.DeleteAll();
+			CreateDefaultPlayerPrefs();		//	DeleteAll took the defaults too
 			PlayerPrefs.SetString("_DambustersData", "Saved");
 			// When virgin entry makes player0 exist
 			CreatePlayersIfEmpty();
@@ -1080,6 +1081,7 @@ public partial class INIT : MonoBehaviour
 		string[] logBook= new string[1];
 		logBook[0]= string.Empty;
 		PlayerPrefsX.SetStringArray("logbookText", logBook);
+		logbookData.Clear();		//	Or the next score stores them again
 	}	//	WipeLogbook
 	
 	public virtual void WipeEverything()

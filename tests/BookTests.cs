@@ -57,10 +57,28 @@ public class BookTests
 	}
 
 	[Fact]
+	public void GoingBackWhileAPhotoWaitsLeavesThePhotosFiledAndTheMapsTargetsWhereTheyWere()
+	{
+		foreach (var seconds in new[] { "2", "5", "8" }) // in the first photo's wait, early and late, and after it flew
+		{
+			Play.Boot();
+			Play.Run("wait 12");
+			var target = Pos("MohneLoc");
+			Play.Run("touch Map", "wait " + seconds, "button mouse1", "wait 20");
+			Assert.All(Object.FindObjectsOfType(typeof(FlyPhotosIn)), p => Assert.False(((FlyPhotosIn)p).renderer.enabled, p.name));
+			Assert.True(Vector3.Distance(target, Pos("MohneLoc")) < 0.01f);
+			Assert.Empty(Player.Errors);
+		}
+	}
+
+	[Fact]
 	public void InMissionModeADamsFolderOpensOnItsPhotos()
 	{
 		Play.Boot();
-		Play.Run("wait 12", "touch MapGroup", "wait 2", "touch EderFolder", "wait 3", "touch EderFolder", "wait 3");
+		Play.Run("wait 12");
+		var eder = GameObject.Find("EderFolder").GetComponent<FocusPhotos>();
+		eder.target1 = eder.target1.Append(GameObject.Find("EderFolder").transform).ToArray(); // a target more than photos
+		Play.Run("touch MapGroup", "wait 2", "touch EderFolder", "wait 3", "touch EderFolder", "wait 3");
 		Assert.True(FocusPhotos.displayPhotoMode);
 		Assert.Equal(cameraFocusIs.photo, CameraFocus.currentCameraFocus);
 		for (int i = 1; i <= 4; i++) Assert.True(Vector3.Distance(Pos("EderView" + i), Pos("EderPhoto" + i)) < 0.01f);
