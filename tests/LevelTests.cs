@@ -59,7 +59,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void TheCameraSetsOffFromWhereItStandsAndStaysPutWhenTheFlightIsAborted()
+	public void TheCameraSetsOffFromWhereItStandsGoesOnAfterAPauseAndStaysPutWhenTheFlightIsAborted()
 	{
 		Level(4);
 		var cam = Camera.main.transform;
