@@ -219,12 +219,7 @@ public class LevelTests
 			Assert.InRange(((light.eulerAngles.z - roll) % 360 + 540) % 360 - 180, -10, 10);
 		}
 		Play.Run("click START", "wait 3");
-		BlowupPlane.damage = 1;
-		var bullet = (GameObject)Object.Instantiate(Resources.Load("Bullet"));
-		bullet.SetActive(true);
-		bullet.transform.position = plane.transform.position + new Vector3(0, 20, 0);
-		bullet.rigidbody.velocity = new Vector3(0, -500, 0);
-		Play.Run("wait 1");
+		Play.ShootDown();
 		Assert.Null(GameObject.Find("NewPlayer"));
 		Assert.Contains("it was shot down", LevelController.messageEntry);
 		Assert.Equal(18, INIT.numberOfPlanes);

@@ -69,12 +69,7 @@ public class MissionTests
 		Until(() => LevelController.gameState == GameMode.runningEndSeq);
 		Assert.Contains("Well done, you made it Home!", LevelController.messageEntry);
 		Assert.Equal(7, INIT.currentGameLevel);
-		BlowupPlane.damage = 1; // shot down once home: the level is won already
-		var bullet = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Bullet"));
-		bullet.SetActive(true);
-		bullet.transform.position = GameObject.Find("NewPlayer").transform.position + new Vector3(0, 20, 0);
-		bullet.rigidbody.velocity = new Vector3(0, -500, 0);
-		Play.Run("wait 1");
+		Play.ShootDown(); // once home: the level is won already
 		Assert.Equal(12, INIT.numberOfPlanes);
 		float flown = INIT.gameScore;
 		Play.Run("button mouse1", "wait 8");
