@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The desk's books: the briefing (J5), the help book and the manual (J6).
+// The desk's books: the briefing, the help book and the manual.
 public class BookTests
 {
 	static readonly string[] Clips = { "open", "flip", "close", "moveBack", "stack", "lift", "separate", "fanout", "toOneSide" };

@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The flying levels (jobs J8 flight, J9 bombing, J10 defences, J12 radio in flight), reached as the desk reaches
-// them and played with the player's commands. The dams lie at x = 0 and the plane flies along +x towards them.
+// The flying levels (flight, bombing, defences, the crew's radio in flight), reached as the desk reaches them
+// and played with the player's commands. The dams lie at x = 0 and the plane flies along +x towards them.
 public class LevelTests
 {
 	// Boots and, as the desk does, runs a practice dam or a saved mission at that level and difficulty.

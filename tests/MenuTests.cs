@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The on-screen menus (job J14), clicked by their labels, and the quiz (J15).
+// The on-screen menus, clicked by their labels, and the quiz.
 public class MenuTests
 {
 	static bool Drawn(string button) { return Player.ScreenTexts().Contains("[" + button + "]"); }

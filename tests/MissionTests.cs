@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The mission (J7) from the desk's Run and RunSaved through the levels to the debrief and the logbook, practice
-// (J13) from a dam's folder, and pause (J11) by the pause button, the control panel and the pause menu.
+// The mission from the desk's Run and RunSaved through the levels to the debrief and the logbook, practice from
+// a dam's folder, and pause by the pause button, the control panel and the pause menu.
 public class MissionTests
 {
 	static int Saved(string field) { return PlayerPrefs.GetInt("_SavedGame" + INIT.pilotsNumber + field, -1); }
