@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityScript.Lang;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Debrief screen shown after the last mission: builds the result text once in Start, scrolls it up
@@ -46,7 +43,7 @@ public class LastLevelController : MonoBehaviour
 
     public void Start()
     {
-        print(RuntimeServices.op_Addition("currentGameLevel in LLC is ", (INIT.currentGameLevel)));
+        print("currentGameLevel in LLC is " + INIT.currentGameLevel);
         INITobj.BroadcastMessage("HideTitle", 3);
         // All eight texts are disabled first so only the one pair chosen for the current screen
         // width is shown.
@@ -57,14 +54,12 @@ public class LastLevelController : MonoBehaviour
         // The back text is offset 3 pixels down and left and placed at z -1, behind the front at z
         // 0, giving a drop shadow in textColorBack.
         this.currentGUItextB.pixelOffset = new Vector2(-3f, -3f);
-        float num = 0f;
         Vector3 position = this.currentGUItextF.transform.position;
-        float num3 = position.z = num;
-        Vector3 vector2 = this.currentGUItextF.transform.position = position;
-        float num2 = -1f;
+        position.z = 0f;
+        this.currentGUItextF.transform.position = position;
         position = this.currentGUItextB.transform.position;
-        float num4 = position.z = num2;
-        Vector3 vector3 = this.currentGUItextB.transform.position = position;
+        position.z = -1f;
+        this.currentGUItextB.transform.position = position;
         this.ShowFinalScore(INIT.gameScore);
         this.BroadcastMessage("StartFlashingMenuButton");
         // Scrolling time is measured from here, so the scroll starts from scrollStartPos when the
@@ -79,17 +74,15 @@ public class LastLevelController : MonoBehaviour
         {
             // Lerp clamps its factor to 0..1, so with scrollSpeed 0.05 the text reaches
             // scrollEndPos after 20 seconds and stays there.
-            float num = Mathf.Lerp(this.scrollStartPos, this.scrollEndPos, (Time.time - this.timeOffset) * this.scrollSpeed);
-            float num2 = num;
+            float scrollPos = Mathf.Lerp(this.scrollStartPos, this.scrollEndPos, (Time.time - this.timeOffset) * this.scrollSpeed);
             Vector3 position = this.currentGUItextF.transform.position;
-            float num7 = position.y = num2;
-            Vector3 vector2 = this.currentGUItextF.transform.position = position;
-            float num3 = num;
+            position.y = scrollPos;
+            this.currentGUItextF.transform.position = position;
             position = this.currentGUItextB.transform.position;
-            float num8 = position.y = num3;
-            Vector3 vector3 = this.currentGUItextB.transform.position = position;
+            position.y = scrollPos;
+            this.currentGUItextB.transform.position = position;
             // Once the end position is reached, the per-step position writes stop.
-            if (((this.currentGUItextF.transform.position.y >= this.scrollEndPos)))
+            if (this.currentGUItextF.transform.position.y >= this.scrollEndPos)
             {
                 this.scrolling = false;
             }
@@ -114,99 +107,99 @@ public class LastLevelController : MonoBehaviour
     /// </summary>
     public void ShowFinalScore(float score)
     {
-        string str = string.Empty;
+        string message = string.Empty;
         if (INIT.damsBreached > 0)
         {
             this.audio.Play();
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("Congratulations, you have completed the mission", 0x34), "\n"));
+            message += this.Centre("Congratulations, you have completed the mission", 52) + "\n";
         }
         else
         {
             // On failure the winners background is hidden and the success sound is not played.
             this.winnersBackgroundObj.SetActiveRecursively(false);
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("The Operation was a failure", 0x34), "\n"));
+            message += this.Centre("The Operation was a failure", 52) + "\n";
         }
         int numberOfPlanes = INIT.numberOfPlanes;
         if (numberOfPlanes == 0)
         {
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("Unfortunately all the planes were destroyed", 0x34), "\n"));
+            message += this.Centre("Unfortunately all the planes were destroyed", 52) + "\n";
         }
         else if (numberOfPlanes == 1)
         {
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("Only one aircraft made it back", 0x34), "\n"));
+            message += this.Centre("Only one aircraft made it back", 52) + "\n";
         }
         else if (numberOfPlanes == 2)
         {
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("Only two aircraft have returned", 0x34), "\n"));
+            message += this.Centre("Only two aircraft have returned", 52) + "\n";
         }
-        else if (numberOfPlanes == 0x12)
+        else if (numberOfPlanes == 18)
         {
             // Counts 0, 1, 2, 18 and 19 get their own wording; every other count uses the generic
             // sentence with the number filled in.
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("Of the 19 aircraft, 18 have returned", 0x34), "\n"));
+            message += this.Centre("Of the 19 aircraft, 18 have returned", 52) + "\n";
         }
-        else if (numberOfPlanes == 0x13)
+        else if (numberOfPlanes == 19)
         {
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("All 19 aircraft have returned safely", 0x34), "\n"));
+            message += this.Centre("All 19 aircraft have returned safely", 52) + "\n";
         }
         else
         {
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Of the 19 aircraft on the mission ", INIT.numberOfPlanes.ToString()), " returned"), 0x34), "\n"));
+            message += this.Centre("Of the 19 aircraft on the mission " + INIT.numberOfPlanes.ToString() + " returned", 52) + "\n";
         }
         int numberOfBombs = INIT.numberOfBombs;
         if (numberOfBombs == 0)
         {
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("All of the 19 bombs were dropped or destroyed", 0x34), "\n"));
+            message += this.Centre("All of the 19 bombs were dropped or destroyed", 52) + "\n";
         }
         else
         {
             // Bombs used is 19 minus bombs left, so 4 left reads "15 bombs were dropped or
             // destroyed". A count above 19 would print a negative number.
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre(RuntimeServices.op_Addition(0x13 - INIT.numberOfBombs, " bombs were dropped or destroyed"), 0x34), "\n"));
+            message += this.Centre((19 - INIT.numberOfBombs) + " bombs were dropped or destroyed", 52) + "\n";
         }
         int damsBreached = INIT.damsBreached;
         // Only 0 to 3 dams have wording; any other count adds no line.
         if (damsBreached == 0)
         {
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("But none of the dams were breached", 0x34), "\n"));
+            message += this.Centre("But none of the dams were breached", 52) + "\n";
         }
         else if (damsBreached == 1)
         {
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("Only one of the target dams was breached", 0x34), "\n"));
+            message += this.Centre("Only one of the target dams was breached", 52) + "\n";
         }
         else if (damsBreached == 2)
         {
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("Well done, two of the dams were breached", 0x34), "\n"));
+            message += this.Centre("Well done, two of the dams were breached", 52) + "\n";
         }
         else if (damsBreached == 3)
         {
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("Great job, you breached all three dams!", 0x34), "\n"));
+            message += this.Centre("Great job, you breached all three dams!", 52) + "\n";
         }
         // Score, high score and logbook lines appear only when at least one dam was breached.
         if (INIT.damsBreached > 0)
         {
             // The score is truncated toward zero, so 1234.9 shows as 1234, and this truncated
             // value is what is compared with the high and low scores.
-            int num3 = (int)score;
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre(RuntimeServices.op_Addition("Your score for the mission is ", num3.ToString()), 0x34), "\n"));
-            if (num3 >= INIT.highScore)
+            int wholeScore = (int)score;
+            message += this.Centre("Your score for the mission is " + wholeScore.ToString(), 52) + "\n";
+            if (wholeScore >= INIT.highScore)
             {
-                str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("Congratulations! You've set a new high score!", 0x34), "\n"));
+                message += this.Centre("Congratulations! You've set a new high score!", 52) + "\n";
             }
             // A logbook that is not yet full takes any score; a full one takes only a score above
             // lowScore.
             if (INIT.logbookData.Count < INIT.maxInLogbook)
             {
-                str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("Your score will be added to the logbook", 0x34), "\n"));
+                message += this.Centre("Your score will be added to the logbook", 52) + "\n";
             }
-            else if (num3 > INIT.lowScore)
+            else if (wholeScore > INIT.lowScore)
             {
-                str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(this.Centre("Your score will be added to the logbook", 0x34), "\n"));
+                message += this.Centre("Your score will be added to the logbook", 52) + "\n";
             }
         }
         // The text objects are chosen in Start before this runs, so this check fails only when the
         // chosen slot in the inspector is empty.
-        if (((this.currentGUItextF != null)) && ((this.currentGUItextB != null)))
+        if ((this.currentGUItextF != null) && (this.currentGUItextB != null))
         {
             this.currentGUItextF.gameObject.active = true;
             this.currentGUItextB.gameObject.active = true;
@@ -214,8 +207,8 @@ public class LastLevelController : MonoBehaviour
             this.currentGUItextB.enabled = true;
             this.currentGUItextF.material.color = this.textColorFront;
             this.currentGUItextB.material.color = this.textColorBack;
-            this.currentGUItextF.text = RuntimeServices.op_Addition(string.Empty, str);
-            this.currentGUItextB.text = RuntimeServices.op_Addition(string.Empty, str);
+            this.currentGUItextF.text = message;
+            this.currentGUItextB.text = message;
         }
     }
 
@@ -225,7 +218,7 @@ public class LastLevelController : MonoBehaviour
     /// </summary>
     public GUIText TextObjectFront()
     {
-        return ((Screen.width != 0x470) ? ((Screen.width <= 0x400) ? ((Screen.width > 960) ? this.TextMedresFront : this.TextLoresFront) : this.TextHiresFront) : this.TextWideFront);
+        return ((Screen.width != 1136) ? ((Screen.width <= 1024) ? ((Screen.width > 960) ? this.TextMedresFront : this.TextLoresFront) : this.TextHiresFront) : this.TextWideFront);
     }
 
     /// <summary>
@@ -233,7 +226,7 @@ public class LastLevelController : MonoBehaviour
     /// </summary>
     public GUIText TextObjectBack()
     {
-        return ((Screen.width != 0x470) ? ((Screen.width <= 0x400) ? ((Screen.width > 960) ? this.TextMedresBack : this.TextLoresBack) : this.TextHiresBack) : this.TextWideBack);
+        return ((Screen.width != 1136) ? ((Screen.width <= 1024) ? ((Screen.width > 960) ? this.TextMedresBack : this.TextLoresBack) : this.TextHiresBack) : this.TextWideBack);
     }
 
     public void AllOff()
@@ -256,10 +249,10 @@ public class LastLevelController : MonoBehaviour
     /// </summary>
     public string Centre(string s, int maxL)
     {
-        if ((s.Length < maxL) && ((s != string.Empty)))
+        if ((s.Length < maxL) && (s != string.Empty))
         {
-            string str = "                                       ";
-            s = RuntimeServices.op_Addition(RuntimeServices.op_Addition(str.Substring(0, Mathf.Max(0, (maxL - s.Length) / 2)), s), str);
+            string spaces = "                                       ";
+            s = spaces.Substring(0, Mathf.Max(0, (maxL - s.Length) / 2)) + s + spaces;
             return s.Substring(0, maxL);
         }
         return s;

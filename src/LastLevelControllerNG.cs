@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityScript.Lang;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Debrief screen that builds the same result text without padding and sends it to a message panel
@@ -59,93 +56,92 @@ public class LastLevelControllerNG : MonoBehaviour
 
     public void ShowFinalScore(float score)
     {
-        string str = string.Empty;
+        string message = string.Empty;
         if (INIT.damsBreached > 0)
         {
             this.audio.Play();
-            str = RuntimeServices.op_Addition(str, "Well done, you have completed the mission\n");
+            message += "Well done, you have completed the mission\n";
         }
         else
         {
             this.winnersBackgroundObj.SetActiveRecursively(false);
-            str = RuntimeServices.op_Addition(str, "The Operation was a failure\n");
+            message += "The Operation was a failure\n";
         }
         int numberOfPlanes = INIT.numberOfPlanes;
         if (numberOfPlanes == 0)
         {
-            str = RuntimeServices.op_Addition(str, "Unfortunately all the planes were destroyed\n");
+            message += "Unfortunately all the planes were destroyed\n";
         }
         else if (numberOfPlanes == 1)
         {
-            str = RuntimeServices.op_Addition(str, "Only one aircraft made it back\n");
+            message += "Only one aircraft made it back\n";
         }
         else if (numberOfPlanes == 2)
         {
-            str = RuntimeServices.op_Addition(str, "Only two aircraft have returned\n");
+            message += "Only two aircraft have returned\n";
         }
-        else if (numberOfPlanes == 0x12)
+        else if (numberOfPlanes == 18)
         {
-            str = RuntimeServices.op_Addition(str, "Of the 19 aircraft, 18 have returned\n");
+            message += "Of the 19 aircraft, 18 have returned\n";
         }
-        else if (numberOfPlanes == 0x13)
+        else if (numberOfPlanes == 19)
         {
-            str = RuntimeServices.op_Addition(str, "All 19 aircraft have returned safely\n");
+            message += "All 19 aircraft have returned safely\n";
         }
         else
         {
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(RuntimeServices.op_Addition("Of the 19 aircraft on the mission ", INIT.numberOfPlanes.ToString()), " returned\n"));
+            message += "Of the 19 aircraft on the mission " + INIT.numberOfPlanes.ToString() + " returned\n";
         }
         int numberOfBombs = INIT.numberOfBombs;
         if (numberOfBombs == 0)
         {
-            str = RuntimeServices.op_Addition(str, "All of the 19 bombs were dropped or destroyed\n");
+            message += "All of the 19 bombs were dropped or destroyed\n";
         }
         else
         {
-            // Bombs used is 19 minus bombs left; the empty string in front makes the count text,
-            // so 4 left gives "15 bombs...".
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, 0x13 - INIT.numberOfBombs), " bombs were dropped or destroyed\n"));
+            // Bombs used is 19 minus bombs left, so 4 left gives "15 bombs...".
+            message += (19 - INIT.numberOfBombs) + " bombs were dropped or destroyed\n";
         }
         int damsBreached = INIT.damsBreached;
         if (damsBreached == 0)
         {
-            str = RuntimeServices.op_Addition(str, "But none of the dams were breached\n");
+            message += "But none of the dams were breached\n";
         }
         else if (damsBreached == 1)
         {
-            str = RuntimeServices.op_Addition(str, "Only one of the target dams was breached\n");
+            message += "Only one of the target dams was breached\n";
         }
         else if (damsBreached == 2)
         {
-            str = RuntimeServices.op_Addition(str, "Well done, two of the dams were breached\n");
+            message += "Well done, two of the dams were breached\n";
         }
         else if (damsBreached == 3)
         {
-            str = RuntimeServices.op_Addition(str, "Great job, you breached all three dams!\n");
+            message += "Great job, you breached all three dams!\n";
         }
         if (INIT.damsBreached > 0)
         {
             // The score is truncated toward zero before it is shown and compared.
-            int num3 = (int)score;
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(RuntimeServices.op_Addition("Your score for the mission is ", num3.ToString()), "\n"));
-            if (num3 >= INIT.highScore)
+            int wholeScore = (int)score;
+            message += "Your score for the mission is " + wholeScore.ToString() + "\n";
+            if (wholeScore >= INIT.highScore)
             {
-                str = RuntimeServices.op_Addition(str, "Congratulations! You've set a new high score!\n");
+                message += "Congratulations! You've set a new high score!\n";
             }
             // A logbook that is null is treated as full, so the score then gets the logbook line
             // only when it is above lowScore.
             if ((INIT.logbookData != null) && (INIT.logbookData.Count < INIT.maxInLogbook))
             {
-                str = RuntimeServices.op_Addition(str, "Your score will be added to the logbook\n");
+                message += "Your score will be added to the logbook\n";
             }
-            else if (num3 > INIT.lowScore)
+            else if (wholeScore > INIT.lowScore)
             {
-                str = RuntimeServices.op_Addition(str, "Your score will be added to the logbook\n");
+                message += "Your score will be added to the logbook\n";
             }
         }
         // The text goes to every component on this object and its children that has a ShowMessage
         // method.
-        this.BroadcastMessage("ShowMessage", str);
+        this.BroadcastMessage("ShowMessage", message);
     }
 
     public IEnumerator DelayedEnd()
