@@ -36,9 +36,8 @@ public class FadeGUITextUpDownLevel : MonoBehaviour
         // turn it on
         currentGUItext.enabled = true;    
         // manually ensure 100% alpha
-        float a = 1.0f;
 	    Color col = currentGUItext.material.color;
-        col.a = a;	    
+        col.a = 1.0f;	    
 	    currentGUItext.material.color = col;
         // do nothing for a bit
         yield return new WaitForSeconds(holdDuration);
@@ -70,17 +69,15 @@ public class FadeGUITextUpDownLevel : MonoBehaviour
         // turn it on
         currentGUItext.enabled = true;    
         // manually ensure 0% alpha
-        int a = 0;
 	    Color col = currentGUItext.material.color;
-        col.a = a;
+        col.a = 0;
 	    currentGUItext.material.color = col;
         // fade in
         yield return StartCoroutine(Fade(0.0f, 1.0f, fadeDuration));
         // manually force alpha to be 1.0f;
-        float a1 = 1.0f;
-	    Color col1 = currentGUItext.material.color;
-        col1.a = a1;	    
-	    currentGUItext.material.color = col1;
+	    col = currentGUItext.material.color;
+        col.a = 1.0f;	    
+	    currentGUItext.material.color = col;
     }
     
     public virtual System.Collections.IEnumerator Fade(float startLevel, float endLevel, float duration) 

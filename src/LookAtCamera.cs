@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 
@@ -15,11 +14,8 @@ public class LookAtCamera : MonoBehaviour
 		// Turns to face the main camera every frame, then zeroes pitch so the object stays
 		// upright.
 		transform.LookAt(Camera.mainCamera.transform);
-		var num = 0;
 		var eulerAngles = transform.eulerAngles;
-		num =
-			(int)
-				(eulerAngles.x = RuntimeServices.UnboxSingle(num));
+		eulerAngles.x = 0;
 		transform.eulerAngles = eulerAngles;
 	}
 

@@ -25,7 +25,7 @@ public class NewTextScroller2 : MonoBehaviour
  	public void Awake () 
  	{
 		rectTrans = GetComponent(typeof(RectTransform)) as RectTransform;
-		parentRectTrans = (((((transform.parent as Transform) as Transform).gameObject as GameObject)).GetComponent(typeof(RectTransform)) as RectTransform);
+		parentRectTrans = transform.parent.gameObject.GetComponent(typeof(RectTransform)) as RectTransform;
  		textComp = GetComponent(typeof(Text)) as Text;
 
 		// Starts empty so nothing shows before the first message.
@@ -46,11 +46,9 @@ public class NewTextScroller2 : MonoBehaviour
  		scrolling = true;
  		// ypos carries the position between frames; setting it here restarts the scroll.
  		ypos = scrollStartPos;
- 		float y;
- 		Vector3 pos;
- 		pos = (rectTrans as Transform).localPosition;
- 		pos.y = y = ypos;
- 		(rectTrans as Transform).localPosition = pos;
+ 		Vector3 pos = rectTrans.localPosition;
+ 		pos.y = ypos;
+ 		rectTrans.localPosition = pos;
 	 }
  
  	//moves the text upwards

@@ -15,7 +15,7 @@ public class TestNewSplash : MonoBehaviour {
 	
 	public virtual void Start () {
 	
-		(transform.rigidbody as Rigidbody).AddForce(new Vector3(10, 0, 0), ForceMode.Impulse);
+		transform.rigidbody.AddForce(new Vector3(10, 0, 0), ForceMode.Impulse);
 	
 	}
 	
@@ -31,7 +31,7 @@ public class TestNewSplash : MonoBehaviour {
 	
 	public virtual void makeSplash (float theSplashSize) {
 
-		Transform splashObject = (Transform)Instantiate(splashPrefab, (gameObject.transform.position), Quaternion.identity);
+		Transform splashObject = (Transform)Instantiate(splashPrefab, gameObject.transform.position, Quaternion.identity);
 		// The emitter is looked up, but nothing is done with it yet.
 		ParticleEmitter particles = splashObject.GetComponent("ParticleEmitter") as ParticleEmitter;
 		

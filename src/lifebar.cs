@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 [Serializable]
 public class Lifebar : MonoBehaviour{
 	public Color MinCol;
@@ -35,8 +32,7 @@ public class Lifebar : MonoBehaviour{
 			// Height is clamped between 0 at damage 0.01 and heightScale at maxDamage. With
 			// maxDamage 10 and damage 5: 4.99/9.99 ≈ 0.4995, times 8.5 ≈ 4.25.
 			float pcFac = Mathf.InverseLerp(0.01f,maxDamage,health)*heightScale;
-			Vector3 local;
-			transform.localScale = local = new Vector3(transform.localScale.x,pcFac,transform.localScale.z);
+			transform.localScale = new Vector3(transform.localScale.x,pcFac,transform.localScale.z);
 			// The colour runs from MaxCol at zero damage to MinCol at maxDamage. Its lower bound
 			// is 0, not the 0.01 used for height.
 			gameObject.renderer.material.color = Color.Lerp(MaxCol,MinCol,Mathf.InverseLerp(0,maxDamage,health));
@@ -90,44 +86,37 @@ public class Lifebar : MonoBehaviour{
 	/// Only x changes; y and z keep their current values.
 	/// </summary>
 	public virtual void runningiPad() {
-		Vector3 local;
-		transform.localPosition = local = new Vector3(iPadX,transform.localPosition.y,transform.localPosition.z);
+		transform.localPosition = new Vector3(iPadX,transform.localPosition.y,transform.localPosition.z);
 	}
 
 	public virtual void runningiPhone4() {
-		Vector3 local;
-		transform.localPosition = local = new Vector3(iP4X,transform.localPosition.y,transform.localPosition.z);
+		transform.localPosition = new Vector3(iP4X,transform.localPosition.y,transform.localPosition.z);
 	}
 
 	/// <summary>
 	/// This uses the same offset as runningiPhone4.
 	/// </summary>
 	public virtual void runningiPhone4s() {
-		Vector3 local;
-		transform.localPosition = local = new Vector3(iP4X,transform.localPosition.y,transform.localPosition.z);
+		transform.localPosition = new Vector3(iP4X,transform.localPosition.y,transform.localPosition.z);
 	}
 
 	public virtual void running3Gs() {
-		Vector3 local;
-		transform.localPosition = local = new Vector3(iP3GsX,transform.localPosition.y,transform.localPosition.z);
+		transform.localPosition = new Vector3(iP3GsX,transform.localPosition.y,transform.localPosition.z);
 	}
 
 	public virtual void runningiPad3() {
-		Vector3 local;
-		transform.localPosition = local = new Vector3(iPad3X,transform.localPosition.y,transform.localPosition.z);
+		transform.localPosition = new Vector3(iPad3X,transform.localPosition.y,transform.localPosition.z);
 	}
 
 	/// <summary>
 	/// This uses the same offset as runningiPad3.
 	/// </summary>
 	public virtual void runningiPad4() {
-		Vector3 local;
-		transform.localPosition = local = new Vector3(iPad3X,transform.localPosition.y,transform.localPosition.z);
+		transform.localPosition = new Vector3(iPad3X,transform.localPosition.y,transform.localPosition.z);
 	}
 
 	public virtual void runningiPhone5() {
-		Vector3 local;
-		transform.localPosition = local = new Vector3(iP5X,transform.localPosition.y,transform.localPosition.z);
+		transform.localPosition = new Vector3(iP5X,transform.localPosition.y,transform.localPosition.z);
 	}
 
 	public virtual void Main() {

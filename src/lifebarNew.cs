@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang;
-using UnityScript.Lang;
 [Serializable]
 public class LifebarNew : MonoBehaviour{
 	public Color MinCol;
@@ -25,8 +22,8 @@ public class LifebarNew : MonoBehaviour{
 	/// hidden with a small fill.
 	/// </summary>
 	public virtual void Awake() {
-		slider = ((Slider)GetComponent(typeof(Slider)));
-		outline = ((Image)GetComponent(typeof(Image)));
+		slider = (Slider)GetComponent(typeof(Slider));
+		outline = (Image)GetComponent(typeof(Image));
 		slider.value = 0.1f;
 		healthBarImage.color = MinCol;
 		ShowHealthbar(false);
