@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -23,7 +22,7 @@ public class GUIbombs : MonoBehaviour
 		public virtual void UpdateOnscreenData ()
 		{
 			// Concatenating with an empty string turns the bomb count into text.
-			currentGUItext.text = RuntimeServices.op_Addition("", INIT.numberOfBombs);
+			currentGUItext.text = "" + INIT.numberOfBombs;
 		}
 		
 		public virtual GUIText TextObject ()

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine.UI;
 using UnityEngine;
 
@@ -18,6 +17,6 @@ public class GUIbombsNG : MonoBehaviour
 		public virtual void UpdateOnscreenData ()
 		{
 			// Skips quietly when no Text is found.
-			if(bombsRemainingText) bombsRemainingText.text = RuntimeServices.op_Addition("", INIT.numberOfBombs);
+			if(bombsRemainingText) bombsRemainingText.text = "" + INIT.numberOfBombs;
 		}
 }

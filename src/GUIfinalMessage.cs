@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -56,8 +55,8 @@ public class GUIfinalMessage : MonoBehaviour
 				currentGUItextB.enabled = true;
 				currentGUItextF.material.color = textColorFront;
 				currentGUItextB.material.color = textColorBack;
-				currentGUItextF.text = RuntimeServices.op_Addition("", message);
-				currentGUItextB.text = RuntimeServices.op_Addition("", message);
+				currentGUItextF.text = "" + message;
+				currentGUItextB.text = "" + message;
 			}
 		}
 	

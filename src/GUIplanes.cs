@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -23,7 +22,7 @@ public class GUIplanes : MonoBehaviour
 		public virtual void UpdateOnscreenData ()
 		{
 			// Concatenating with an empty string turns the plane count into text.
-			currentGUItext.text = RuntimeServices.op_Addition("", INIT.numberOfPlanes);
+			currentGUItext.text = "" + INIT.numberOfPlanes;
 		}
 
 		public virtual GUIText TextObject ()

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine.UI;
 using UnityEngine;
 
@@ -18,6 +17,6 @@ public class GUIplanesNG : MonoBehaviour
 		public virtual void UpdateOnscreenData ()
 		{
 			// Skips quietly when no Text is found.
-			if(planesRemainingText) planesRemainingText.text = RuntimeServices.op_Addition("", INIT.numberOfPlanes);
+			if(planesRemainingText) planesRemainingText.text = "" + INIT.numberOfPlanes;
 		}
 }
