@@ -23,13 +23,13 @@ public class FlyPlane2 : MonoBehaviour
     public
     float staticUpDamp = 0.2f;
     public
-    float volEngine = (1f);
+    float volEngine = 1f;
     private
     float engine = 3000;
     public
-    float JSX = (0.5f);
+    float JSX = 0.5f;
     public
-    float JSY = (1f);
+    float JSY = 1f;
     public
     float tiltSensX = 0.8f;
     public
@@ -37,7 +37,7 @@ public class FlyPlane2 : MonoBehaviour
     public
     float pitchSens = 0.1f;
     public
-    float autoTurnRate = (0.5f);
+    float autoTurnRate = 0.5f;
     public
     float autoTurnTimeout = 20.0f;
 
@@ -53,7 +53,7 @@ public class FlyPlane2 : MonoBehaviour
 
     private float xMove;
     private float yMove;
-    private float curPitch= (1f);
+    private float curPitch= 1f;
 
     private bool fuseTicking = false;
     private float fuseTime = 0f;
@@ -98,11 +98,11 @@ public class FlyPlane2 : MonoBehaviour
     public IEnumerator Start()
     {
         yield return new WaitForSeconds(1);
-        joystickScrL = (joystickObjL.GetComponent("JoystickNG")) as JoystickNG;
-        joystickScrR = (joystickObjR.GetComponent("JoystickNG")) as JoystickNG;
+        joystickScrL = joystickObjL.GetComponent("JoystickNG") as JoystickNG;
+        joystickScrR = joystickObjR.GetComponent("JoystickNG") as JoystickNG;
 
-        audio.pitch = (1.0f);
-        curPitch = (1f);
+        audio.pitch = 1.0f;
+        curPitch = 1f;
         autoPilot = false;
         flying = false;
         autoTurn = false;
@@ -177,14 +177,14 @@ public class FlyPlane2 : MonoBehaviour
             rigidbody.AddRelativeForce(0, yMove * -yScale, engine);
 
             // Engine pitch eases toward 1 - yMove*pitchSens, for example 1.056 at yMove -0.56.
-            curPitch = Mathf.Lerp( curPitch, (1f) - yMove*pitchSens, Time.deltaTime );
+            curPitch = Mathf.Lerp( curPitch, 1f - yMove*pitchSens, Time.deltaTime );
             audio.pitch = curPitch;
 
-            var forw1 = transform.forward;
-            forw1.y = 0;
+            var lookHoriz = transform.forward;
+            lookHoriz.y = 0;
             // Levels the nose toward the same heading with zero pitch. A centred stick gives a
             // rate of 1.2*1.2 per second, full stick 1.2*0.2.
-            transform.rotation = Quaternion.Lerp( transform.rotation, Quaternion.LookRotation(forw1), upDamping * Time.deltaTime * (staticUpDamp + (1-Mathf.Abs(yMove)) ));
+            transform.rotation = Quaternion.Lerp( transform.rotation, Quaternion.LookRotation(lookHoriz), upDamping * Time.deltaTime * (staticUpDamp + (1-Mathf.Abs(yMove)) ));
         }
     }
 
@@ -192,7 +192,7 @@ public class FlyPlane2 : MonoBehaviour
     public void    StartFlying()
     {
         audio.Play();
-        rigidbody.constraints = 0;
+        rigidbody.constraints = RigidbodyConstraints.None;
         flying = true;
 
         // Launch speed is fixed at 80 along forward.
@@ -237,7 +237,7 @@ public class FlyPlane2 : MonoBehaviour
     public void    SetJoystickSensitivity( float sens)
     {
         // The lower bound keeps the stick from going dead.
-        joystickSensitivity = Mathf.Max(sens, (0.1f));
+        joystickSensitivity = Mathf.Max(sens, 0.1f);
     }
 
     public void    SetTiltSensitivity( float sens)

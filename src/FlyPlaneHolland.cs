@@ -87,8 +87,8 @@ public class FlyPlaneHolland : UnityEngine.MonoBehaviour {
 		else if(flying){
 			if(autoPilot)
 			{
-				xMove = 0.0f - 0.01f;
-				yMove = 0.0f - 0.1f;
+				xMove = -0.01f;
+				yMove = -0.1f;
 			}
 			else
 			{
@@ -167,7 +167,7 @@ public class FlyPlaneHolland : UnityEngine.MonoBehaviour {
 
 	public void ActivateOnscreenJoystick (JoystickSide side){
 		joystickOn = true;
-		leftStickSelected = (side == JoystickSide.Left) ? true : false;
+		leftStickSelected = side == JoystickSide.Left;
 	}
 	
 	public void ActivateTilt (){
