@@ -63,8 +63,8 @@ public class CameraFollowPos3 : MonoBehaviour
 
 	void Start () 
 	{
-		curView = 2;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheDam;
+		curStyle = (int)CameraStyle.LerpView;
 		aimpoint = new Vector3(0,20f,0);
 	}	
 	
@@ -78,7 +78,7 @@ public class CameraFollowPos3 : MonoBehaviour
 		
 		else
 		{
-			if (curStyle == 1) LerpView ((CameraLookAt)curView);
+			if (curStyle == (int)CameraStyle.LerpView) LerpView ((CameraLookAt)curView);
 			else SetView ((CameraLookAt)curView);
 		}
 	}
@@ -162,7 +162,7 @@ public class CameraFollowPos3 : MonoBehaviour
 			
 			
 			// Once slowTime passes 0.99 the view switches to normal plane tracking (view 0).
-			if(slowTime > .99f) { curView = 0; }
+			if(slowTime > .99f) { curView = (int)CameraLookAt.ThePlane; }
 			
 			
 			eyepoint = Vector3.Lerp (eyepoint, aimpoint + plane.forward*-planeDistance, Time.deltaTime*CamPosSlewRate*slowTime);
@@ -247,8 +247,8 @@ public class CameraFollowPos3 : MonoBehaviour
 	public void BombGone(float dropTime)
 	{
 		bombsAway = true;
-		curView = 1;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheBomb;
+		curStyle = (int)CameraStyle.LerpView;
 	}
 	
 	public void PlaneExploded(float damage)
@@ -256,28 +256,28 @@ public class CameraFollowPos3 : MonoBehaviour
 		// If a live bomb is falling, damage to the plane keeps the camera on the bomb.
 		if(bombsAway && bombAlive)
 		{
-			curView = 1;
-			curStyle = 1;	
+			curView = (int)CameraLookAt.TheBomb;
+			curStyle = (int)CameraStyle.LerpView;	
 		}
 		else
 		{
-		curView = 2;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheDam;
+		curStyle = (int)CameraStyle.LerpView;
 		StartTimer(blowupDelay);
 		}
 	}	
 
 	public void BombBlewUpWithPlane(float timeOfImpact)
 	{
-		curView = 3;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheDamAnim;
+		curStyle = (int)CameraStyle.LerpView;
 		StartTimer(blowupDelay);
 	}
 	
 	public void BombBlewUpPlane(float timeOfImpact)
 	{
-		curView = 3;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheDamAnim;
+		curStyle = (int)CameraStyle.LerpView;
 		StartTimer(blowupDelay);
 	}	
 
@@ -285,13 +285,13 @@ public class CameraFollowPos3 : MonoBehaviour
 	{
 		if(bombsAway && bombAlive)
 		{
-			curView = 1;
-			curStyle = 1;	
+			curView = (int)CameraLookAt.TheBomb;
+			curStyle = (int)CameraStyle.LerpView;	
 		}
 		else
 		{
-			curView = 3;
-			curStyle = 1;
+			curView = (int)CameraLookAt.TheDamAnim;
+			curStyle = (int)CameraStyle.LerpView;
 			StartTimer(blowupDelay);
 		}
 	}	
@@ -300,13 +300,13 @@ public class CameraFollowPos3 : MonoBehaviour
 	{
 		if(bombsAway && bombAlive)
 		{
-			curView = 1;
-			curStyle = 1;
+			curView = (int)CameraLookAt.TheBomb;
+			curStyle = (int)CameraStyle.LerpView;
 		}
 		else
 		{
-			curView = 3;
-			curStyle = 1;
+			curView = (int)CameraLookAt.TheDamAnim;
+			curStyle = (int)CameraStyle.LerpView;
 			StartTimer(blowupDelay);
 		}
 	}
@@ -324,29 +324,29 @@ public class CameraFollowPos3 : MonoBehaviour
 	{
 		// After this, plane hits no longer send the camera back to the bomb.
 		bombAlive = false;
-		curView = 3;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheDamAnim;
+		curStyle = (int)CameraStyle.LerpView;
 		StartTimer(blowupDelay);
 	}
 
 	public void WatchDamNow()
 	{
-		curView = 3;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheDamAnim;
+		curStyle = (int)CameraStyle.LerpView;
 	}
 
 
 	public void WatchPlane(float targetDistance)
 	{
 		bombAlive = false;
-		curView = 0;
-		curStyle = 1;
+		curView = (int)CameraLookAt.ThePlane;
+		curStyle = (int)CameraStyle.LerpView;
 		StartTimer(blowupDelay);
 	}
 
 	public void WatchPlaneNow()
 	{
-		curView = 4;
-		curStyle = 1;
+		curView = (int)CameraLookAt.ThePlaneFirstPos;
+		curStyle = (int)CameraStyle.LerpView;
 	}
 }

@@ -51,8 +51,8 @@ public class CameraFollowPos4 : MonoBehaviour
 
 	private float view = 0;
 
-	private int curView = 2;
-	private int curStyle = 1;
+	private int curView = (int)CameraLookAt.TheDam;
+	private int curStyle = (int)CameraStyle.LerpView;
 	private bool bombsAway = false;
 	private bool bombAlive = true;
 
@@ -85,8 +85,8 @@ public class CameraFollowPos4 : MonoBehaviour
 	
 	public void Start ()
 	{
-		curView = 2;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheDam;
+		curStyle = (int)CameraStyle.LerpView;
 		aimpoint = new Vector3 (0, 20f, 0);
 	}
 	
@@ -98,7 +98,7 @@ public class CameraFollowPos4 : MonoBehaviour
 			if (Time.time > timeDelay)
 					waiting = false;
 		} else {
-			if (curStyle == 1) {
+			if (curStyle == (int)CameraStyle.LerpView) {
 				LerpView ((CameraLookAt)curView);
 			} else {
 				SetView ((CameraLookAt)curView);
@@ -236,7 +236,7 @@ public class CameraFollowPos4 : MonoBehaviour
 				// animPtr can overshoot 1 by one step before the switch to the plain plane view.
 				if (animPtr > 1f) {
 					moving = false;
-					curView = 0;
+					curView = (int)CameraLookAt.ThePlane;
 				}
 			}
 			
@@ -305,8 +305,8 @@ public class CameraFollowPos4 : MonoBehaviour
 	public void BombGone(float dropTime)
 	{
 		bombsAway = true;
-		curView = 1;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheBomb;
+		curStyle = (int)CameraStyle.LerpView;
 	}
 
 	public void PlaneExploded (float damage)
@@ -314,26 +314,26 @@ public class CameraFollowPos4 : MonoBehaviour
 		// While a dropped bomb still exists, the camera stays on the bomb instead of reacting to
 		// the aircraft.
 		if (bombsAway && bombAlive) {
-			curView = 1;
-			curStyle = 1;
+			curView = (int)CameraLookAt.TheBomb;
+			curStyle = (int)CameraStyle.LerpView;
 		} else {
-			curView = 2;
-			curStyle = 1;
+			curView = (int)CameraLookAt.TheDam;
+			curStyle = (int)CameraStyle.LerpView;
 			StartTimer (blowupDelay);
 		}
 	}
 
 	public void BombBlewUpWithPlane (float timeOfImpact)
 	{
-		curView = 3;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheDamAnim;
+		curStyle = (int)CameraStyle.LerpView;
 		StartTimer (blowupDelay);
 	}
 
 	public void BombBlewUpPlane (float timeOfImpact)
 	{
-		curView = 3;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheDamAnim;
+		curStyle = (int)CameraStyle.LerpView;
 		StartTimer (blowupDelay);
 	}
 
@@ -341,11 +341,11 @@ public class CameraFollowPos4 : MonoBehaviour
 	{
 
 		if (bombsAway && bombAlive) {
-			curView = 1;
-			curStyle = 1;
+			curView = (int)CameraLookAt.TheBomb;
+			curStyle = (int)CameraStyle.LerpView;
 		} else {
-			curView = 3;
-			curStyle = 1;
+			curView = (int)CameraLookAt.TheDamAnim;
+			curStyle = (int)CameraStyle.LerpView;
 			StartTimer (blowupDelay);
 		}
 	}
@@ -353,11 +353,11 @@ public class CameraFollowPos4 : MonoBehaviour
 	public void PlaneDamaged (float timeOfImpact)
 	{
 		if (bombsAway && bombAlive) {
-			curView = 1;
-			curStyle = 1;
+			curView = (int)CameraLookAt.TheBomb;
+			curStyle = (int)CameraStyle.LerpView;
 		} else {
-			curView = 3;
-			curStyle = 1;
+			curView = (int)CameraLookAt.TheDamAnim;
+			curStyle = (int)CameraStyle.LerpView;
 			StartTimer (blowupDelay);
 		}
 	}
@@ -374,30 +374,30 @@ public class CameraFollowPos4 : MonoBehaviour
 	public void WatchDam (float targetDistance)
 	{
 		bombAlive = false;
-		curView = 3;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheDamAnim;
+		curStyle = (int)CameraStyle.LerpView;
 		StartTimer (blowupDelay);
 	}
 
 	public void WatchDamNow ()
 	{
-		curView = 3;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheDamAnim;
+		curStyle = (int)CameraStyle.LerpView;
 
 	}
 
 	public void WatchPlane(float targetDistance)
 	{
 		bombAlive = false;
-		curView = 0;
-		curStyle = 1;
+		curView = (int)CameraLookAt.ThePlane;
+		curStyle = (int)CameraStyle.LerpView;
 		StartTimer (blowupDelay);
 	}
 
 	public void WatchPlaneNow ()
 	{
-		curView = 4;
-		curStyle = 1;
+		curView = (int)CameraLookAt.ThePlaneFirstPos;
+		curStyle = (int)CameraStyle.LerpView;
 		// Aim curves from defaultDistance ahead of the camera via aimMidObj to the plane; eye curves
 		// from the current position via eyeMidObj to defaultDistance along the plane's forward.
 		// Needs aimMidObj, eyeMidObj and plane set.

@@ -44,8 +44,8 @@ public class CameraFollowPos5 : MonoBehaviour
 
 	private float view = 0;
 
-	private int curView = 2;
-	private int curStyle = 1;
+	private int curView = (int)CameraLookAt.TheDam;
+	private int curStyle = (int)CameraStyle.LerpView;
 	private bool bombsAway = false;
 	private bool bombAlive = true;
 
@@ -63,13 +63,13 @@ public class CameraFollowPos5 : MonoBehaviour
 	/// </summary>
 	public IEnumerator Start ()
 	{
-		curView = 7;
-		curStyle = 0;
+		curView = (int)CameraLookAt.InitialCamPos;
+		curStyle = (int)CameraStyle.SetView;
 
 		yield return new WaitForSeconds (0.1f);
-		if (curView == 7) {
-						curView = 6;
-						curStyle = 1;
+		if (curView == (int)CameraLookAt.InitialCamPos) {
+						curView = (int)CameraLookAt.StartingPos;
+						curStyle = (int)CameraStyle.LerpView;
 						aimpoint = camSartPosObj.position;		
 						
 		}
@@ -81,7 +81,7 @@ public class CameraFollowPos5 : MonoBehaviour
 			if (Time.time > timeDelay)
 					waiting = false;
 		} else {
-			if (curStyle == 1) {
+			if (curStyle == (int)CameraStyle.LerpView) {
 				LerpView ((CameraLookAt)curView);
 			} else {
 				SetView ((CameraLookAt)curView);
@@ -148,7 +148,7 @@ public class CameraFollowPos5 : MonoBehaviour
 			slowTime = Mathf.SmoothDamp (slowTime, 1f, ref timeVelocity, 3.0f);
 			aimpoint = Vector3.Lerp (aimpoint, plane.position, Time.deltaTime * aimpointSlewRate*slowTime);
 			if (slowTime > 0.99f)
-				curView = 0;
+				curView = (int)CameraLookAt.ThePlane;
 			eyepoint = Vector3.Lerp (eyepoint, aimpoint + plane.transform.forward * -planeDistance, Time.deltaTime * CamPosSlewRate * slowTime);
 			eyepoint = aimpoint + (eyepoint - aimpoint).normalized * planeDistance;
 			// SmoothStep makes the height lift ease in and out across the planeMin..planeMax band
@@ -223,8 +223,8 @@ public class CameraFollowPos5 : MonoBehaviour
 	public void BombGone(float dropTime)
 	{
 		bombsAway = true;
-		curView = 1;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheBomb;
+		curStyle = (int)CameraStyle.LerpView;
 	}
 
 	public void MoveBack ()
@@ -232,15 +232,15 @@ public class CameraFollowPos5 : MonoBehaviour
 		// Only bombDistance grows here, and view 5 eases the camera out to it.
 		bombDistance += jumpBackDistance;
 		
-		curView = 5;
+		curView = (int)CameraLookAt.Jumpback;
 	}
 		
 	public void WatchDam (float targetDistance)
 	{
 
 		bombAlive = false;
-		curView = 3;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheDamAnim;
+		curStyle = (int)CameraStyle.LerpView;
 		StartTimer (blowupDelay);
 	}
 
@@ -248,16 +248,16 @@ public class CameraFollowPos5 : MonoBehaviour
 	{
 
 
-		curView = 3;
-		curStyle = 1;
+		curView = (int)CameraLookAt.TheDamAnim;
+		curStyle = (int)CameraStyle.LerpView;
 		
 	}
 	
 	public void WatchPlane(float targetDistance)
 	{
 		bombAlive = false;
-		curView = 0;
-		curStyle = 1;
+		curView = (int)CameraLookAt.ThePlane;
+		curStyle = (int)CameraStyle.LerpView;
 		StartTimer (blowupDelay);
 	}
 
@@ -270,8 +270,8 @@ public class CameraFollowPos5 : MonoBehaviour
 	
 	
 		yield return new WaitForSeconds (1);
-		curView = 4;
-		curStyle = 1;
+		curView = (int)CameraLookAt.ThePlaneFirstPos;
+		curStyle = (int)CameraStyle.LerpView;
 		aimVelocity = new Vector3 (0,0,0);
 		timeVelocity = 0;
 
@@ -280,8 +280,8 @@ public class CameraFollowPos5 : MonoBehaviour
 	public void StopFlying() {
 
 		// View 8 with snap style leaves the camera where it is each FixedUpdate.
-		curView = 8;
-		curStyle = 0;
+		curView = (int)CameraLookAt.Freeze;
+		curStyle = (int)CameraStyle.SetView;
 	}
 
 
