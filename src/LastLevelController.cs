@@ -289,7 +289,6 @@ public class LastLevelController : MonoBehaviour
             yield return new WaitForSeconds(1.1f);
             INITobj.SendMessage("CongratulationsLevelDone");
         }
-        yield break;
     }
 
     /// <summary>

@@ -178,7 +178,6 @@ public class LastLevelControllerNG : MonoBehaviour
             yield return new WaitForSeconds(1.1f);
             INITobj.SendMessage("CongratulationsLevelDone");
         }
-        yield break;
     }
 
     public void SetLOD(float LOD)

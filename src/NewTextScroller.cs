@@ -28,8 +28,7 @@ public class NewTextScroller : MonoBehaviour
 		// spaces, 20 characters in all.
 		var leftPad = message.Length;
 		var padded = message.PadLeft(leftPad * 2);
-		var rightPad = padded.PadRight(leftPad * 4);
-		textComp.text = rightPad;
+		textComp.text = padded.PadRight(leftPad * 4);
 		timeOffset = Time.time;
 		scrolling = true;
 		xpos = 0;

@@ -46,7 +46,7 @@ public class PanelTouch : MonoBehaviour
 				     	ray = GUIcameraObj.ScreenPointToRay(theTouch.position); 
 				 		if (Physics.Raycast(ray, out hit))
 				  		 {
-							if ((hit.transform.name) == "Abort") 
+							if (hit.transform.name == "Abort") 
 							 {
 							 	StartCoroutine(DelayedQuit(0.1f));
 							 	inputON = false;
@@ -64,7 +64,7 @@ public class PanelTouch : MonoBehaviour
 					
 				 	if (Physics.Raycast(ray, out hit)) 				           // Fires an invisible "ray" out to this mouse position
 				 	 {
-						if ((hit.transform.name) == "Abort")
+						if (hit.transform.name == "Abort")
 						 {
                      	    // On touch devices Abort skips this StopFlying broadcast and only
                      	    // quits.

@@ -4,9 +4,6 @@ public class TurnBackSphere : MonoBehaviour {
 
 public GameObject turnAngleObject;
 
-public TurnBackSphere() {
-	}
-
 /// <summary>
 /// Replaces the inspector value only if an object with that name exists in the scene.
 /// </summary>
