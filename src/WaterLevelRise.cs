@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class WaterLevelRise : MonoBehaviour
@@ -24,10 +23,9 @@ public class WaterLevelRise : MonoBehaviour
 
 	public virtual void Start()
 	{
-		float num = minH;
 		Vector3 localPosition = transform.localPosition;
-		float num2 = (localPosition.y = num);
-		Vector3 vector = (transform.localPosition = localPosition);
+		localPosition.y = minH;
+		transform.localPosition = localPosition;
 	}
 
 	public virtual void Update()
@@ -36,10 +34,9 @@ public class WaterLevelRise : MonoBehaviour
 		{
 			// Lerp clamps the fraction at 1. With riseTime 0.03, water goes from -23 to 14 over
 			// about 33 seconds.
-			float num = Mathf.Lerp(minH, maxH, (Time.time - t) * riseTime);
 			Vector3 localPosition = transform.localPosition;
-			float num2 = (localPosition.y = num);
-			Vector3 localPosition2 = (transform.localPosition = localPosition);
+			localPosition.y = Mathf.Lerp(minH, maxH, (Time.time - t) * riseTime);
+			transform.localPosition = localPosition;
 			if (!(transform.localPosition.y < maxH))
 			{
 				WaterRise = false;
