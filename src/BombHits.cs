@@ -114,20 +114,17 @@ public class BombHits : MonoBehaviour
 		if (this.loadedSplashes)
 		{
 			// Warm-up: fires every pooled splash once, 0.1 s apart, before any bomb lands.
-			base.StartCoroutine_Auto(this.TestFire());
+			base.StartCoroutine(this.TestFire());
 		}
 	}
 
 	public IEnumerator TestFire()
 	{
-		int num = 0;
-		while (num < this.magazine.Length)
+		for (int i = 0; i < this.magazine.Length; i++)
 		{
 			this.FireSplash(1f);
 			yield return new WaitForSeconds(0.1f);
-			num++;
 		}
-		yield break;
 	}
 
 	public void Start()
@@ -189,11 +186,11 @@ public class BombHits : MonoBehaviour
 			string tag = collision.gameObject.tag;
 			if (tag == "Water")
 			{
-				base.StartCoroutine_Auto(this.hitWater(collision));
+				base.StartCoroutine(this.hitWater(collision));
 			}
 			else if (tag == "OtherWater")
 			{
-				base.StartCoroutine_Auto(this.hitOtherWater(collision));
+				base.StartCoroutine(this.hitOtherWater(collision));
 			}
 			else if (tag == "Dam")
 			{
@@ -202,12 +199,12 @@ public class BombHits : MonoBehaviour
 			else if (tag == "TorpedoNet")
 			{
 				base.SendMessageUpwards("BombHitNet", this.targetDist, SendMessageOptions.DontRequireReceiver);
-				base.StartCoroutine_Auto(this.explodeBomb());
+				base.StartCoroutine(this.explodeBomb());
 			}
 			else if (tag == "Land")
 			{
 				base.SendMessageUpwards("BombHitLand", this.targetDist, SendMessageOptions.DontRequireReceiver);
-				base.StartCoroutine_Auto(this.explodeBomb());
+				base.StartCoroutine(this.explodeBomb());
 			}
 			else if (tag == "Player")
 			{
@@ -244,7 +241,7 @@ public class BombHits : MonoBehaviour
 		if (this.fuseTicking && Time.time > this.explosionTimer)
 		{
 			base.SendMessageUpwards("BombSunk", this.targetDist, SendMessageOptions.DontRequireReceiver);
-			base.StartCoroutine_Auto(this.Explode());
+			base.StartCoroutine(this.Explode());
 			this.makeSplash(200f);
 			this.enabled = false;
 		}
@@ -259,26 +256,12 @@ public class BombHits : MonoBehaviour
 		int lay = exp.gameObject.layer;
 		yield return null;
 		// Every child of the explosion takes the root's layer, one frame after spawning.
-		IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(exp);
-		while (enumerator.MoveNext())
+		foreach (Transform child in exp)
 		{
-			object obj = enumerator.Current;
-			Transform transform;
-			if (!(obj is Transform))
-			{
-				transform = (Transform)Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(Transform));
-			}
-			else
-			{
-				transform = (Transform)obj;
-			}
-			Transform child = transform;
 			child.gameObject.layer = lay;
-			UnityScript.Lang.UnityRuntimeServices.Update(enumerator, child);
 		}
 		// Destroying this object also stops its own coroutines, so nothing after this line runs.
 		UnityEngine.Object.DestroyObject(base.gameObject);
-		yield break;
 	}
 
 	public void BombBlewUpWithPlane(float timeOfImpact)
@@ -297,7 +280,6 @@ public class BombHits : MonoBehaviour
 		this.bombsAway = true;
 		yield return new WaitForSeconds(0.2f);
 		this.canBlowupPlane = true;
-		yield break;
 	}
 
 	public void SetStartPos(Transform startPosObj)
@@ -316,22 +298,9 @@ public class BombHits : MonoBehaviour
 			Transform exp = (Transform)UnityEngine.Object.Instantiate(this.explosionPrefab, base.transform.position, Quaternion.identity);
 			int lay = exp.gameObject.layer;
 			yield return null;
-			IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(exp);
-			while (enumerator.MoveNext())
+			foreach (Transform child in exp)
 			{
-				object obj = enumerator.Current;
-				Transform transform;
-				if (!(obj is Transform))
-				{
-					transform = (Transform)Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(Transform));
-				}
-				else
-				{
-					transform = (Transform)obj;
-				}
-				Transform child = transform;
 				child.gameObject.layer = lay;
-				UnityScript.Lang.UnityRuntimeServices.Update(enumerator, child);
 			}
 			base.SendMessageUpwards("BombHitWaterTooHard", this.targetDist, SendMessageOptions.DontRequireReceiver);
 			UnityEngine.Object.DestroyObject(base.gameObject);
@@ -345,7 +314,6 @@ public class BombHits : MonoBehaviour
 		{
 			base.transform.rigidbody.AddForce(Vector3.up * this.spinBoost, ForceMode.VelocityChange);
 		}
-		yield break;
 	}
 
 	public IEnumerator hitOtherWater(Collision collision)
@@ -355,26 +323,12 @@ public class BombHits : MonoBehaviour
 		Transform exp = (Transform)UnityEngine.Object.Instantiate(this.explosionPrefab, base.transform.position, Quaternion.identity);
 		int lay = exp.gameObject.layer;
 		yield return null;
-		IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(exp);
-		while (enumerator.MoveNext())
+		foreach (Transform child in exp)
 		{
-			object obj = enumerator.Current;
-			Transform transform;
-			if (!(obj is Transform))
-			{
-				transform = (Transform)Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(Transform));
-			}
-			else
-			{
-				transform = (Transform)obj;
-			}
-			Transform child = transform;
 			child.gameObject.layer = lay;
-			UnityScript.Lang.UnityRuntimeServices.Update(enumerator, child);
 		}
 		base.SendMessageUpwards("BombHitWaterTooHard", this.targetDist, SendMessageOptions.DontRequireReceiver);
 		UnityEngine.Object.DestroyObject(base.gameObject);
-		yield break;
 	}
 
 	public void hitDam(Collision collision)
@@ -386,7 +340,7 @@ public class BombHits : MonoBehaviour
 			if (collision.relativeVelocity.magnitude > this.sensitivity)
 			{
 				base.SendMessageUpwards("BombHitDamTooHard", this.targetDist, SendMessageOptions.DontRequireReceiver);
-				base.StartCoroutine_Auto(this.explodeBomb());
+				base.StartCoroutine(this.explodeBomb());
 			}
 			else
 			{
@@ -404,25 +358,11 @@ public class BombHits : MonoBehaviour
 		Transform exp = (Transform)UnityEngine.Object.Instantiate(this.explosionPrefab, base.transform.position, Quaternion.identity);
 		int lay = exp.gameObject.layer;
 		yield return null;
-		IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(exp);
-		while (enumerator.MoveNext())
+		foreach (Transform child in exp)
 		{
-			object obj = enumerator.Current;
-			Transform transform;
-			if (!(obj is Transform))
-			{
-				transform = (Transform)Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(Transform));
-			}
-			else
-			{
-				transform = (Transform)obj;
-			}
-			Transform child = transform;
 			child.gameObject.layer = lay;
-			UnityScript.Lang.UnityRuntimeServices.Update(enumerator, child);
 		}
 		UnityEngine.Object.DestroyObject(base.gameObject);
-		yield break;
 	}
 
 	public void makeSplash(float theSplashSize)
