@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-using Boo.Lang;
-
 [Serializable]
 public class LevelController : MonoBehaviour {
 	public Transform easyStartpoint;
@@ -97,11 +95,7 @@ public class LevelController : MonoBehaviour {
 	
 	public virtual void SetLOD(float LOD)
   {
-    if (LOD == 0) {
-      levelOfDifficulty = LOD;
-    } else {
-      levelOfDifficulty = LOD;
-    }
+    levelOfDifficulty = LOD;
     // Mathf.Lerp clamps LOD to the range 0..1. With the defaults of 400 and 200, an LOD of 0.5
     // allows 300 damage.
     maxDamageAllowed = Mathf.Lerp(this.maxDamageEasy, this.maxDamageHard, LOD);
@@ -159,7 +153,7 @@ public class LevelController : MonoBehaviour {
 	
 	public virtual void StartThisLevel()
 	{
-	  Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+	  Screen.sleepTimeout = SleepTimeout.NeverSleep;
     Time.timeScale = 1;
     iHaveControl = true;
     BroadcastMessage("AbortMap");
@@ -229,7 +223,7 @@ public class LevelController : MonoBehaviour {
       AudioListener.volume = 0;
       pause = Timestate.frozen;
       INIT.isFlying = false;
-      Screen.sleepTimeout = (int)SleepTimeout.SystemSetting;
+      Screen.sleepTimeout = SleepTimeout.SystemSetting;
     }
   }
 
@@ -241,7 +235,7 @@ public class LevelController : MonoBehaviour {
     if (pause == Timestate.frozen) {
       AudioListener.volume = INIT.masterVolume;
       Time.timeScale = 1;
-      Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+      Screen.sleepTimeout = SleepTimeout.NeverSleep;
       INIT.isFlying = true;
       BroadcastMessage("StopFlashing");
       BroadcastMessage("Resuming");
@@ -567,7 +561,7 @@ public class LevelController : MonoBehaviour {
       alreadyReturningToControl = true;
       // Levels 3 and 7 wait 0.3 of endDelay, which is 18 seconds with the default of 60. Other
       // levels wait the full delay.
-      if (INIT.currentGameLevel == (2 + 1) || INIT.currentGameLevel == (6 + 1))
+      if (INIT.currentGameLevel == 3 || INIT.currentGameLevel == 7)
         yield return new WaitForSeconds(endDelay * 0.3f);
       else
         yield return new WaitForSeconds(endDelay);
@@ -599,7 +593,7 @@ public class LevelController : MonoBehaviour {
       // priority over the bomb count.
       if (INIT.numberOfPlanes < 1)
         INITobj.BroadcastMessage("ShowTitle", 7);
-      else if (INIT.currentGameLevel == (6 + 1))
+      else if (INIT.currentGameLevel == 7)
         INITobj.BroadcastMessage("ShowTitle", INIT.currentGameLevel);
       else if (LevelController.bombsRemaining > 0)
         INITobj.BroadcastMessage("ShowTitle", INIT.currentGameLevel);
@@ -612,7 +606,7 @@ public class LevelController : MonoBehaviour {
   {
     if (weHaveQuit)
       INITobj.SendMessage("Quit");
-    else ControlBackToINIT();;
+    else ControlBackToINIT();
   }
   
   public virtual void ControlBackToINIT()
