@@ -149,7 +149,7 @@ public class Searchlight2 : MonoBehaviour
         float l2 = Mathf.PingPong(this.randomOffset + Time.time * 0.7f * minFreq, 1);
         float l3 = Mathf.PingPong(this.randomOffset + Time.time * 0.33f * minFreq, 1);
         float l4 = Mathf.PingPong(this.randomOffset + Time.time * 0.2f * minFreq, 1);
-        return this.AimPoint(100, Mathf.Lerp(minF1, maxF1, l1), Mathf.Lerp(minF2, maxF2, l2), Mathf.Lerp(minA1, maxA1, l3), Mathf.Lerp(minA2, maxA2, l4));
+        return this.AimPoint(height, Mathf.Lerp(minF1, maxF1, l1), Mathf.Lerp(minF2, maxF2, l2), Mathf.Lerp(minA1, maxA1, l3), Mathf.Lerp(minA2, maxA2, l4));
     }
 
     public virtual Vector3 AimPoint(float height, float f1, float f2, float a1, float a2)

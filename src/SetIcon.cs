@@ -13,16 +13,10 @@ public class SetIcon : MonoBehaviour {
 		posX = GetXpos();
 		Rect inset = transform.guiTexture.pixelInset;
 		inset.x = posX;
-		transform.guiTexture.pixelInset = inset;
-		inset = transform.guiTexture.pixelInset;
 		inset.y = posY;
-		transform.guiTexture.pixelInset = inset;
-		inset = transform.guiTexture.pixelInset;
 		// Width and height both divide the screen width, so the icon stays square; at 960 wide and
 		// size 16 it is 60 by 60 pixels.
 		inset.width = Screen.width / size;
-		transform.guiTexture.pixelInset = inset;
-		inset = transform.guiTexture.pixelInset;
 		inset.height = Screen.width / size;
 		transform.guiTexture.pixelInset = inset;
 		
