@@ -14,9 +14,9 @@ public class SetChildColourByLOD : MonoBehaviour {
 
     public virtual void SetDifficulty (float lod) {
         Component[] children = gameObject.GetComponentsInChildren(typeof(Transform));
-        foreach (Transform up in children) {
+        foreach (Transform child in children) {
             // Setting .material makes a per-renderer copy. lod 0.5 gives grey 0.5.
-            if(up.renderer) up.renderer.material.color = Color.Lerp(minCol, maxCol, lod);
+            if(child.renderer) child.renderer.material.color = Color.Lerp(minCol, maxCol, lod);
         }
     }
 }

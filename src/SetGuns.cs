@@ -61,9 +61,9 @@ public class SetGuns : MonoBehaviour {
     public virtual void SetDifficulty (float difficulty) {
         MachineGunner mg ;
         // Only grandchildren of this object are searched.
-        foreach (Transform upObj in transform) {
-            foreach (Transform up in upObj.transform) {
-                mg = up.GetComponent("MachineGunner") as MachineGunner;
+        foreach (Transform child in transform) {
+            foreach (Transform grandchild in child.transform) {
+                mg = grandchild.GetComponent("MachineGunner") as MachineGunner;
                 // The fields are static, so each gunner found draws fresh random values over the
                 // last. All gunners use the final draw.
                 if(mg) {
