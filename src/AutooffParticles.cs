@@ -3,14 +3,14 @@ using UnityEngine;
 [System.Serializable]
 public class AutooffParticles : MonoBehaviour
 {
-    float delay;
+    float turnOffTime;
     bool armed = false;
 
     // Update is called once per frame
 	void Update ()
     {
         // Turn off this game object
-	    if (armed && Time.time > delay)
+	    if (armed && Time.time > turnOffTime)
             gameObject.SetActive(false);
 	}
 
@@ -18,7 +18,7 @@ public class AutooffParticles : MonoBehaviour
     {
         // Stores an absolute deadline; e.g. called at Time.time 10 with sec 2, the object turns
         // off after 12.
-        delay = Time.time + sec;
+        turnOffTime = Time.time + sec;
         armed = true;
     }
 }

@@ -10,7 +10,7 @@ public class WaterLevelRise : MonoBehaviour
 
 	public float riseTime;
 
-	private float t;
+	private float riseStart;
 
 	private bool WaterRise;
 
@@ -35,7 +35,7 @@ public class WaterLevelRise : MonoBehaviour
 			// Lerp clamps the fraction at 1. With riseTime 0.03, water goes from -23 to 14 over
 			// about 33 seconds.
 			Vector3 localPosition = transform.localPosition;
-			localPosition.y = Mathf.Lerp(minH, maxH, (Time.time - t) * riseTime);
+			localPosition.y = Mathf.Lerp(minH, maxH, (Time.time - riseStart) * riseTime);
 			transform.localPosition = localPosition;
 			if (!(transform.localPosition.y < maxH))
 			{
@@ -48,7 +48,7 @@ public class WaterLevelRise : MonoBehaviour
 	{
 		WaterRise = true;
 		// Calling this again restarts the rise from minH.
-		t = Time.time;
+		riseStart = Time.time;
 	}
 
 	public virtual void Main()
