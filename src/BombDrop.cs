@@ -72,9 +72,8 @@ public class BombDrop : MonoBehaviour
             { // drop bomb
                 if (bombTargetRotObj)
                 {
-                    float a = (transform.eulerAngles.y + bombAngleOffset) % 360;
                     Vector3 angle = bombTargetRotObj.transform.eulerAngles;
-                    angle.y = a;
+                    angle.y = (transform.eulerAngles.y + bombAngleOffset) % 360;
                     bombTargetRotObj.transform.eulerAngles = angle;
                 }
                 // Removing the joint frees the real bomb, and the fake one is destroyed so only

@@ -52,9 +52,8 @@ public class BombDropNG : MonoBehaviour
 			if(bombTargetRotObj) {	// rotates cloned control object under plane 45 degrees (well determined by bombAngleOffset) to the left (or right) so that bomb drops into the water off-axis. otherwise it drops to the left and behind the rotor in a useless place.
 				// Same wrap as BombDrop: the 360 added in Awake keeps the sum positive before the
 				// modulo.
-				float a = (transform.eulerAngles.y+bombAngleOffset) % 360;
 				Vector3 angle = bombTargetRotObj.transform.eulerAngles ;
-				angle.y =a ;
+				angle.y = (transform.eulerAngles.y+bombAngleOffset) % 360;
 				bombTargetRotObj.transform.eulerAngles = angle;
 				
 			}
