@@ -72,26 +72,23 @@ public class VolumeControl : MonoBehaviour
 						touchPoint.position = hit.point;
 						// Flattening the point to local height 0 makes LookAt swing the knob
 						// within the dial's plane instead of tilting it.
-						float y = 0f;
 						Vector3 localPosition = touchPoint.localPosition;
-						float num = (localPosition.y = y);
-						Vector3 vector = (touchPoint.localPosition = localPosition);
+						localPosition.y = 0f;
+						touchPoint.localPosition = localPosition;
 						knob.LookAt(touchPoint, knob.up);
 						// Euler angles come back in 0..360, so a drag to 10 snaps to 30 and one to
 						// 350 snaps to 330.
 						if (!(knob.localEulerAngles.y >= minR))
 						{
-							float num2 = minR;
-							Vector3 localRotation = knob.localEulerAngles;
-							float num3 = (localRotation.y = num2);
-							Vector3 quaternion = (knob.localEulerAngles = localRotation);
+							Vector3 localEulerAngles = knob.localEulerAngles;
+							localEulerAngles.y = minR;
+							knob.localEulerAngles = localEulerAngles;
 						}
 						if (!(knob.localEulerAngles.y <= maxR))
 						{
-							float num4 = maxR;
-							Vector3 localRotation2 = knob.localEulerAngles;
-							float num5 = (localRotation2.y = num4);
-							Vector3 quaternion2 = (knob.localEulerAngles = localRotation2);
+							Vector3 localEulerAngles = knob.localEulerAngles;
+							localEulerAngles.y = maxR;
+							knob.localEulerAngles = localEulerAngles;
 						}
 						rot = knob.localEulerAngles.y;
 						// Maps the angle to 0..1 volume: 180 degrees gives (180-30)/300 = 0.5.
@@ -99,7 +96,7 @@ public class VolumeControl : MonoBehaviour
 						INIT.radioVolume = knobValue;
 						// The broadcast is skipped when no object named INIT exists. The static
 						// value is still stored.
-						if ((bool)INITobj)
+						if (INITobj)
 						{
 							INITobj.BroadcastMessage("RadioVol", knobValue);
 						}
@@ -112,29 +109,26 @@ public class VolumeControl : MonoBehaviour
 				if (Physics.Raycast(ray, out hit) && hit.transform == transform)
 				{
 					touchPoint.position = hit.point;
-					float y2 = 0f;
-					Vector3 localPosition2 = touchPoint.localPosition;
-					float num6 = (localPosition2.y = y2);
-					Vector3 vector2 = (touchPoint.localPosition = localPosition2);
+					Vector3 localPosition = touchPoint.localPosition;
+					localPosition.y = 0f;
+					touchPoint.localPosition = localPosition;
 					knob.LookAt(touchPoint, knob.up);
 					if (!(knob.localEulerAngles.y >= minR))
 					{
-						float num7 = minR;
-						Vector3 localRotation3 = knob.localEulerAngles;
-						float num8 = (localRotation3.y = num7);
-						Vector3 quaternion3 = (knob.localEulerAngles = localRotation3);
+						Vector3 localEulerAngles = knob.localEulerAngles;
+						localEulerAngles.y = minR;
+						knob.localEulerAngles = localEulerAngles;
 					}
 					if (!(knob.localEulerAngles.y <= maxR))
 					{
-						float num9 = maxR;
-						Vector3 localRotation4 = knob.localEulerAngles;
-						float num10 = (localRotation4.y = num9);
-						Vector3 quaternion4 = (knob.localEulerAngles = localRotation4);
+						Vector3 localEulerAngles = knob.localEulerAngles;
+						localEulerAngles.y = maxR;
+						knob.localEulerAngles = localEulerAngles;
 					}
 					rot = knob.localEulerAngles.y;
 					knobValue = Mathf.InverseLerp(minR, maxR, rot);
 					INIT.radioVolume = knobValue;
-					if ((bool)INITobj)
+					if (INITobj)
 					{
 						INITobj.BroadcastMessage("RadioVol", knobValue);
 					}
@@ -148,10 +142,9 @@ public class VolumeControl : MonoBehaviour
 	/// </summary>
 	public virtual void InitKnob(float kValue)
 	{
-		float num = Mathf.Lerp(minR, maxR, kValue);
 		Vector3 localEulerAngles = knob.localEulerAngles;
-		float num2 = (localEulerAngles.y = num);
-		Vector3 vector = (knob.localEulerAngles = localEulerAngles);
+		localEulerAngles.y = Mathf.Lerp(minR, maxR, kValue);
+		knob.localEulerAngles = localEulerAngles;
 		knobValue = kValue;
 	}
 
@@ -160,10 +153,9 @@ public class VolumeControl : MonoBehaviour
 	/// </summary>
 	public virtual void SetKnob(float kValue)
 	{
-		float num = Mathf.Lerp(minR, maxR, kValue);
 		Vector3 localEulerAngles = knob.localEulerAngles;
-		float num2 = (localEulerAngles.y = num);
-		Vector3 vector = (knob.localEulerAngles = localEulerAngles);
+		localEulerAngles.y = Mathf.Lerp(minR, maxR, kValue);
+		knob.localEulerAngles = localEulerAngles;
 	}
 
 	public virtual void Activate()
