@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 
@@ -78,9 +77,8 @@ public class Logo1 : MonoBehaviour
 		nowFadeUp = false;
 		if (!nowFadeUp)
 		{
-			var num = maxAlpha;
 			var color = curDamGUI.color;
-			color.a = num;
+			color.a = maxAlpha;
 			curDamGUI.color = color;
 		}
 
@@ -117,17 +115,15 @@ public class Logo1 : MonoBehaviour
 		curDamGUI.enabled = true;
 		if (nowFadeUp)
 		{
-			var num = minAlpha;
 			var color = curDamGUI.color;
-			color.a = num;
+			color.a = minAlpha;
 			curDamGUI.color = color;
 		}
 
 		yield return StartCoroutine_Auto(FadeUp(minAlpha, maxAlpha, fadeUpDuration));
 		// The loop stops once t reaches 1 without drawing t = 1, so the final alpha is set here.
-		var num2 = maxAlpha;
 		var color2 = curDamGUI.color;
-		color2.a = num2;
+		color2.a = maxAlpha;
 		curDamGUI.color = color2;
 	}
 
@@ -144,9 +140,8 @@ public class Logo1 : MonoBehaviour
 		{
 			if (nowFadeUp)
 			{
-				var num = Mathf.Lerp(startLevel, endLevel, t);
 				var color = curDamGUI.color;
-				color.a = num;
+				color.a = Mathf.Lerp(startLevel, endLevel, t);
 				curDamGUI.color = color;
 			}
 			yield return null;
@@ -162,18 +157,16 @@ public class Logo1 : MonoBehaviour
 		{
 			if (!nowFadeUp)
 			{
-				var num = Mathf.Lerp(startLevel, endLevel, t);
 				var color = curDamGUI.color;
-				color.a = num;
+				color.a = Mathf.Lerp(startLevel, endLevel, t);
 				curDamGUI.color = color;
 			}
 			yield return null;
 			t += Time.deltaTime * speed;
 		}
 		if (nowFadeUp) yield break;
-		var num2 = 0;
 		var color2 = curDamGUI.color;
-		color2.a = num2;
+		color2.a = 0;
 		curDamGUI.color = color2;
 	}
 
@@ -184,29 +177,17 @@ public class Logo1 : MonoBehaviour
 	public virtual GUITexture TextureObject()
 	{
 		// Integer halving drops the half pixel on odd sizes: 1025 gives -512.
-		var num = Screen.width / 2 * -1;
 		var pixelInset = DamHires.pixelInset;
-		num =
-			(int)
-				(pixelInset.x = RuntimeServices.UnboxSingle(num));
+		pixelInset.x = Screen.width / 2 * -1;
 		DamHires.pixelInset = pixelInset;
-		var num2 = Screen.height / 2 * -1;
 		pixelInset = DamHires.pixelInset;
-		num2 =
-			(int)
-				(pixelInset.y = RuntimeServices.UnboxSingle(num2));
+		pixelInset.y = Screen.height / 2 * -1;
 		DamHires.pixelInset = pixelInset;
-		var width = Screen.width;
 		pixelInset = DamHires.pixelInset;
-		var num3 =
-			(int)
-				(pixelInset.width = RuntimeServices.UnboxSingle(width));
+		pixelInset.width = Screen.width;
 		DamHires.pixelInset = pixelInset;
-		var height = Screen.height;
 		pixelInset = DamHires.pixelInset;
-		var num4 =
-			(int)
-				(pixelInset.height = RuntimeServices.UnboxSingle(height));
+		pixelInset.height = Screen.height;
 		DamHires.pixelInset = pixelInset;
 		return DamHires;
 	}
@@ -221,29 +202,17 @@ public class Logo1 : MonoBehaviour
 	public virtual void SetMapSize()
 	{
 		print("scaling to fit screen width " + Screen.width);
-		var num = Screen.width / 2 * -1;
 		var pixelInset = mapGUIobject.pixelInset;
-		num =
-			(int)
-				(pixelInset.x = RuntimeServices.UnboxSingle(num));
+		pixelInset.x = Screen.width / 2 * -1;
 		mapGUIobject.pixelInset = pixelInset;
-		var num2 = Screen.height / 2 * -1;
 		pixelInset = mapGUIobject.pixelInset;
-		num2 =
-			(int)
-				(pixelInset.y = RuntimeServices.UnboxSingle(num2));
+		pixelInset.y = Screen.height / 2 * -1;
 		mapGUIobject.pixelInset = pixelInset;
-		var width = Screen.width;
 		pixelInset = mapGUIobject.pixelInset;
-		var num3 =
-			(int)
-				(pixelInset.width = RuntimeServices.UnboxSingle(width));
+		pixelInset.width = Screen.width;
 		mapGUIobject.pixelInset = pixelInset;
-		var height = Screen.height;
 		pixelInset = mapGUIobject.pixelInset;
-		var num4 =
-			(int)
-				(pixelInset.height = RuntimeServices.UnboxSingle(height));
+		pixelInset.height = Screen.height;
 		mapGUIobject.pixelInset = pixelInset;
 	}
 
@@ -270,9 +239,8 @@ public class Logo1 : MonoBehaviour
 		{
 			if (!nowFadeUp)
 			{
-				var num = Mathf.Lerp(startLevel, endLevel, t);
 				var color = mapGUIobject.color;
-				color.a = num;
+				color.a = Mathf.Lerp(startLevel, endLevel, t);
 				mapGUIobject.color = color;
 			}
 			yield return null;

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 
@@ -23,29 +22,17 @@ public class LogoLoader : MonoBehaviour
 	public virtual void SetDBLogoSize()
 	{
 		// Negative half-size offsets centre the inset on the screen; odd widths lose half a pixel.
-		var num = Screen.width / 2 * -1;
 		var pixelInset = DamVHires.pixelInset;
-		num =
-			(int)
-				(pixelInset.x = RuntimeServices.UnboxSingle(num));
+		pixelInset.x = Screen.width / 2 * -1;
 		DamVHires.pixelInset = pixelInset;
-		var num2 = Screen.height / 2 * -1;
 		pixelInset = DamVHires.pixelInset;
-		num2 =
-			(int)
-				(pixelInset.y = RuntimeServices.UnboxSingle(num2));
+		pixelInset.y = Screen.height / 2 * -1;
 		DamVHires.pixelInset = pixelInset;
-		var width = Screen.width;
 		pixelInset = DamVHires.pixelInset;
-		var num3 =
-			(int)
-				(pixelInset.width = RuntimeServices.UnboxSingle(width));
+		pixelInset.width = Screen.width;
 		DamVHires.pixelInset = pixelInset;
-		var height = Screen.height;
 		pixelInset = DamVHires.pixelInset;
-		var num4 =
-			(int)
-				(pixelInset.height = RuntimeServices.UnboxSingle(height));
+		pixelInset.height = Screen.height;
 		DamVHires.pixelInset = pixelInset;
 	}
 
