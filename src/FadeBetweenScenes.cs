@@ -93,9 +93,8 @@ public class FadeBetweenScenes : MonoBehaviour {
 					mapActive = true;
 					// The map appears at once at maxAlpha, after the title fade, rather than
 					// fading in.
-					float alphaV = maxAlpha;
 					Color color = curMap.color;
-					color.a = alphaV;
+					color.a = maxAlpha;
 					curMap.color = color;
 					SetMapSize();
 					curMap.enabled = true;
@@ -111,9 +110,8 @@ public class FadeBetweenScenes : MonoBehaviour {
 				curMap = mapForLevel[num];
 				if(curMap) {
 					mapActive = true;
-					float alphaV = maxAlpha;
 					Color color = curMap.color;
-					color.a = alphaV;
+					color.a = maxAlpha;
 					curMap.color = color;
 					SetMapSize();
 					curMap.enabled = true;
@@ -127,9 +125,8 @@ public class FadeBetweenScenes : MonoBehaviour {
 				curMap = mapForLevel[num];
 				if(curMap) {
 					mapActive = true;
-					float alphaV = maxAlpha;
 					Color color = curMap.color;
-					color.a = alphaV;
+					color.a = maxAlpha;
 					curMap.color = color;
 					SetMapSize();
 					curMap.enabled = true;
@@ -143,9 +140,8 @@ public class FadeBetweenScenes : MonoBehaviour {
 				curMap = mapForLevel[num];
 				if(curMap) {
 					mapActive = true;
-					float alphaV = maxAlpha;
 					Color color = curMap.color;
-					color.a = alphaV;
+					color.a = maxAlpha;
 					curMap.color = color;
 					SetMapSize();
 					curMap.enabled = true;
@@ -159,9 +155,8 @@ public class FadeBetweenScenes : MonoBehaviour {
 				curMap = mapForLevel[num];
 				if(curMap) {
 					mapActive = true;
-					float alphaV = maxAlpha;
 					Color color = curMap.color;
-					color.a = alphaV;
+					color.a = maxAlpha;
 					curMap.color = color;
 					SetMapSize();
 					curMap.enabled = true;
@@ -204,16 +199,14 @@ public class FadeBetweenScenes : MonoBehaviour {
 		// busy marks a running fade-up for ShowTitle and AbortMap; it is cleared only when the
 		// fade ends.
 		busy = true;
-		float alphaV = minAlpha;
 		Color color = bgndLogo.color;
-		color.a = alphaV;
+		color.a = minAlpha;
 		bgndLogo.color = color;
 		
 		// The text always starts at alpha 0 whatever minAlpha is, while the background starts at
 		// minAlpha.
-		alphaV = 0;
 		color = currentGUItext.material.color;
-		color.a = alphaV;
+		color.a = 0;
 		currentGUItext.material.color = color;
 		
 		bgndLogo.enabled = true;
@@ -221,14 +214,12 @@ public class FadeBetweenScenes : MonoBehaviour {
 		
 		yield return StartCoroutine(FadeUpBoth(minAlpha, maxAlpha, fadeDuration));
 		
-		alphaV = maxAlpha;
 		color = bgndLogo.color;
-		color.a = alphaV;
+		color.a = maxAlpha;
 		bgndLogo.color = color;
 		
-		alphaV = 1.0f;
 		color = currentGUItext.material.color;
-		color.a = alphaV;
+		color.a = 1.0f;
 		currentGUItext.material.color = color;
 		busy = false;
 	}
@@ -237,12 +228,11 @@ public class FadeBetweenScenes : MonoBehaviour {
 		// A zero duration gives an infinite speed, so t jumps past 1 on the first frame and only
 		// the final values are set.
 		float speed = 1.0f / duration;
-		float alphaV = startLevel;
 		Color color;
 		// t moves by real frame time, so a fadeDuration of 1 takes about one second whatever the
 		// frame rate; the values set after the loop make sure the exact end values are reached.
 		for (float t = 0.0f; t < 1.0; t += Time.deltaTime * speed) {
-			alphaV = Mathf.Lerp(startLevel, endLevel, t);
+			float bgndAlpha = Mathf.Lerp(startLevel, endLevel, t);
 	        
 	        // The text always fades from 0 to 1, independent of the background's start and end
 	        // levels.
@@ -252,20 +242,18 @@ public class FadeBetweenScenes : MonoBehaviour {
 	        currentGUItext.material.color = color;
 	        
 	        color = bgndLogo.color;
-	        color.a = alphaV;
+	        color.a = bgndAlpha;
 	        bgndLogo.color = color;
 
 			yield return null;
 		}
 		
-		alphaV = endLevel;
 		color = bgndLogo.color;
-		color.a = alphaV;
+		color.a = endLevel;
 		bgndLogo.color = color;
 		
-		alphaV=1f;
 		color = currentGUItext.material.color;
-		color.a = alphaV;
+		color.a = 1f;
 		currentGUItext.material.color = color;
 	}
 	public virtual IEnumerator FadeoutBgnd () {
@@ -289,18 +277,16 @@ public class FadeBetweenScenes : MonoBehaviour {
 	public virtual IEnumerator FadeoutTitle () {
 		// The text is set to maxAlpha for one frame, then the fade jumps it to 1 and goes down to
 		// 0.
-		float alphaV = maxAlpha;
 		Color color = currentGUItext.material.color;
-		color.a = alphaV;
+		color.a = maxAlpha;
 		currentGUItext.material.color = color;
 		
 		yield return StartCoroutine(FadeDowntext(1.0f, 0, fadeDuration));
 		
 		// The text always fades to 0; minAlpha is written afterwards and hides it only if minAlpha
 		// is 0, though disabling it hides it anyway.
-		alphaV = minAlpha;
 		color = currentGUItext.material.color;
-		color.a = alphaV;
+		color.a = minAlpha;
 		currentGUItext.material.color = color;
 		currentGUItext.enabled = false;
 
@@ -309,21 +295,18 @@ public class FadeBetweenScenes : MonoBehaviour {
 	public virtual IEnumerator FadeDownBgnd(float startLevel, float endLevel, float duration) {
 		float speed = 1.0f / duration;
 
-		float alphaV = startLevel;
 		Color color = bgndLogo.color;
-		color.a = alphaV;
+		color.a = startLevel;
 		bgndLogo.color = color;
 
 		for (float t = 0.0f; t < 1.0; t += Time.deltaTime * speed) {
-			alphaV = Mathf.Lerp(startLevel, endLevel, t);
 			color = bgndLogo.color;
-			color.a = alphaV;
+			color.a = Mathf.Lerp(startLevel, endLevel, t);
 			bgndLogo.color = color;
 			yield return null;
 		}
-		alphaV = endLevel;
 		color = bgndLogo.color;
-		color.a = alphaV;
+		color.a = endLevel;
 		bgndLogo.color = color;
 	}	
 
@@ -331,15 +314,13 @@ public class FadeBetweenScenes : MonoBehaviour {
 		float speed = 1.0f / duration;
 		
 		for (float t = 0.0f; t < 1.0; t += Time.deltaTime * speed) {
-			float alphaV = Mathf.Lerp(startLevel, endLevel, t);
 			Color color = currentGUItext.material.color;
-			color.a = alphaV;
+			color.a = Mathf.Lerp(startLevel, endLevel, t);
 			currentGUItext.material.color = color;
 			yield return null;
 		}
-		float alphaV1 = endLevel;
 		Color color1 = currentGUItext.material.color;
-		color1.a = alphaV1;
+		color1.a = endLevel;
 		currentGUItext.material.color = color1;
 	}
 	
@@ -348,51 +329,43 @@ public class FadeBetweenScenes : MonoBehaviour {
 		// The map holds for one second before its fade starts, so a map fade takes fadeDuration
 		// plus one second in all.
 		yield return new WaitForSeconds(1);
-		float alphaV = startLevel;
 		Color color = curMap.color;
-		color.a = alphaV;
+		color.a = startLevel;
 		curMap.color = color;
 		for (float t = 0.0f; t < 1.0; t += Time.deltaTime * speed) {
-			alphaV = Mathf.Lerp(startLevel, endLevel, t);
 			color = curMap.color;
-			color.a = alphaV;
+			color.a = Mathf.Lerp(startLevel, endLevel, t);
 			curMap.color = color;
 			yield return null;
 		}
-		alphaV = endLevel;
 		color = curMap.color;
-		color.a = alphaV;
+		color.a = endLevel;
 		curMap.color = color;
 	}	
 
 	public virtual void AllOff () {
 		if(textHires) {
 			textHires.enabled = false;
-			// An int 0 is widened to float alpha 0.
-			int alphaV = 0;
 			Color color = textHires.material.color;
-			color.a = alphaV;
+			color.a = 0;
 			textHires.material.color = color;
 		}
 		if(textMedres) {
 			textMedres.enabled = false;
-			int alphaV = 0;
 			Color color = textMedres.material.color;
-			color.a = alphaV;
+			color.a = 0;
 			textMedres.material.color = color;
 		}
 		if(textLores) {
 			textLores.enabled = false;
-			int alphaV = 0;
 			Color color = textLores.material.color;
-			color.a = alphaV;
+			color.a = 0;
 			textLores.material.color = color;
 		}
 		if(bgndLogo) {
 			bgndLogo.enabled = false;
-			int alphaV = 0;
 			Color color = bgndLogo.color;
-			color.a = alphaV;
+			color.a = 0;
 			bgndLogo.color = color;
 		}
 		MapsOff();
@@ -425,23 +398,20 @@ public class FadeBetweenScenes : MonoBehaviour {
 		else if(Screen.width > 480 && Screen.width <= 960) {
 			// Screen-relative height for the medium text at these widths, so it sits slightly
 			// higher than at 961 to 1024, where 0.45 is used.
-			float alphaV = 0.51f;
 			Vector3 position = textMedres.transform.position;
-			position.y = alphaV;
+			position.y = 0.51f;
 			textMedres.transform.position = position;
 			theText = textMedres;
 		}
 		else if(Screen.width == 1136) {		// Bodge for iPhone 5 retina scaling
-			float alphaV = 0.51f;
 			Vector3 position = textMedres.transform.position;
-			position.y = alphaV;
+			position.y = 0.51f;
 			textMedres.transform.position = position;
 			theText = textMedres;
 		}
 		else if(Screen.width > 960 && Screen.width <= 1024) {
-			float alphaV = 0.45f;
 			Vector3 position = textMedres.transform.position;
-			position.y = alphaV;
+			position.y = 0.45f;
 			textMedres.transform.position = position;
 			theText = textMedres;
 		}
