@@ -313,8 +313,8 @@ public class DeskManager : MonoBehaviour {
 		BroadcastMessage("ActivateTheBackButton");
 	}
 
-	void ShowHelpText ( float durartion ) {
-		BroadcastMessage("HelpText", durartion);
+	void ShowHelpText ( float duration ) {
+		BroadcastMessage("HelpText", duration);
 	}
 	
 	void EditPlayerRequest ( GameObject @object ) {

@@ -38,12 +38,12 @@ public class ThemeTune : MonoBehaviour {
    		// duration gives an infinite speed and ends after one frame.
    		float speed = 1f / duration;
    
-   		float targetVol = curVol;
+   		float startVol = curVol;
    
    		float t = 0.0f;
    
    		while (t < 1.0f) {
-	    	curVol = Mathf.Lerp(targetVol, 0.0f, t);
+	    	curVol = Mathf.Lerp(startVol, 0.0f, t);
       		audio.volume = curVol;
 			
 		// The check runs after the volume is set, so an abort keeps the last partial volume.
