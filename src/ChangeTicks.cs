@@ -57,9 +57,8 @@ public class ChangeTicks : MonoBehaviour
     public virtual void SetTick(float offset)
     {
         mats = renderer.materials;
-        float tweekdoffset = offset + tweek;
         Vector2 textureOffset = mats[2].mainTextureOffset;
-        textureOffset.x = tweekdoffset;
+        textureOffset.x = offset + tweek;
         mats[2].mainTextureOffset = textureOffset;
     }
 

@@ -88,7 +88,6 @@ public partial class INIT : MonoBehaviour
 	public virtual void Awake ()
 	{
 		DontDestroyOnLoad (this.gameObject);
-		damStrength = new float[3];
 		damStrength =  new float[3] {80, 110, 150};
 		
 		PlayerPrefs.DeleteKey("_Fixed1");
@@ -216,7 +215,7 @@ public partial class INIT : MonoBehaviour
 				// name if there is none.
 				if (theName.Length >0) 
 				{
-					pilotsName = string.Empty + theName;
+					pilotsName = theName;
 					CreatePilotNum(pilotsNumber, pilotsName);
 					StoreCurrentPlayerPrefs();
 					CreatePlayerList();
@@ -678,7 +677,7 @@ public partial class INIT : MonoBehaviour
 		// Every term is scaled by levelOfDiffFloat, so Practice-level difficulty (index 0, value
 		// 0) adds nothing. On Hard (0.75) with 5 bombs, 3 planes and 2 dams: (78.35 + 87.6 + 2000
 		// + 2000) * 0.75 = 3124.46.
-		gameScore += (float)(    	(numberOfBombs * valueOfBombs * levelOfDiffFloat) + 
+		gameScore += (    	(numberOfBombs * valueOfBombs * levelOfDiffFloat) + 
 										(numberOfPlanes * valueOfPlanes * levelOfDiffFloat) + 
 										(damsBreached * valueOfDams * levelOfDiffFloat) + 
 													  2000 * levelOfDiffFloat );
@@ -913,8 +912,6 @@ public partial class INIT : MonoBehaviour
 	{
 		string[] logbook= PlayerPrefsX.GetStringArray("logbookText");
 		string[] logbookFields = null;
-		string dat = string.Empty; string nam = string.Empty; string lev = string.Empty;
-		int dams = 0; int planes = 0; int bomb = 0; float scor = 0;
 
 		foreach (string lbkItem in logbook)
 		{

@@ -28,7 +28,7 @@ public class PilotsNameplate : MonoBehaviour
 	
 	public IEnumerator CreatePage()
 	 {
-		tempText = Centre("Wg Cdr " + INIT.pilotsName + "", 30);
+		tempText = Centre("Wg Cdr " + INIT.pilotsName, 30);
 		GUIGroup.SetActiveRecursively(true);
 		GUITextToUse.SendMessage("RenderText", tempText);
 		// Reading pixels before the end of the frame would copy a render texture the text has not

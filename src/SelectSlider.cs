@@ -54,7 +54,7 @@ public class SelectSlider : MonoBehaviour {
 								// centres it.
 								float xValue = Mathf.Lerp(dist / 2, -dist / 2, rawValue);
 								Vector3 pos = knob.localPosition;
-								knob.localPosition = pos = new Vector3(xValue, pos.y, pos.z);
+								knob.localPosition = new Vector3(xValue, pos.y, pos.z);
 								sliderValue = rawValue;
 							}
 						}
@@ -66,7 +66,7 @@ public class SelectSlider : MonoBehaviour {
 					if(Mathf.Abs(rawValue - sliderValue) < tolMargin) {
 						float xValue = Mathf.Lerp(dist / 2, -dist / 2, rawValue);
 						Vector3 pos = knob.localPosition;
-						knob.localPosition = pos = new Vector3(xValue, pos.y, pos.z);
+						knob.localPosition = new Vector3(xValue, pos.y, pos.z);
 						sliderValue = rawValue;
 					}
                 }
@@ -76,7 +76,7 @@ public class SelectSlider : MonoBehaviour {
     public virtual void InitSlider (float sValue) {
         float xValue = Mathf.Lerp(dist / 2, -dist / 2, sValue);
         Vector3 pos = knob.localPosition;
-        knob.localPosition = pos = new Vector3(xValue, pos.y, pos.z);
+        knob.localPosition = new Vector3(xValue, pos.y, pos.z);
         sliderValue = sValue;
     }
     /// <summary>
@@ -86,7 +86,7 @@ public class SelectSlider : MonoBehaviour {
     public virtual void SetSlider (float sValue) {
         float xValue = Mathf.Lerp(dist / 2, -dist / 2, sValue);
         Vector3 pos = knob.localPosition;
-        knob.localPosition = pos = new Vector3(xValue, pos.y, pos.z);
+        knob.localPosition = new Vector3(xValue, pos.y, pos.z);
     }
     public virtual void Activate () {
         activated = true;

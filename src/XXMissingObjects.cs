@@ -12,11 +12,10 @@ public class XXMissingObjects : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		Transform[] array = (Transform[])UnityEngine.Object.FindObjectsOfType(typeof(Transform));
-		Transform[] array2 = array;
-		for (int num = 0; num < array2.Length; num++)
+		Transform[] transforms = (Transform[])UnityEngine.Object.FindObjectsOfType(typeof(Transform));
+		for (int i = 0; i < transforms.Length; i++)
 		{
-			array2[num].gameObject.hideFlags = HideFlags.None;
+			transforms[i].gameObject.hideFlags = HideFlags.None;
 		}
 	}
 

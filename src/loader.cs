@@ -31,11 +31,11 @@ public class Loader : MonoBehaviour{
 	public virtual GameObject Hyp() {
 		// HypMedres is picked only if HypVHires is assigned and the width is 1024 or less.
 		// Otherwise HypHires is picked.
-		return ((bool)HypVHires && Screen.width <= 1024)?HypMedres:HypHires;
+		return (HypVHires && Screen.width <= 1024)?HypMedres:HypHires;
 	}
 
 	public virtual GameObject Db() {
-		return ((bool)DamVHires && Screen.width <= 1024)?DamMedres:DamHires;
+		return (DamVHires && Screen.width <= 1024)?DamMedres:DamHires;
 	}
 
 	public virtual void Main() {
