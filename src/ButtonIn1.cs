@@ -23,7 +23,6 @@ public class ButtonIn1 : MonoBehaviour
 			yield return new WaitForSeconds(2f);
 			this.triggered1 = false;
 		}
-		yield break;
 	}
 
 	public void Main()

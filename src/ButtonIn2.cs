@@ -29,7 +29,7 @@ public class ButtonIn2 : MonoBehaviour
 			base.SendMessageUpwards("ResetEverything");
 			this.triggered = false;
 			this.otherSwitch.triggered1 = false;
-			this.StartCoroutine_Auto(this.WaitToReset());
+			this.StartCoroutine(this.WaitToReset());
 		}
 	}
 
@@ -37,7 +37,6 @@ public class ButtonIn2 : MonoBehaviour
 	{
 		yield return new WaitForSeconds(5f);
 		this.ready = true;
-		yield break;
 	}
 
 	public IEnumerator Selected()
@@ -49,7 +48,6 @@ public class ButtonIn2 : MonoBehaviour
 			yield return new WaitForSeconds(2f);
 			this.triggered = false;
 		}
-		yield break;
 	}
 
 	public void Main()

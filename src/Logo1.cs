@@ -60,13 +60,13 @@ public class Logo1 : MonoBehaviour
 		}
 		// Started last so the fade begins only after the logo and map are already visible at
 		// maxAlpha.
-		this.StartCoroutine_Auto(DelayedStart());
+		this.StartCoroutine(DelayedStart());
 	}
 
 	public virtual System.Collections.IEnumerator DelayedStart()
 	{
 		yield return new WaitForSeconds(fadeDelay);
-		StartCoroutine_Auto(FadeDownBackgroundLogo());
+		StartCoroutine(FadeDownBackgroundLogo());
 		// Nothing follows this wait, so it only lengthens this coroutine; the fade runs on its
 		// own.
 		yield return new WaitForSeconds(fadeDelay);
@@ -84,21 +84,21 @@ public class Logo1 : MonoBehaviour
 
 		// FadeDown ends by forcing alpha to 0, not minAlpha, so the logo ends fully transparent,
 		// unless a fade-up has begun meanwhile.
-		yield return StartCoroutine_Auto(
+		yield return StartCoroutine(
 			FadeDown(maxAlpha, minAlpha, fadeDownDuration));
 	}
 
 	public virtual System.Collections.IEnumerator FadeDownTheMap()
 	{
 		yield return new WaitForSeconds(fadeDelay * 3);
-		yield return StartCoroutine_Auto(FadeDownMap());
+		yield return StartCoroutine(FadeDownMap());
 	}
 
 	public virtual System.Collections.IEnumerator FadeDownMap()
 	{
 		if (mapGUIobject)
 		{
-			yield return StartCoroutine_Auto(
+			yield return StartCoroutine(
 				FadedownMap(maxAlpha, minAlpha, fadeDownDuration));
 		}
 		// Skipped when a fade-up has begun meanwhile, so the logo it re-enabled stays on.
@@ -120,7 +120,7 @@ public class Logo1 : MonoBehaviour
 			curDamGUI.color = color;
 		}
 
-		yield return StartCoroutine_Auto(FadeUp(minAlpha, maxAlpha, fadeUpDuration));
+		yield return StartCoroutine(FadeUp(minAlpha, maxAlpha, fadeUpDuration));
 		// The loop stops once t reaches 1 without drawing t = 1, so the final alpha is set here.
 		var color2 = curDamGUI.color;
 		color2.a = maxAlpha;

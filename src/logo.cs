@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 [Serializable]
 public class Logo : MonoBehaviour{
 	public GameObject DamHires;
@@ -16,7 +14,7 @@ public class Logo : MonoBehaviour{
 	public float titleVis = 2;
 
 	public virtual void Start() {
-		StartCoroutine_Auto(Display());
+		StartCoroutine(Display());
 	}
 
 	/// <summary>
