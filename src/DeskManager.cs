@@ -14,7 +14,7 @@ public class DeskManager : MonoBehaviour {
 
 	void Start () {
 		// Restores the system sleep timeout, so the screen may dim again while the menu is idle.
-		Screen.sleepTimeout = (int)SleepTimeout.SystemSetting;
+		Screen.sleepTimeout = SleepTimeout.SystemSetting;
 
 		// ************* Get and Set Up scripts **********************
 		if(GameObject.Find("INIT")) {

@@ -125,8 +125,8 @@ public partial class INIT : MonoBehaviour
 		TestNamesRandomData();
 		UpdateLogbook();
 
-		numberOfBombs = 19;
-		numberOfPlanes = 19;
+		numberOfBombs = maxNumberOfBombs;
+		numberOfPlanes = maxNumberOfBombs;
 		gameScore = 0;
 		damsBreached = 0;
 		pilotsName = defaultPilotName;
@@ -426,7 +426,7 @@ public partial class INIT : MonoBehaviour
 		// about to start.
 		SaveGamestate();
 		clearAllMenus();
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Handheld.StartActivityIndicator();
 		yield return null;
 		

@@ -120,7 +120,7 @@ public class UIcontrolsMenu : MonoBehaviour {
 		GUIboxY = Screen.height * 0.8f;
 		
 		// This writes straight to the shared INIT value every frame; the range is 0 to 1.
-		INIT.JoystickSensitivity = GUI.HorizontalSlider (new Rect(GUIboxX, GUIboxY, GUIboxWidth, GUIboxHeight), INIT.JoystickSensitivity, 0, 1);;
+		INIT.JoystickSensitivity = GUI.HorizontalSlider (new Rect(GUIboxX, GUIboxY, GUIboxWidth, GUIboxHeight), INIT.JoystickSensitivity, 0, 1);
 	} 
 
 	
