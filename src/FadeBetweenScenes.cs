@@ -425,14 +425,8 @@ public class FadeBetweenScenes : MonoBehaviour {
 			// Integer division: an odd width such as 1025 gives -512, so the inset is centred to
 			// within one pixel.
 			inset.x = Screen.width / 2 * -1;
-			damHires.pixelInset = inset;
-			inset = damHires.pixelInset;
 			inset.y = Screen.height / 2 * -1;
-			damHires.pixelInset = inset;
-			inset = damHires.pixelInset;
 			inset.width = Screen.width;
-			damHires.pixelInset = inset;
-			inset = damHires.pixelInset;
 			inset.height = Screen.height;
 			damHires.pixelInset = inset;
 		}
@@ -441,14 +435,8 @@ public class FadeBetweenScenes : MonoBehaviour {
 	public virtual void SetSize () {
 		Rect inset = bgndLogo.pixelInset;
 		inset.x = Screen.width / 2 * -1;
-		bgndLogo.pixelInset = inset;
-		inset = bgndLogo.pixelInset;
 		inset.y = Screen.height / 2 * -1;
-		bgndLogo.pixelInset = inset;
-		inset = bgndLogo.pixelInset;
 		inset.width = Screen.width;
-		bgndLogo.pixelInset = inset;
-		inset = bgndLogo.pixelInset;
 		inset.height = Screen.height;
 		bgndLogo.pixelInset = inset;
 	}
@@ -456,14 +444,8 @@ public class FadeBetweenScenes : MonoBehaviour {
 	public virtual void SetMapSize () {
 		Rect inset = curMap.pixelInset;
 		inset.x = Screen.width / 2 * -1;
-		curMap.pixelInset = inset;
-		inset = curMap.pixelInset;
 		inset.y = Screen.height / 2 * -1;
-		curMap.pixelInset = inset;
-		inset = curMap.pixelInset;
 		inset.width = Screen.width;
-		curMap.pixelInset = inset;
-		inset = curMap.pixelInset;
 		inset.height = Screen.height;
 		curMap.pixelInset = inset;
 	}

@@ -179,14 +179,8 @@ public class Logo1 : MonoBehaviour
 		// Integer halving drops the half pixel on odd sizes: 1025 gives -512.
 		var pixelInset = DamHires.pixelInset;
 		pixelInset.x = Screen.width / 2 * -1;
-		DamHires.pixelInset = pixelInset;
-		pixelInset = DamHires.pixelInset;
 		pixelInset.y = Screen.height / 2 * -1;
-		DamHires.pixelInset = pixelInset;
-		pixelInset = DamHires.pixelInset;
 		pixelInset.width = Screen.width;
-		DamHires.pixelInset = pixelInset;
-		pixelInset = DamHires.pixelInset;
 		pixelInset.height = Screen.height;
 		DamHires.pixelInset = pixelInset;
 		return DamHires;
@@ -204,14 +198,8 @@ public class Logo1 : MonoBehaviour
 		print("scaling to fit screen width " + Screen.width);
 		var pixelInset = mapGUIobject.pixelInset;
 		pixelInset.x = Screen.width / 2 * -1;
-		mapGUIobject.pixelInset = pixelInset;
-		pixelInset = mapGUIobject.pixelInset;
 		pixelInset.y = Screen.height / 2 * -1;
-		mapGUIobject.pixelInset = pixelInset;
-		pixelInset = mapGUIobject.pixelInset;
 		pixelInset.width = Screen.width;
-		mapGUIobject.pixelInset = pixelInset;
-		pixelInset = mapGUIobject.pixelInset;
 		pixelInset.height = Screen.height;
 		mapGUIobject.pixelInset = pixelInset;
 	}

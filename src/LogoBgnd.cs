@@ -24,14 +24,8 @@ public class LogoBgnd : MonoBehaviour
 		// For 800x600 this gives inset x = -400, y = -300, width 800, height 600.
 		var pixelInset = DamVHires.pixelInset;
 		pixelInset.x = Screen.width / 2 * -1;
-		DamVHires.pixelInset = pixelInset;
-		pixelInset = DamVHires.pixelInset;
 		pixelInset.y = Screen.height / 2 * -1;
-		DamVHires.pixelInset = pixelInset;
-		pixelInset = DamVHires.pixelInset;
 		pixelInset.width = Screen.width;
-		DamVHires.pixelInset = pixelInset;
-		pixelInset = DamVHires.pixelInset;
 		pixelInset.height = Screen.height;
 		DamVHires.pixelInset = pixelInset;
 	}

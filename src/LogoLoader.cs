@@ -24,14 +24,8 @@ public class LogoLoader : MonoBehaviour
 		// Negative half-size offsets centre the inset on the screen; odd widths lose half a pixel.
 		var pixelInset = DamVHires.pixelInset;
 		pixelInset.x = Screen.width / 2 * -1;
-		DamVHires.pixelInset = pixelInset;
-		pixelInset = DamVHires.pixelInset;
 		pixelInset.y = Screen.height / 2 * -1;
-		DamVHires.pixelInset = pixelInset;
-		pixelInset = DamVHires.pixelInset;
 		pixelInset.width = Screen.width;
-		DamVHires.pixelInset = pixelInset;
-		pixelInset = DamVHires.pixelInset;
 		pixelInset.height = Screen.height;
 		DamVHires.pixelInset = pixelInset;
 	}
