@@ -319,9 +319,9 @@ public class FadeBetweenScenes : MonoBehaviour {
 			currentGUItext.material.color = color;
 			yield return null;
 		}
-		Color color1 = currentGUItext.material.color;
-		color1.a = endLevel;
-		currentGUItext.material.color = color1;
+		Color endColor = currentGUItext.material.color;
+		endColor.a = endLevel;
+		currentGUItext.material.color = endColor;
 	}
 	
 	public virtual IEnumerator FadeDownMap(float startLevel, float endLevel, float duration) {

@@ -122,9 +122,9 @@ public class Logo1 : MonoBehaviour
 
 		yield return StartCoroutine(FadeUp(minAlpha, maxAlpha, fadeUpDuration));
 		// The loop stops once t reaches 1 without drawing t = 1, so the final alpha is set here.
-		var color2 = curDamGUI.color;
-		color2.a = maxAlpha;
-		curDamGUI.color = color2;
+		var endColor = curDamGUI.color;
+		endColor.a = maxAlpha;
+		curDamGUI.color = endColor;
 	}
 
 	/// <summary>
@@ -165,9 +165,9 @@ public class Logo1 : MonoBehaviour
 			t += Time.deltaTime * speed;
 		}
 		if (nowFadeUp) yield break;
-		var color2 = curDamGUI.color;
-		color2.a = 0;
-		curDamGUI.color = color2;
+		var endColor = curDamGUI.color;
+		endColor.a = 0;
+		curDamGUI.color = endColor;
 	}
 
 	/// <summary>
