@@ -941,13 +941,13 @@ public partial class INIT : MonoBehaviour
 		return 	(lod == LODis.Easy) ? "E" : (lod == LODis.Medium) ? "M" : (lod == LODis.Hard) ? "H" : (lod == LODis.Extreme) ? "X" : string.Empty ;
 	}	//	LODname
 	
-	public virtual void PrintLobookData()
+	public virtual void PrintLogbookData()
 	{
 		foreach (LogbookItem x in logbookData)
 		for (int n= 0; n < 7; n++) { }
 	}	//	PrintLogbook
 	
-	public virtual void PrintLobookItem(int n)
+	public virtual void PrintLogbookItem(int n)
 	{
 		for (int j= 0; j < 7; j++) print ("=" + n + " " + j + " " + logbookData[n].LogItem(j));
 	}	//	PrintLogbookItem
