@@ -968,7 +968,7 @@ public partial class INIT : MonoBehaviour
 	{
 		PlayerPrefs.SetString(playerName, pilotsName);
 		PlayerPrefsX.SetBool(playerName + "useTilt", useTilt);
-		PlayerPrefs.SetInt(playerName + "stickSide", (int)stickSide);
+		PlayerPrefs.SetInt(playerName + "stickSide", stickSide);
 		PlayerPrefs.SetFloat(playerName + "JoystickSensitivity", JoystickSensitivity);
 		PlayerPrefs.SetFloat(playerName + "TiltSensitivity", TiltSensitivity);
 		PlayerPrefsX.SetBool(playerName + "menuTilt", menuTilt);
