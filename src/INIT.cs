@@ -899,10 +899,10 @@ public partial class INIT : MonoBehaviour
 		highScore= logbookData[0].score;								// Only needed when logbook updates
 		lowScore= logbookData[logbookData.Count-1].score;
 		string[] logbookString= new string[logbookData.Count];
-		// The index works out to IndexOf(li), so each string lands at its sorted position. IndexOf
+		// The index IndexOf(li) puts each string at its sorted position. IndexOf
 		// returns the first equal item, so this relies on no two entries comparing equal under
 		// LogbookItem's equality.
-		foreach (LogbookItem li in logbookData) logbookString[logbookData.Count-(logbookData.Count-logbookData.IndexOf(li))]= li.ToString();
+		foreach (LogbookItem li in logbookData) logbookString[logbookData.IndexOf(li)]= li.ToString();
 		PlayerPrefsX.SetStringArray("logbookText", logbookString);	//	This only stores a local reference
 		PlayerPrefs.SetInt("_LastPlayerNumber", pilotsNumber);
 		PlayerPrefs.Save();		//	Should only save at end of session
