@@ -122,7 +122,7 @@ public static partial class Scenes
 
 		// The logbook: 16 entries a spread, drawn on one texture over both pages; the page corners turn.
 		var logbook = Item("Logbook", g, 0, 0.6f, 6, 6, 0.2f, 4);
-		var log = logbook.Add<FocusLogook>();
+		var log = logbook.Add<FocusLogbook>();
 		Anim(logbook, "open:0.5", "close:0.5", "pageturnL:0.6", "pageturnR:0.6", "MoveLogbookOver:0.8", "MoveLogbookBack:0.8");
 		string[] columns = { "Date", "Pilot", "Level", "Dams", "Planes", "Bombs", "Score" };
 		var logTexts = TextGroup("LogbookGUI", g, 10, out log.renderTexture, out Texture2D page0, columns);

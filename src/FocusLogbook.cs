@@ -9,7 +9,7 @@ using UnityScript.Lang;
 using UnityEngine.UI;
 
 [Serializable]
-public class FocusLogook : MonoBehaviour
+public class FocusLogbook : MonoBehaviour
 {
 	public float cameraDistance = 8.0f;
 
