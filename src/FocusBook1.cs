@@ -22,7 +22,7 @@ public class FocusBook1 : MonoBehaviour {
 	public Transform turningPage;
 	public int currentPage = 0;
 	public int maxPages = 6;
-	public GameObject LogookTextGUI;
+	public GameObject LogbookTextGUI;
 	public string[] logText;
 	public string tempText = string.Empty;
 	public int numTextItemsPerPage = 2;
@@ -225,7 +225,7 @@ public class FocusBook1 : MonoBehaviour {
 
 		// RenderText must have drawn into renderTexture before ReadPixels copies the active render
 		// texture into the page texture.
-		LogookTextGUI.SendMessage("RenderText", tempText);
+		LogbookTextGUI.SendMessage("RenderText", tempText);
 		RenderTexture.active = renderTexture;
 		targetTexture.ReadPixels(new Rect(0, 0, renderTexture.width, renderTexture.height), 0, 0);
 		// Apply uploads the pixels read on the CPU side to the GPU; without it the page would
