@@ -1,12 +1,6 @@
 using System;
 using System.Collections;
-using System.Runtime;
-using System.Runtime.CompilerServices;
-using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
-using UnityEngine.UI;
 
 [Serializable]
 public class FocusLogbook : MonoBehaviour
@@ -65,20 +59,20 @@ public class FocusLogbook : MonoBehaviour
 
 	public virtual void RefreshLogbook()
 	{
-		numTextItemsf = (float)numTextItemsPerPage;
+		numTextItemsf = numTextItemsPerPage;
 		// Page count rounds up so a partial last page still counts, e.g. 17 entries at 16 per page
 		// give 2 pages; with no entries it is 0.
-		maxPages = Mathf.CeilToInt((float)INIT.logbookData.Count / numTextItemsf);
-		StartCoroutine_Auto(InitBook());
+		maxPages = Mathf.CeilToInt(INIT.logbookData.Count / numTextItemsf);
+		StartCoroutine(InitBook());
 	}
 
 	public virtual IEnumerator InitBook()
 	{
 		// Renders the current page, then the next one a frame later, since both share the single
 		// render texture and GUI group.
-		StartCoroutine_Auto(CreateBookPage(currentPage, currentPage));
+		StartCoroutine(CreateBookPage(currentPage, currentPage));
 		yield return typeof(WaitForEndOfFrame);
-		StartCoroutine_Auto(CreateBookPage(currentPage + 1, currentPage + 1));
+		StartCoroutine(CreateBookPage(currentPage + 1, currentPage + 1));
 	}
 
 	public virtual IEnumerator Selected()
@@ -94,7 +88,7 @@ public class FocusLogbook : MonoBehaviour
 		if (objName == transform.name)
 		{
 			SwitchColliders(true);
-			if ((bool)transform.collider)
+			if (transform.collider)
 			{
 				transform.collider.enabled = false;
 			}
@@ -109,7 +103,7 @@ public class FocusLogbook : MonoBehaviour
 			if (objName == "Desk")
 			{
 				SwitchColliders(false);
-				if ((bool)transform.collider)
+				if (transform.collider)
 				{
 					transform.collider.enabled = true;
 				}
@@ -121,13 +115,13 @@ public class FocusLogbook : MonoBehaviour
 				// Coming back to the desk also slides the book back if it was moved away.
 				if (away)
 				{
-					StartCoroutine_Auto(MoveLogBookBack());
+					StartCoroutine(MoveLogBookBack());
 				}
 			}
 			else
 			{
 				SwitchColliders(false);
-				if ((bool)transform.collider)
+				if (transform.collider)
 				{
 					transform.collider.enabled = false;
 				}
@@ -155,7 +149,7 @@ public class FocusLogbook : MonoBehaviour
 
 	public virtual void MoveBooksAway()
 	{
-		StartCoroutine_Auto(MoveLogBookAway());
+		StartCoroutine(MoveLogBookAway());
 	}
 
 	public virtual IEnumerator MoveLogBookAway()
@@ -163,7 +157,7 @@ public class FocusLogbook : MonoBehaviour
 		// A running clip delays the move by a fixed two seconds and is not stopped.
 		if (animation.isPlaying)
 		{
-			yield return new WaitForSeconds((float)2);
+			yield return new WaitForSeconds(2f);
 		}
 		away = true;
 		animation.Play("MoveLogbookOver");
@@ -173,7 +167,7 @@ public class FocusLogbook : MonoBehaviour
 	{
 		if (animation.isPlaying)
 		{
-			yield return new WaitForSeconds((float)2);
+			yield return new WaitForSeconds(2f);
 		}
 		away = false;
 		animation.Play("MoveLogbookBack");
@@ -184,7 +178,7 @@ public class FocusLogbook : MonoBehaviour
 		Component[] componentsInChildren = gameObject.GetComponentsInChildren(typeof(Transform));
 		foreach (Transform trans in componentsInChildren)
 		{
-			if ((bool)trans.collider)
+			if (trans.collider)
 			{
 				trans.collider.enabled = state;
 			}
@@ -197,8 +191,8 @@ public class FocusLogbook : MonoBehaviour
 		// open, close or earlier turn.
 		if (currentPage < maxPages - 1 && !animation.isPlaying)
 		{
-			currentPage = currentPage + 1;
-			StartCoroutine_Auto(CreateBookPage(currentPage, currentPage));
+			currentPage += 1;
+			StartCoroutine(CreateBookPage(currentPage, currentPage));
 			// The turning page shows the new page on its back and the old page on its front before
 			// the flip clip starts.
 			SetTexture(turningPage, currentPage, 1);
@@ -218,8 +212,8 @@ public class FocusLogbook : MonoBehaviour
 	{
 		if (currentPage > 0 && !animation.isPlaying)
 		{
-			currentPage = currentPage - 1;
-			StartCoroutine_Auto(CreateBookPage(currentPage, currentPage));
+			currentPage -= 1;
+			StartCoroutine(CreateBookPage(currentPage, currentPage));
 			SetTexture(turningPage, currentPage, 0);
 			SetTexture(turningPage, currentPage + 1, 1);
 			turningPage.renderer.enabled = true;
@@ -235,10 +229,10 @@ public class FocusLogbook : MonoBehaviour
 	{
 		// Reading renderer.materials hands back per-renderer material instances, so changing them
 		// affects only this page object.
-		Material[] array = mats = trans.renderer.materials;
+		mats = trans.renderer.materials;
 		// Only two textures exist, so pages alternate by parity: even pages use textureMap[0] and
 		// odd pages use textureMap[1].
-		array[mat].mainTexture = textureMap[page % 2];
+		mats[mat].mainTexture = textureMap[page % 2];
 	}
 
 	public virtual IEnumerator CreateBookPage(int pageNum, int curPage)

@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -23,8 +21,8 @@ public class FocusMAIN : MonoBehaviour
 	public virtual IEnumerator DelayedSelectedAtStart()
 	{
 		// The desk waits five seconds after start before pulling the camera to itself.
-		yield return new WaitForSeconds((float)5);
-		StartCoroutine_Auto(Selected());
+		yield return new WaitForSeconds(5f);
+		StartCoroutine(Selected());
 	}
 
 	public virtual IEnumerator Selected()
@@ -41,7 +39,7 @@ public class FocusMAIN : MonoBehaviour
 
 	public virtual void RunningMission()
 	{
-		StartCoroutine_Auto(Selected());
+		StartCoroutine(Selected());
 	}
 
 	public virtual void LookingAt(string objName)
@@ -62,7 +60,7 @@ public class FocusMAIN : MonoBehaviour
 		foreach (Transform trans in componentsInChildren)
 		{
 			// Objects tagged Contents keep their colliders whatever state is passed.
-			if ((bool)trans.collider && !(trans.tag == "Contents"))
+			if (trans.collider && trans.tag != "Contents")
 			{
 				trans.collider.enabled = state;
 			}
