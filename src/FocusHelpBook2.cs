@@ -54,7 +54,7 @@ public class FocusHelpBook2 : MonoBehaviour
 		helpTextArray = helpText.text.Split(new Char[]{'^'});
 		// Two text entries per spread plus a title spread; 9 entries give 9 / 2 + 1 = 5 pages.
 		maxPages = helpTextArray.Length / 2 + 1;
-		StartCoroutine_Auto(DelayedInit());
+		StartCoroutine(DelayedInit());
 		SetForPlatform();
 	}
 	
@@ -63,16 +63,16 @@ public class FocusHelpBook2 : MonoBehaviour
 		// Delay before the first capture, giving the GUI objects time to be ready before rendering
 		// into the page textures.
 		yield return new WaitForSeconds(2);
-		StartCoroutine_Auto(InitBook());
+		StartCoroutine(InitBook());
 	}
 	
 	public virtual IEnumerator InitBook()
 	{
 		// Page 0 is captured first, then one frame later captured again into the other texture
 		// slot, so both slots start filled.
-		StartCoroutine_Auto(CreateBookPage(currentPage, currentPage));
+		StartCoroutine(CreateBookPage(currentPage, currentPage));
 		yield return typeof(WaitForEndOfFrame);
-		StartCoroutine_Auto(CreateBookPage(currentPage, (((currentPage + 1)))));
+		StartCoroutine(CreateBookPage(currentPage, currentPage + 1));
 	}
 	
 	public virtual IEnumerator Selected()
@@ -87,7 +87,7 @@ public class FocusHelpBook2 : MonoBehaviour
 	{
 		if (objName == transform.name) {
 			SwitchColliders(true);
-			if ((bool)transform.collider) {
+			if (transform.collider) {
 				transform.collider.enabled = false;
 			}
 			gameObject.BroadcastMessage("Activate", 0, SendMessageOptions.DontRequireReceiver);
@@ -95,7 +95,7 @@ public class FocusHelpBook2 : MonoBehaviour
 				OpenHelpBook();
 			}
 			if (currentPage == 0) {
-				StartCoroutine_Auto(DelayedHelpPopup(2));
+				StartCoroutine(DelayedHelpPopup(2));
 			}
 			INIT.portraitAllowed = true;
 			lookingAtMe = true;
@@ -118,7 +118,7 @@ public class FocusHelpBook2 : MonoBehaviour
 					BroadcastMessage("StopRotateText");
 				}
 				SwitchColliders(false);
-				if ((bool)transform.collider) {
+				if (transform.collider) {
 					transform.collider.enabled = true;
 				}
 				gameObject.BroadcastMessage("Deactivate", 0, SendMessageOptions.DontRequireReceiver);
@@ -126,7 +126,7 @@ public class FocusHelpBook2 : MonoBehaviour
 					CloseHelpBook();
 				}
 				if (away) {
-					StartCoroutine_Auto(PutHelpBookBack());
+					StartCoroutine(PutHelpBookBack());
 				}
 				INIT.portraitAllowed = false;
 				INIT.inPortrait = false;
@@ -138,7 +138,7 @@ public class FocusHelpBook2 : MonoBehaviour
 					BroadcastMessage("StopRotateText");
 				}
 				SwitchColliders(false);
-				if ((bool)transform.collider) {
+				if (transform.collider) {
 					transform.collider.enabled = false;
 				}
 				gameObject.BroadcastMessage("Deactivate", 0, SendMessageOptions.DontRequireReceiver);
@@ -181,7 +181,7 @@ public class FocusHelpBook2 : MonoBehaviour
 	
 	public virtual void MoveBooksAway()
 	{
-		StartCoroutine_Auto(MoveHelpBookAway());
+		StartCoroutine(MoveHelpBookAway());
 	}
 	
 	public virtual IEnumerator MoveHelpBookAway()
@@ -206,11 +206,11 @@ public class FocusHelpBook2 : MonoBehaviour
 	public virtual void SwitchColliders(bool state)
 	{
 		var tArray = gameObject.GetComponentsInChildren(typeof(Transform));
-		foreach (Transform up in tArray) {
+		foreach (Transform child in tArray) {
 			// Contents colliders are excluded here; they are toggled separately by
 			// ContentsColliders so they work only on the contents page.
-			if ((bool)up.collider && up.tag != "Contents") {
-				up.collider.enabled = state;
+			if (child.collider && child.tag != "Contents") {
+				child.collider.enabled = state;
 			}
 		}
 	}
@@ -218,13 +218,13 @@ public class FocusHelpBook2 : MonoBehaviour
 	public virtual IEnumerator pageR()
 	{
 		// Turns are refused while any animation plays, so a second request cannot start mid-turn.
-		if ((currentPage < (maxPages - 1) && !animation.isPlaying)) {
+		if (currentPage < maxPages - 1 && !animation.isPlaying) {
 			currentPage++;
-			StartCoroutine_Auto(CreateBookPage(currentPage, currentPage));
+			StartCoroutine(CreateBookPage(currentPage, currentPage));
 			SetTexture(turningPage, currentPage, 1);
 			// The turning page shows the new page on one face and the previous page on the other,
 			// both drawn from the parity-based texture slots.
-			SetTexture(turningPage, ((currentPage - 1)), 0);
+			SetTexture(turningPage, currentPage - 1, 0);
 			turningPage.renderer.enabled = true;
 			animation.Play("pageturnL");
 			SetTexture(rightPage, currentPage, 1);
@@ -238,11 +238,11 @@ public class FocusHelpBook2 : MonoBehaviour
 	
 	public virtual IEnumerator pageL()
 	{
-		if ((currentPage > 0 && !animation.isPlaying)) {
+		if (currentPage > 0 && !animation.isPlaying) {
 			currentPage--;
-			StartCoroutine_Auto(CreateBookPage(currentPage, currentPage));
+			StartCoroutine(CreateBookPage(currentPage, currentPage));
 			SetTexture(turningPage, currentPage, 0);
-			SetTexture(turningPage, ((currentPage + 1)), 1);
+			SetTexture(turningPage, currentPage + 1, 1);
 			turningPage.renderer.enabled = true;
 			animation.Play("pageturnR");
 			SetTexture(leftPage, currentPage, 1);
@@ -255,7 +255,7 @@ public class FocusHelpBook2 : MonoBehaviour
 	public virtual IEnumerator GotoPageNum(int pNum)
 	{
 		bool usePrev = false;
-		if ((pNum > maxPages || animation.isPlaying)) {
+		if (pNum > maxPages || animation.isPlaying) {
 			yield break;
 		}
 		// Odd targets are reached by jumping to the even page below and then turning once more
@@ -264,7 +264,7 @@ public class FocusHelpBook2 : MonoBehaviour
 			usePrev = true;
 			pNum--;
 		}
-		StartCoroutine_Auto(CreateBookPage(pNum, pNum));
+		StartCoroutine(CreateBookPage(pNum, pNum));
 		SetTexture(turningPage, pNum, 1);
 		// The back face always uses texture slot 1 here regardless of the page being left.
 		SetTexture(turningPage, 1, 0);
@@ -278,7 +278,7 @@ public class FocusHelpBook2 : MonoBehaviour
 		if (usePrev == true) {
 			yield return null;
 			yield return null;
-			StartCoroutine_Auto(pageR());
+			StartCoroutine(pageR());
 		}
 	}
 	
@@ -286,7 +286,7 @@ public class FocusHelpBook2 : MonoBehaviour
 	{
 		bool usePrev = false;
 		var pNum = 1;
-		if ((pNum > maxPages || animation.isPlaying)) {
+		if (pNum > maxPages || animation.isPlaying) {
 			yield break;
 		}
 		// From an odd page the book goes to page 2 first and then turns left once, landing on
@@ -295,7 +295,7 @@ public class FocusHelpBook2 : MonoBehaviour
 			usePrev = true;
 			pNum = 2;
 		}
-		StartCoroutine_Auto(CreateBookPage(pNum, pNum));
+		StartCoroutine(CreateBookPage(pNum, pNum));
 		SetTexture(turningPage, pNum, 0);
 		SetTexture(turningPage, currentPage, 1);
 		turningPage.renderer.enabled = true;
@@ -308,7 +308,7 @@ public class FocusHelpBook2 : MonoBehaviour
 		if (usePrev == true) {
 			yield return null;
 			yield return null;
-			StartCoroutine_Auto(pageL());
+			StartCoroutine(pageL());
 		}
 	}
 	
@@ -317,16 +317,16 @@ public class FocusHelpBook2 : MonoBehaviour
 		mats = trans.renderer.materials;
 		// Only two textures exist, so any page maps to slot 0 or 1 by parity; the texture must
 		// already hold that page's capture from CreateBookPage.
-		mats[mat].mainTexture = textureMap[((page % 2))];
+		mats[mat].mainTexture = textureMap[page % 2];
 	}
 	
 	//need this because we want to have certain colliders only available during different stages
 	public virtual void ContentsColliders(bool state)
 	{
 		var tArray = ContentsColliderObj.GetComponentsInChildren(typeof(Transform));
-		foreach (Transform up in tArray) {
-			if ((bool)up.collider) {
-				up.collider.enabled = state;
+		foreach (Transform child in tArray) {
+			if (child.collider) {
+				child.collider.enabled = state;
 			}
 		}
 	}
@@ -358,7 +358,7 @@ public class FocusHelpBook2 : MonoBehaviour
 		while (i < 2) {
 			// Each page spread holds two text entries: page n shows entries 2n and 2n+1. For n = 3
 			// that is entries 6 and 7; missing entries leave that side blank.
-			if ((pageNum * 2 + i < helpTextArray.Length)) {
+			if (pageNum * 2 + i < helpTextArray.Length) {
 				// The title spread shows only the title text and pictures; no help text is
 				// rendered for entries 0 and 1.
 				if (pageNum == 0) {
@@ -366,22 +366,21 @@ public class FocusHelpBook2 : MonoBehaviour
 					GUITextToUseR.active = false;
 					GUITextTITLE.active = true;
 					GUITextTITLE.SendMessage("RenderText", "THE DAMBUSTERS\n\nOperation Chastise\n\nHELP");
-					PlacePicture((pageNum * 2 + i));
+					PlacePicture(pageNum * 2 + i);
 					i++;
 					continue;
 				}
-				if ((pageNum * 2 + i < helpTextArray.Length)) {
-					PlacePicture((pageNum * 2 + i));
+				if (pageNum * 2 + i < helpTextArray.Length) {
+					PlacePicture(pageNum * 2 + i);
 					// Lines within a section are split on carriage return and each is wrapped to
 					// textLineLen before being rejoined with newlines.
-					pageTextArray = helpTextArray[((pageNum * 2 + i))].Split(new Char[]{'\r'});
+					pageTextArray = helpTextArray[pageNum * 2 + i].Split(new Char[]{'\r'});
 					tempText = String.Empty;
 					var lineIndex = 0;
-					var lines = pageTextArray;
-					var lineCount = lines.Length;
+					var lineCount = pageTextArray.Length;
 					while (lineIndex < lineCount) {
-						lines[lineIndex] = WrapText.Wrap(lines[lineIndex], textLineLen);
-						tempText = tempText + (lines[lineIndex] + "\n");
+						pageTextArray[lineIndex] = WrapText.Wrap(pageTextArray[lineIndex], textLineLen);
+						tempText = tempText + (pageTextArray[lineIndex] + "\n");
 						lineIndex++;
 					}
 					GUITextTITLE.active = false;
@@ -401,8 +400,8 @@ public class FocusHelpBook2 : MonoBehaviour
 		RenderTexture.active = renderTexture;
 		// The double-buffer slot is chosen by curPage parity, matching SetTexture's page % 2
 		// lookup; a page and its neighbour never overwrite each other's texture.
-		textureMap[((curPage % 2))].ReadPixels(new Rect(0, 0, renderTexture.width, renderTexture.height), 0, 0);
-		textureMap[((curPage % 2))].Apply();
+		textureMap[curPage % 2].ReadPixels(new Rect(0, 0, renderTexture.width, renderTexture.height), 0, 0);
+		textureMap[curPage % 2].Apply();
 		GUIGroup.SetActiveRecursively(false);
 	}
 	
@@ -415,8 +414,8 @@ public class FocusHelpBook2 : MonoBehaviour
 		else {
 			textureObject = textureObjectR;
 		}
-		if ((pageNum < pictureArray.Length)) {
-			if ((bool)pictureArray[pageNum]) {
+		if (pageNum < pictureArray.Length) {
+			if (pictureArray[pageNum]) {
 				textureObject.active = true;
 				// The title picture is placed on the left side and scaled twice as tall as other
 				// pictures.
@@ -425,30 +424,28 @@ public class FocusHelpBook2 : MonoBehaviour
 					Vector3 position = textureObject.transform.localPosition;
 					position.x = tp;
 					textureObject.transform.localPosition = position;
-					var b = 0;
-					Vector3 position1 = textureObject.transform.localPosition;
-					position1.y = b;
-					textureObject.transform.localPosition = position1;
+					position = textureObject.transform.localPosition;
+					position.y = 0;
+					textureObject.transform.localPosition = position;
 					textureObject.transform.localScale = new Vector3(.371f, 0.742f, .371f);
 				}
 				else {
-					var p = 0f;
-					p = GetPos(pageNum);
-					Vector3 position2 = textureObject.transform.localPosition;
-					position2.y = p;
-					textureObject.transform.localPosition = position2;
+					float p = GetPos(pageNum);
+					Vector3 position = textureObject.transform.localPosition;
+					position.y = p;
+					textureObject.transform.localPosition = position;
 					textureObject.transform.localScale = new Vector3(.371f, .371f, .371f);
 					if (pageNum % 2 == 0) {
 						float tpLeft = -1.697f;
-						Vector3 position3 = textureObject.transform.localPosition;
-						position3.x = tpLeft;
-						textureObject.transform.localPosition = position3;
+						position = textureObject.transform.localPosition;
+						position.x = tpLeft;
+						textureObject.transform.localPosition = position;
 					}
 					else {
 						float tpRight = 1.697f;
-						Vector3 position4 = textureObject.transform.localPosition;
-						position4.x = tpRight;
-						textureObject.transform.localPosition = position4;
+						position = textureObject.transform.localPosition;
+						position.x = tpRight;
+						textureObject.transform.localPosition = position;
 					}
 				}
 				textureObject.renderer.materials[0].mainTexture = pictureArray[pageNum];
@@ -463,7 +460,7 @@ public class FocusHelpBook2 : MonoBehaviour
 	public virtual float GetPos(int pageNum)
 	{
 		// Entries without a top/bottom flag default to the bottom position.
-		if ((pageNum >= pictureAtTop.Length)) {
+		if (pageNum >= pictureAtTop.Length) {
 			return -1.2f;
 		}
 		// dd picture to the top else to the bottom
