@@ -62,11 +62,11 @@ public class FocusMap : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator Selected()
 	{
-		SendMessageUpwards("SelectedItem", (object)transform);
-		Camera.main.SendMessage("SetDistance", (object)cameraDistance);
-		Camera.main.SendMessage("SetLock", (object)cameraLocked);
+		SendMessageUpwards("SelectedItem", transform);
+		Camera.main.SendMessage("SetDistance", cameraDistance);
+		Camera.main.SendMessage("SetLock", cameraLocked);
 		yield return null;
-		Camera.main.SendMessage("LookAtMe", (object)transform);
+		Camera.main.SendMessage("LookAtMe", transform);
 		UnhidePhotos();
 	}
 
@@ -75,7 +75,7 @@ public class FocusMap : MonoBehaviour
 		int i = 0;
 		while (i < photosToUnhide.Length)
 		{
-			if ((bool)photosToUnhide[i])
+			if (photosToUnhide[i])
 			{
 				photosToUnhide[i].gameObject.active = true;
 			}
@@ -88,15 +88,15 @@ public class FocusMap : MonoBehaviour
 	/// </summary>
 	public virtual void LookingAt(string objName)
 	{
-		if (objName != ((UnityEngine.Object)transform).name)
+		if (objName != transform.name)
 		{
-			StartCoroutine_Auto(StopPlaying());
+			StartCoroutine(StopPlaying());
 		}
 	}
 
 	public virtual void BeginMove()
 	{
-		mapGroup.BroadcastMessage("MoveBack", (object)true);
+		mapGroup.BroadcastMessage("MoveBack", true);
 		FoldersToOneSide();
 	}
 
@@ -147,9 +147,9 @@ public class FocusMap : MonoBehaviour
 
 	public virtual void EndMove()
 	{
-		mapGroup.BroadcastMessage("MoveBack", (object)false);
+		mapGroup.BroadcastMessage("MoveBack", false);
 		mapGroup.BroadcastMessage("StackFolders");
-		StartCoroutine_Auto(FinishAnimBrief());
+		StartCoroutine(FinishAnimBrief());
 	}
 
 	public virtual void FlyPhotosIn()
@@ -158,17 +158,17 @@ public class FocusMap : MonoBehaviour
 
 	public virtual void FlyPhotosIn1()
 	{
-		StartCoroutine_Auto(ShowPhotos1());
+		StartCoroutine(ShowPhotos1());
 	}
 
 	public virtual void FlyPhotosIn2()
 	{
-		StartCoroutine_Auto(ShowPhotos2());
+		StartCoroutine(ShowPhotos2());
 	}
 
 	public virtual void FlyPhotosIn3()
 	{
-		StartCoroutine_Auto(ShowPhotos3());
+		StartCoroutine(ShowPhotos3());
 	}
 
 	public virtual void FlyPhotosIn4()
@@ -178,7 +178,7 @@ public class FocusMap : MonoBehaviour
 
 	public virtual void FlyPhotosOut()
 	{
-		StartCoroutine_Auto(RemovePhotos());
+		StartCoroutine(RemovePhotos());
 	}
 
 	public virtual void FlyLastPhotoOut()
@@ -209,7 +209,7 @@ public class FocusMap : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator FinishAnimBrief()
 	{
-		yield return (object)new WaitForSeconds(3f);
+		yield return new WaitForSeconds(3f);
 		if (aborted)
 		{
 			yield break;
@@ -247,13 +247,13 @@ public class FocusMap : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator Delay(float seconds)
 	{
-		for (int i = 0; (float)i < seconds; i++)
+		for (int i = 0; i < seconds; i++)
 		{
 			if (aborted)
 			{
 				yield break;
 			}
-			yield return (object)new WaitForSeconds(1f);
+			yield return new WaitForSeconds(1f);
 		}
 	}
 
@@ -288,17 +288,17 @@ public class FocusMap : MonoBehaviour
 		aborted = true;
 		briefingAnimObj.SendMessage("Abort");
 		audio.Stop();
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		ForcedResetPosAll();
 		resetTargetPos();
 		mapGroup.BroadcastMessage("ToOneSideFolders");
-		yield return (object)new WaitForSeconds(2f);
+		yield return new WaitForSeconds(2f);
 		// Allowed even while aborted, because playAnim lets close through.
 		playAnim(mapstate.close);
-		yield return StartCoroutine_Auto(WaitForAnimation(animation));
-		mapGroup.BroadcastMessage("MoveBack", (object)false);
+		yield return StartCoroutine(WaitForAnimation(animation));
+		mapGroup.BroadcastMessage("MoveBack", false);
 		mapGroup.BroadcastMessage("StackFolders");
-		yield return (object)new WaitForSeconds(2f);
+		yield return new WaitForSeconds(2f);
 		aborted = false;
 		mapOpen = false;
 	}
@@ -327,14 +327,14 @@ public class FocusMap : MonoBehaviour
 			{
 				yield break;
 			}
-			((Component)target).transform.Translate(trans);
-			((Component)target).transform.Rotate(0f, 10f, 0f);
+			target.transform.Translate(trans);
+			target.transform.Rotate(0f, 10f, 0f);
 			// The first photo of a wave waits the delay before it flies and again after, so it
 			// lands later than the photos that follow.
 			if (i == 0)
 			{
-				photosOnMap[i].SendMessage("SetDelay", (object)delay);
-				yield return (object)new WaitForSeconds(delay);
+				photosOnMap[i].SendMessage("SetDelay", delay);
+				yield return new WaitForSeconds(delay);
 				if (aborted || !mapOpen)
 				{
 					yield break;
@@ -342,14 +342,14 @@ public class FocusMap : MonoBehaviour
 			}
 			else
 			{
-				photosOnMap[i].SendMessage("SetDelay", (object)delay);
+				photosOnMap[i].SendMessage("SetDelay", delay);
 			}
-			photosOnMap[i].SendMessage("FlyPhoto", (object)target);
+			photosOnMap[i].SendMessage("FlyPhoto", target);
 			if (aborted)
 			{
 				yield break;
 			}
-			yield return (object)new WaitForSeconds(delay);
+			yield return new WaitForSeconds(delay);
 			i++;
 		}
 	}
@@ -371,12 +371,12 @@ public class FocusMap : MonoBehaviour
 			{
 				break;
 			}
-			((Component)target).transform.Translate(trans);
-			((Component)target).transform.Rotate(0f, 10f, 0f);
+			target.transform.Translate(trans);
+			target.transform.Rotate(0f, 10f, 0f);
 			if (i == 4)
 			{
-				photosOnMap[i].SendMessage("SetDelay", (object)delay);
-				yield return (object)new WaitForSeconds(delay);
+				photosOnMap[i].SendMessage("SetDelay", delay);
+				yield return new WaitForSeconds(delay);
 				if (aborted || !mapOpen)
 				{
 					break;
@@ -384,12 +384,12 @@ public class FocusMap : MonoBehaviour
 			}
 			else
 			{
-				photosOnMap[i].SendMessage("SetDelay", (object)delay);
+				photosOnMap[i].SendMessage("SetDelay", delay);
 			}
-			photosOnMap[i].SendMessage("FlyPhoto", (object)target);
+			photosOnMap[i].SendMessage("FlyPhoto", target);
 			if (!aborted)
 			{
-				yield return (object)new WaitForSeconds(delay);
+				yield return new WaitForSeconds(delay);
 				continue;
 			}
 			break;
@@ -413,12 +413,12 @@ public class FocusMap : MonoBehaviour
 			{
 				break;
 			}
-			((Component)target).transform.Translate(trans);
-			((Component)target).transform.Rotate(0f, 10f, 0f);
+			target.transform.Translate(trans);
+			target.transform.Rotate(0f, 10f, 0f);
 			if (i == 8)
 			{
-				photosOnMap[i].SendMessage("SetDelay", (object)delay);
-				yield return (object)new WaitForSeconds(delay);
+				photosOnMap[i].SendMessage("SetDelay", delay);
+				yield return new WaitForSeconds(delay);
 				if (aborted || !mapOpen)
 				{
 					break;
@@ -426,12 +426,12 @@ public class FocusMap : MonoBehaviour
 			}
 			else
 			{
-				photosOnMap[i].SendMessage("SetDelay", (object)delay);
+				photosOnMap[i].SendMessage("SetDelay", delay);
 			}
-			photosOnMap[i].SendMessage("FlyPhoto", (object)target);
+			photosOnMap[i].SendMessage("FlyPhoto", target);
 			if (!aborted)
 			{
-				yield return (object)new WaitForSeconds(delay);
+				yield return new WaitForSeconds(delay);
 				continue;
 			}
 			break;
@@ -452,10 +452,10 @@ public class FocusMap : MonoBehaviour
 		target = mohneLoc;
 		if (!aborted)
 		{
-			((Component)target).transform.Translate(trans);
-			((Component)target).transform.Rotate(0f, 10f, 0f);
-			photosOnMap[num].SendMessage("SetDelay", (object)delay);
-			photosOnMap[num].SendMessage("FlyPhoto", (object)target);
+			target.transform.Translate(trans);
+			target.transform.Rotate(0f, 10f, 0f);
+			photosOnMap[num].SendMessage("SetDelay", delay);
+			photosOnMap[num].SendMessage("FlyPhoto", target);
 		}
 	}
 
@@ -463,7 +463,7 @@ public class FocusMap : MonoBehaviour
 	{
 		// Always uses the last array entry, which is not always index 12 if the array size
 		// changes.
-		StartCoroutine_Auto(RemoveOnePhoto(photosOnMap.Length - 1));
+		StartCoroutine(RemoveOnePhoto(photosOnMap.Length - 1));
 	}
 
 	public virtual System.Collections.IEnumerator RemoveOnePhoto(int num)
@@ -475,16 +475,16 @@ public class FocusMap : MonoBehaviour
 		{
 			sorpeFolder = this.sorpeFolder;
 			sorpePhotoTarget = sorpeFolder.Find("photoTarget");
-			if ((bool)sorpePhotoTarget)
+			if (sorpePhotoTarget)
 			{
-				((Component)sorpePhotoTarget).transform.Translate(trans);
-				((Component)sorpePhotoTarget).transform.Rotate(0f, 3f, 0f);
+				sorpePhotoTarget.transform.Translate(trans);
+				sorpePhotoTarget.transform.Rotate(0f, 3f, 0f);
 				sorpePhotoTarget = sorpeFolder.Find("photoTarget");
-				photosOnMap[num].SendMessage("StorePhotos", (object)sorpeFolder);
+				photosOnMap[num].SendMessage("StorePhotos", sorpeFolder);
 			}
 		}
 		lastPhotoShowing = false;
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		sorpeFolder.SendMessage("Close");
 	}
 
@@ -499,7 +499,7 @@ public class FocusMap : MonoBehaviour
 		Vector3 trans = new Vector4(0.1f, 0.01f, 0.1f);
 		Transform current = null;
 		mohneFolder.SendMessage("Open");
-		yield return (object)new WaitForSeconds(0.2f);
+		yield return new WaitForSeconds(0.2f);
 		if (!aborted)
 		{
 			for (int i = 0; i < photosOnMap.Length; i++)
@@ -519,13 +519,13 @@ public class FocusMap : MonoBehaviour
 				current = target.Find("photoTarget");
 				if (!aborted)
 				{
-					yield return (object)new WaitForSeconds(0.2f);
+					yield return new WaitForSeconds(0.2f);
 				}
 				if (i == 4 || i == 8)
 				{
 					if (!aborted)
 					{
-						yield return (object)new WaitForSeconds(1.5f);
+						yield return new WaitForSeconds(1.5f);
 					}
 				}
 				if (i == 3)
@@ -552,12 +552,12 @@ public class FocusMap : MonoBehaviour
 					{
 						yield break;
 					}
-					((Component)current).transform.Translate(trans);
-					((Component)current).transform.Rotate(0f, 3f, 0f);
-					photosOnMap[i].SendMessage("StorePhotos", (object)target);
+					current.transform.Translate(trans);
+					current.transform.Rotate(0f, 3f, 0f);
+					photosOnMap[i].SendMessage("StorePhotos", target);
 				}
 			}
-			yield return (object)new WaitForSeconds(1f);
+			yield return new WaitForSeconds(1f);
 			sorpeFolder.SendMessage("Close");
 			// Target positions are reset only on a full run. After an abort, the abort path does
 			// the reset.
@@ -568,15 +568,10 @@ public class FocusMap : MonoBehaviour
 
 	public virtual void ForcedResetPosAll()
 	{
-		Transform[] array = photosOnMap;
-		int i = 0;
-		int length = array.Length;
-		while (i < length)
+		foreach (Transform photo in photosOnMap)
 		{
-			Transform up = array[i];
-			up.SendMessage("Hide");
-			up.SendMessage("ForcedResetPos");
-			i++;
+			photo.SendMessage("Hide");
+			photo.SendMessage("ForcedResetPos");
 		}
 	}
 
@@ -603,10 +598,10 @@ public class FocusMap : MonoBehaviour
 				target = ederFolder;
 			}
 			current = target.Find("photoTarget");
-			yield return (object)new WaitForSeconds(0.1f);
+			yield return new WaitForSeconds(0.1f);
 			if (i == 4 || i == 9)
 			{
-				yield return (object)new WaitForSeconds(0.1f);
+				yield return new WaitForSeconds(0.1f);
 			}
 			if (i == 4)
 			{
@@ -618,9 +613,9 @@ public class FocusMap : MonoBehaviour
 			}
 			if (photosShowing)
 			{
-				((Component)current).transform.Translate(trans);
-				((Component)current).transform.Rotate(0f, 3f, 0f);
-				photosOnMap[i].SendMessage("Abort", (object)target);
+				current.transform.Translate(trans);
+				current.transform.Rotate(0f, 3f, 0f);
+				photosOnMap[i].SendMessage("Abort", target);
 			}
 		}
 		sorpeFolder.SendMessage("Close");
@@ -633,7 +628,7 @@ public class FocusMap : MonoBehaviour
 	{
 		for (int i = 0; i < photosOnMap.Length; i++)
 		{
-			if ((bool)photosOnMap[i])
+			if (photosOnMap[i])
 			{
 				photosOnMap[i].SendMessage("Hide");
 			}
@@ -644,7 +639,7 @@ public class FocusMap : MonoBehaviour
 	{
 		for (int i = 0; i < photosOnMap.Length; i++)
 		{
-			if ((bool)photosOnMap[i])
+			if (photosOnMap[i])
 			{
 				photosOnMap[i].SendMessage("UnHide");
 			}
@@ -675,9 +670,9 @@ public class FocusMap : MonoBehaviour
 				target = ederFolder;
 			}
 			folderPhotoTarget = target.Find("photoTarget");
-			((Component)folderPhotoTarget).transform.Translate(trans);
-			((Component)folderPhotoTarget).transform.Rotate(0f, 3f, 0f);
-			photosOnMap[i].SendMessage("InitPhotos", (object)target);
+			folderPhotoTarget.transform.Translate(trans);
+			folderPhotoTarget.transform.Rotate(0f, 3f, 0f);
+			photosOnMap[i].SendMessage("InitPhotos", target);
 		}
 		resetTargetPos();
 		photosShowing = false;
@@ -762,14 +757,14 @@ public class FocusMap : MonoBehaviour
 		// A reversed clip has to start at its end, or it would stop at once at time 0.
 		if (AnimSpeed > 0f)
 		{
-			((Component)this).animation[name].time = 0f;
+			animation[name].time = 0f;
 		}
 		else
 		{
-			((Component)this).animation[name].time = ((Component)this).animation[name].length;
+			animation[name].time = animation[name].length;
 		}
-		((Component)this).animation[name].speed = AnimSpeed;
-		((Component)this).animation.Play(name);
+		animation[name].speed = AnimSpeed;
+		animation.Play(name);
 	}
 
 	public virtual void Main()
