@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class WrapText : MonoBehaviour
@@ -17,38 +15,38 @@ public class WrapText : MonoBehaviour
 			// Short input comes back unchanged, with no trailing newline.
 			return str;
 		}
-		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
+		UnityScript.Lang.Array lines = new UnityScript.Lang.Array();
 		while (true)
 		{
 			if (str.Length <= lineLength)
 			{
-				array.Add(str);
+				lines.Add(str);
 				break;
 			}
-			bool flag = false;
-			for (int num = lineLength; num >= 0; num--)
+			bool foundSpace = false;
+			for (int index = lineLength; index >= 0; index--)
 			{
-				if (str.Substring(num, 1) == " ")
+				if (str.Substring(index, 1) == " ")
 				{
-					array.Add(str.Substring(0, num));
-					str = str.Substring(num + 1);
-					flag = true;
+					lines.Add(str.Substring(0, index));
+					str = str.Substring(index + 1);
+					foundSpace = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!foundSpace)
 			{
-				array.Add(str.Substring(0, lineLength));
+				lines.Add(str.Substring(0, lineLength));
 				str = str.Substring(lineLength);
 			}
 		}
-		string text = string.Empty;
-		for (int i = 0; i < array.length; i++)
+		string wrapped = string.Empty;
+		for (int i = 0; i < lines.length; i++)
 		{
 			// Every line, the last one included, ends with a newline.
-			text = RuntimeServices.op_Addition(text, RuntimeServices.op_Addition(array[i], "\n"));
+			wrapped = wrapped + (lines[i] + "\n");
 		}
-		return text;
+		return wrapped;
 	}
 
 	/// <summary>
@@ -57,8 +55,8 @@ public class WrapText : MonoBehaviour
 	/// </summary>
 	public static int CountLines(string str)
 	{
-		string[] array = str.Split("\n"[0]);
-		return array.get_length();
+		string[] lines = str.Split("\n"[0]);
+		return lines.Length;
 	}
 
 	public virtual void Main()
