@@ -6,10 +6,6 @@ public class BriefingAnim : MonoBehaviour
 {
 	public Transform MapObj;
 
-	public BriefingAnim()
-	{
-	}
-
 	public void BeginMove()
 	{
 		this.MapObj.SendMessage("BeginMove");

@@ -4,7 +4,6 @@ using System.Collections;
 [System.Serializable]
 public class RunningMissionMessage1 : MonoBehaviour
 {
-    public RunningMissionMessage1() {}
     /// <summary>
     /// Shows the GUIText one second after the coroutine starts, and does nothing if the object has
     /// none.
