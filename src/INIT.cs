@@ -88,7 +88,6 @@ public partial class INIT : MonoBehaviour
 	public virtual void Awake ()
 	{
 		DontDestroyOnLoad (this.gameObject);
-		damStrength = new float[3];
 		damStrength =  new float[3] {80, 110, 150};
 		
 		PlayerPrefs.DeleteKey("_Fixed1");
@@ -126,8 +125,8 @@ public partial class INIT : MonoBehaviour
 		TestNamesRandomData();
 		UpdateLogbook();
 
-		numberOfBombs = 19;
-		numberOfPlanes = 19;
+		numberOfBombs = maxNumberOfBombs;
+		numberOfPlanes = maxNumberOfBombs;
 		gameScore = 0;
 		damsBreached = 0;
 		pilotsName = defaultPilotName;
@@ -216,7 +215,7 @@ public partial class INIT : MonoBehaviour
 				// name if there is none.
 				if (theName.Length >0) 
 				{
-					pilotsName = string.Empty + theName;
+					pilotsName = theName;
 					CreatePilotNum(pilotsNumber, pilotsName);
 					StoreCurrentPlayerPrefs();
 					CreatePlayerList();
@@ -427,7 +426,7 @@ public partial class INIT : MonoBehaviour
 		// about to start.
 		SaveGamestate();
 		clearAllMenus();
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Handheld.StartActivityIndicator();
 		yield return null;
 		
@@ -678,7 +677,7 @@ public partial class INIT : MonoBehaviour
 		// Every term is scaled by levelOfDiffFloat, so Practice-level difficulty (index 0, value
 		// 0) adds nothing. On Hard (0.75) with 5 bombs, 3 planes and 2 dams: (78.35 + 87.6 + 2000
 		// + 2000) * 0.75 = 3124.46.
-		gameScore += (float)(    	(numberOfBombs * valueOfBombs * levelOfDiffFloat) + 
+		gameScore += (    	(numberOfBombs * valueOfBombs * levelOfDiffFloat) + 
 										(numberOfPlanes * valueOfPlanes * levelOfDiffFloat) + 
 										(damsBreached * valueOfDams * levelOfDiffFloat) + 
 													  2000 * levelOfDiffFloat );
@@ -900,10 +899,10 @@ public partial class INIT : MonoBehaviour
 		highScore= logbookData[0].score;								// Only needed when logbook updates
 		lowScore= logbookData[logbookData.Count-1].score;
 		string[] logbookString= new string[logbookData.Count];
-		// The index works out to IndexOf(li), so each string lands at its sorted position. IndexOf
+		// The index IndexOf(li) puts each string at its sorted position. IndexOf
 		// returns the first equal item, so this relies on no two entries comparing equal under
 		// LogbookItem's equality.
-		foreach (LogbookItem li in logbookData) logbookString[logbookData.Count-(logbookData.Count-logbookData.IndexOf(li))]= li.ToString();
+		foreach (LogbookItem li in logbookData) logbookString[logbookData.IndexOf(li)]= li.ToString();
 		PlayerPrefsX.SetStringArray("logbookText", logbookString);	//	This only stores a local reference
 		PlayerPrefs.SetInt("_LastPlayerNumber", pilotsNumber);
 		PlayerPrefs.Save();		//	Should only save at end of session
@@ -913,8 +912,6 @@ public partial class INIT : MonoBehaviour
 	{
 		string[] logbook= PlayerPrefsX.GetStringArray("logbookText");
 		string[] logbookFields = null;
-		string dat = string.Empty; string nam = string.Empty; string lev = string.Empty;
-		int dams = 0; int planes = 0; int bomb = 0; float scor = 0;
 
 		foreach (string lbkItem in logbook)
 		{
@@ -944,13 +941,13 @@ public partial class INIT : MonoBehaviour
 		return 	(lod == LODis.Easy) ? "E" : (lod == LODis.Medium) ? "M" : (lod == LODis.Hard) ? "H" : (lod == LODis.Extreme) ? "X" : string.Empty ;
 	}	//	LODname
 	
-	public virtual void PrintLobookData()
+	public virtual void PrintLogbookData()
 	{
 		foreach (LogbookItem x in logbookData)
 		for (int n= 0; n < 7; n++) { }
 	}	//	PrintLogbook
 	
-	public virtual void PrintLobookItem(int n)
+	public virtual void PrintLogbookItem(int n)
 	{
 		for (int j= 0; j < 7; j++) print ("=" + n + " " + j + " " + logbookData[n].LogItem(j));
 	}	//	PrintLogbookItem
@@ -971,7 +968,7 @@ public partial class INIT : MonoBehaviour
 	{
 		PlayerPrefs.SetString(playerName, pilotsName);
 		PlayerPrefsX.SetBool(playerName + "useTilt", useTilt);
-		PlayerPrefs.SetInt(playerName + "stickSide", (int)stickSide);
+		PlayerPrefs.SetInt(playerName + "stickSide", stickSide);
 		PlayerPrefs.SetFloat(playerName + "JoystickSensitivity", JoystickSensitivity);
 		PlayerPrefs.SetFloat(playerName + "TiltSensitivity", TiltSensitivity);
 		PlayerPrefsX.SetBool(playerName + "menuTilt", menuTilt);

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 
@@ -61,13 +60,13 @@ public class Logo1 : MonoBehaviour
 		}
 		// Started last so the fade begins only after the logo and map are already visible at
 		// maxAlpha.
-		this.StartCoroutine_Auto(DelayedStart());
+		this.StartCoroutine(DelayedStart());
 	}
 
 	public virtual System.Collections.IEnumerator DelayedStart()
 	{
 		yield return new WaitForSeconds(fadeDelay);
-		StartCoroutine_Auto(FadeDownBackgroundLogo());
+		StartCoroutine(FadeDownBackgroundLogo());
 		// Nothing follows this wait, so it only lengthens this coroutine; the fade runs on its
 		// own.
 		yield return new WaitForSeconds(fadeDelay);
@@ -78,29 +77,28 @@ public class Logo1 : MonoBehaviour
 		nowFadeUp = false;
 		if (!nowFadeUp)
 		{
-			var num = maxAlpha;
 			var color = curDamGUI.color;
-			color.a = num;
+			color.a = maxAlpha;
 			curDamGUI.color = color;
 		}
 
 		// FadeDown ends by forcing alpha to 0, not minAlpha, so the logo ends fully transparent,
 		// unless a fade-up has begun meanwhile.
-		yield return StartCoroutine_Auto(
+		yield return StartCoroutine(
 			FadeDown(maxAlpha, minAlpha, fadeDownDuration));
 	}
 
 	public virtual System.Collections.IEnumerator FadeDownTheMap()
 	{
 		yield return new WaitForSeconds(fadeDelay * 3);
-		yield return StartCoroutine_Auto(FadeDownMap());
+		yield return StartCoroutine(FadeDownMap());
 	}
 
 	public virtual System.Collections.IEnumerator FadeDownMap()
 	{
 		if (mapGUIobject)
 		{
-			yield return StartCoroutine_Auto(
+			yield return StartCoroutine(
 				FadedownMap(maxAlpha, minAlpha, fadeDownDuration));
 		}
 		// Skipped when a fade-up has begun meanwhile, so the logo it re-enabled stays on.
@@ -117,18 +115,16 @@ public class Logo1 : MonoBehaviour
 		curDamGUI.enabled = true;
 		if (nowFadeUp)
 		{
-			var num = minAlpha;
 			var color = curDamGUI.color;
-			color.a = num;
+			color.a = minAlpha;
 			curDamGUI.color = color;
 		}
 
-		yield return StartCoroutine_Auto(FadeUp(minAlpha, maxAlpha, fadeUpDuration));
+		yield return StartCoroutine(FadeUp(minAlpha, maxAlpha, fadeUpDuration));
 		// The loop stops once t reaches 1 without drawing t = 1, so the final alpha is set here.
-		var num2 = maxAlpha;
-		var color2 = curDamGUI.color;
-		color2.a = num2;
-		curDamGUI.color = color2;
+		var endColor = curDamGUI.color;
+		endColor.a = maxAlpha;
+		curDamGUI.color = endColor;
 	}
 
 	/// <summary>
@@ -144,9 +140,8 @@ public class Logo1 : MonoBehaviour
 		{
 			if (nowFadeUp)
 			{
-				var num = Mathf.Lerp(startLevel, endLevel, t);
 				var color = curDamGUI.color;
-				color.a = num;
+				color.a = Mathf.Lerp(startLevel, endLevel, t);
 				curDamGUI.color = color;
 			}
 			yield return null;
@@ -162,19 +157,17 @@ public class Logo1 : MonoBehaviour
 		{
 			if (!nowFadeUp)
 			{
-				var num = Mathf.Lerp(startLevel, endLevel, t);
 				var color = curDamGUI.color;
-				color.a = num;
+				color.a = Mathf.Lerp(startLevel, endLevel, t);
 				curDamGUI.color = color;
 			}
 			yield return null;
 			t += Time.deltaTime * speed;
 		}
 		if (nowFadeUp) yield break;
-		var num2 = 0;
-		var color2 = curDamGUI.color;
-		color2.a = num2;
-		curDamGUI.color = color2;
+		var endColor = curDamGUI.color;
+		endColor.a = 0;
+		curDamGUI.color = endColor;
 	}
 
 	/// <summary>
@@ -184,29 +177,11 @@ public class Logo1 : MonoBehaviour
 	public virtual GUITexture TextureObject()
 	{
 		// Integer halving drops the half pixel on odd sizes: 1025 gives -512.
-		var num = Screen.width / 2 * -1;
 		var pixelInset = DamHires.pixelInset;
-		num =
-			(int)
-				(pixelInset.x = RuntimeServices.UnboxSingle(num));
-		DamHires.pixelInset = pixelInset;
-		var num2 = Screen.height / 2 * -1;
-		pixelInset = DamHires.pixelInset;
-		num2 =
-			(int)
-				(pixelInset.y = RuntimeServices.UnboxSingle(num2));
-		DamHires.pixelInset = pixelInset;
-		var width = Screen.width;
-		pixelInset = DamHires.pixelInset;
-		var num3 =
-			(int)
-				(pixelInset.width = RuntimeServices.UnboxSingle(width));
-		DamHires.pixelInset = pixelInset;
-		var height = Screen.height;
-		pixelInset = DamHires.pixelInset;
-		var num4 =
-			(int)
-				(pixelInset.height = RuntimeServices.UnboxSingle(height));
+		pixelInset.x = Screen.width / 2 * -1;
+		pixelInset.y = Screen.height / 2 * -1;
+		pixelInset.width = Screen.width;
+		pixelInset.height = Screen.height;
 		DamHires.pixelInset = pixelInset;
 		return DamHires;
 	}
@@ -221,29 +196,11 @@ public class Logo1 : MonoBehaviour
 	public virtual void SetMapSize()
 	{
 		print("scaling to fit screen width " + Screen.width);
-		var num = Screen.width / 2 * -1;
 		var pixelInset = mapGUIobject.pixelInset;
-		num =
-			(int)
-				(pixelInset.x = RuntimeServices.UnboxSingle(num));
-		mapGUIobject.pixelInset = pixelInset;
-		var num2 = Screen.height / 2 * -1;
-		pixelInset = mapGUIobject.pixelInset;
-		num2 =
-			(int)
-				(pixelInset.y = RuntimeServices.UnboxSingle(num2));
-		mapGUIobject.pixelInset = pixelInset;
-		var width = Screen.width;
-		pixelInset = mapGUIobject.pixelInset;
-		var num3 =
-			(int)
-				(pixelInset.width = RuntimeServices.UnboxSingle(width));
-		mapGUIobject.pixelInset = pixelInset;
-		var height = Screen.height;
-		pixelInset = mapGUIobject.pixelInset;
-		var num4 =
-			(int)
-				(pixelInset.height = RuntimeServices.UnboxSingle(height));
+		pixelInset.x = Screen.width / 2 * -1;
+		pixelInset.y = Screen.height / 2 * -1;
+		pixelInset.width = Screen.width;
+		pixelInset.height = Screen.height;
 		mapGUIobject.pixelInset = pixelInset;
 	}
 
@@ -270,9 +227,8 @@ public class Logo1 : MonoBehaviour
 		{
 			if (!nowFadeUp)
 			{
-				var num = Mathf.Lerp(startLevel, endLevel, t);
 				var color = mapGUIobject.color;
-				color.a = num;
+				color.a = Mathf.Lerp(startLevel, endLevel, t);
 				mapGUIobject.color = color;
 			}
 			yield return null;
