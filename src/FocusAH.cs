@@ -31,7 +31,7 @@ public class FocusAH : MonoBehaviour {
 	}
 
 
-	// Activates book when the نcrosshair' is look at it
+	// Activates book when the 'crosshair' is look at it
 	public virtual void LookingAt(string objName) {
 		// Only an exact name match selects this object; "Desk" means the player looked away from
 		// every object.

@@ -73,7 +73,7 @@ public class FocusBook1 : MonoBehaviour {
 
 
 
-	// Activates book when the نcrosshair' is look at it
+	// Activates book when the 'crosshair' is look at it
 	public virtual void LookingAt(string objName) {
 		if(objName == transform.name) {
 

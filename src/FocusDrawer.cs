@@ -29,7 +29,7 @@ public class FocusDrawer : MonoBehaviour {
 	}
 
 
-	// Activates book when the نcrosshair' is look at it
+	// Activates book when the 'crosshair' is look at it
 	public virtual void LookingAt(string objName) {
 		// Selection relies on the crosshair reporting this GameObject's exact name.
 		if(objName == transform.name) {

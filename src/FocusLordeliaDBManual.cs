@@ -54,7 +54,7 @@ public class FocusLordeliaDBManual : MonoBehaviour {
 	}
 
 	
-	// Activates book when the نcrosshair' is look at it
+	// Activates book when the 'crosshair' is look at it
 	public virtual void LookingAt(string objName) {
 		if(objName == transform.name) {
 			// Activate Colliders of Gameobject
