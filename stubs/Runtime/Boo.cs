@@ -54,15 +54,5 @@ namespace Boo.Lang.Runtime
             }
             return null;
         }
-
-        public static float UnboxSingle(object value)
-        {
-            if (value is float f) return f;
-            return Convert.ToSingle(value, CultureInfo.InvariantCulture);
-        }
-
-        public static string op_Addition(object lhs, string rhs) { return string.Concat(lhs, rhs); }
-        public static string op_Addition(string lhs, object rhs) { return string.Concat(lhs, rhs); }
-        public static string op_Addition(string lhs, string rhs) { return string.Concat(lhs, rhs); }
     }
 }

@@ -40,11 +40,6 @@ namespace UnityScript.Lang
         public override string ToString() { return string.Join(",", items); }
     }
 
-    public static class Extensions
-    {
-        public static int get_length(this System.Array array) { return array.Length; }
-    }
-
     public static class UnityRuntimeServices
     {
         // for-in over any enumerable (a Transform enumerates its children); null or a
