@@ -26,7 +26,7 @@ public partial class INIT : MonoBehaviour {
 
             public virtual void Reset() {
                 // INIT.logbookData is read at reset time, so a reset sees the list as it is then.
-                logbookEnumerator = INIT.logbookData.GetEnumerator();
+                logbookEnumerator = ((IEnumerable<LogbookItem>)INIT.logbookData).GetEnumerator();
             }
 
             public virtual object ObjectCurrent {
