@@ -312,7 +312,7 @@ public class FocusMap : MonoBehaviour
 	public virtual System.Collections.IEnumerator ShowPhotos1()
 	{
 		Transform target = null;
-		Vector3 trans = new Vector4(0.2f, 0.05f, 0.1f);
+		Vector3 trans = new Vector3(0.2f, 0.05f, 0.1f);
 		float delay = 6f;
 		photosShowing = true;
 		int i = 0;
@@ -357,7 +357,7 @@ public class FocusMap : MonoBehaviour
 	public virtual System.Collections.IEnumerator ShowPhotos2()
 	{
 		Transform target = null;
-		Vector3 trans = new Vector4(0.2f, 0.05f, 0.1f);
+		Vector3 trans = new Vector3(0.2f, 0.05f, 0.1f);
 		float delay = 5f;
 		photosShowing = true;
 		for (int i = 4; i <= 7; i++)
@@ -399,7 +399,7 @@ public class FocusMap : MonoBehaviour
 	public virtual System.Collections.IEnumerator ShowPhotos3()
 	{
 		Transform target = null;
-		Vector3 trans = new Vector4(0.2f, 0.05f, 0.1f);
+		Vector3 trans = new Vector3(0.2f, 0.05f, 0.1f);
 		float delay = 5.6f;
 		photosShowing = true;
 		for (int i = 8; i <= 11; i++)
@@ -441,7 +441,7 @@ public class FocusMap : MonoBehaviour
 	public virtual void ShowPhotos4()
 	{
 		Transform target = null;
-		Vector3 trans = new Vector4(0.2f, 0.05f, 0.1f);
+		Vector3 trans = new Vector3(0.2f, 0.05f, 0.1f);
 		float delay = 20f;
 		lastPhotoShowing = true;
 		int num = 12;
@@ -469,7 +469,7 @@ public class FocusMap : MonoBehaviour
 	public virtual System.Collections.IEnumerator RemoveOnePhoto(int num)
 	{
 		Transform sorpeFolder = null;
-		Vector3 trans = new Vector4(0.1f, 0.01f, 0.1f);
+		Vector3 trans = new Vector3(0.1f, 0.01f, 0.1f);
 		Transform sorpePhotoTarget = null;
 		if (num < photosOnMap.Length)
 		{
@@ -496,7 +496,7 @@ public class FocusMap : MonoBehaviour
 	public virtual System.Collections.IEnumerator RemovePhotos()
 	{
 		Transform target = null;
-		Vector3 trans = new Vector4(0.1f, 0.01f, 0.1f);
+		Vector3 trans = new Vector3(0.1f, 0.01f, 0.1f);
 		Transform current = null;
 		mohneFolder.SendMessage("Open");
 		yield return new WaitForSeconds(0.2f);
@@ -581,7 +581,7 @@ public class FocusMap : MonoBehaviour
 	public virtual System.Collections.IEnumerator AbortPhotos()
 	{
 		Transform target = null;
-		Vector3 trans = new Vector4(0.1f, 0.01f, 0.1f);
+		Vector3 trans = new Vector3(0.1f, 0.01f, 0.1f);
 		Transform current = null;
 		for (int i = 0; i < photosOnMap.Length; i++)
 		{
@@ -653,7 +653,7 @@ public class FocusMap : MonoBehaviour
 	public virtual void InitAllPhotos()
 	{
 		Transform target = null;
-		Vector3 trans = new Vector4(0.1f, 0.01f, 0.1f);
+		Vector3 trans = new Vector3(0.1f, 0.01f, 0.1f);
 		Transform folderPhotoTarget = null;
 		for (int i = 0; i < photosOnMap.Length; i++)
 		{

@@ -130,9 +130,8 @@ public class FocusPhotos : MonoBehaviour {
 		if(photosActive) {
 			yield return new WaitForSeconds(0.2f);
 		
-			// The Vector4 converts implicitly to Vector3, dropping w; each photo's target steps
-			// 0.1 along x and z and 0.01 up.
-			position = new Vector4(0.1f,0.01f,0.1f);
+			// Each photo's target steps 0.1 along x and z and 0.01 up.
+			position = new Vector3(0.1f,0.01f,0.1f);
 		
 			target = null;
 			deskGroup = null;
