@@ -6,10 +6,6 @@ public class BoundarySensor : MonoBehaviour
 {
 	public GameObject plane;
 
-	public BoundarySensor()
-	{
-	}
-
 	public void Start()
 	{
 		this.plane = GameObject.Find("NewPlayer");

@@ -7,10 +7,6 @@ public class ButtonIn1 : MonoBehaviour
 {
 	public bool triggered1;
 
-	public ButtonIn1()
-	{
-	}
-
 	public void Start()
 	{
 	}

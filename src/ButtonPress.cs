@@ -6,10 +6,6 @@ public class ButtonPress : MonoBehaviour
 {
 	public GUITexture theButton;
 
-	public ButtonPress()
-	{
-	}
-
 	public void Update()
 	{
 		if (Input.touchCount > 0)

@@ -3,8 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class Select : MonoBehaviour
 {
-    public Select() {}
-
     /// <summary>
     /// Reports this item upward so a parent can track the selection.
     /// </summary>

@@ -16,8 +16,6 @@ public class SelectJoystick : MonoBehaviour
 
     public bool switchOn;
 
-    public SelectJoystick() {}
-
     /// <summary>
     /// Shows on at once, then waits 2 to 2.5 seconds before reading the saved control mode.
     /// </summary>

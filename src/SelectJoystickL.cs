@@ -12,7 +12,6 @@ public class SelectJoystickL : MonoBehaviour
 
     public bool switchOn;
 
-    public SelectJoystickL() {}
     /// <summary>
     /// Shows on at once, then waits 2 to 2.5 seconds before reading the saved stick side.
     /// </summary>

@@ -12,8 +12,6 @@ public class SelectJoystickR : MonoBehaviour
 
     public bool switchOn;
 
-    public SelectJoystickR() {}
-
     /// <summary>
     /// Shows on at once, then waits 2 to 2.5 seconds before reading the saved stick side.
     /// </summary>

@@ -9,10 +9,6 @@ public class SelectNameplate : MonoBehaviour
 
     bool doubleFlipped;
 
-    public SelectNameplate()
-    {
-    }
-
     public virtual void Selected()
     {
         SendMessageUpwards("SelectedItem", transform);
